@@ -1,0 +1,334 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class CreerTour : MonoBehaviour
+{
+	private string tagEmplacementVide;
+
+	private string tagEmplacementTourPris;
+
+	private bool bonEmplacement;
+
+	private GameObject objetCible;
+
+	private LayerMask maskEmplacement;
+
+	[SerializeField]
+	public GameObject tourACreer;
+
+	[SerializeField]
+	public Color couleurSurvol;
+
+	private Color couleurDOrigine;
+
+	private float prixDeLAction;
+
+	private GestionDesRessourcesIle gestionDesRessources;
+
+	private string ile;
+
+	private StreamWriter fileWritterConstruction;
+
+	private string texteActuelDuFichierConstruction;
+
+	[SerializeField]
+	public string separateurPourCsv;
+
+	private GameObject animACreer;
+
+	private float tempsAvantAutreConstructionOuUpgrade;
+
+	private bool AfficherGUI;
+
+	private float tempsPosageTour;
+
+	private GameObject tourSelectionee;
+
+	private bool estJeuLance;
+
+	private HUDLevel1 scriptHUDLvl1;
+
+	public virtual void Start()
+	{
+		CreerTour creerTour = this;
+		scriptHUDLvl1 = (HUDLevel1)GameObject.Find(CONSTANTES.HUD).GetComponent(typeof(HUDLevel1));
+		estJeuLance = false;
+		tempsAvantAutreConstructionOuUpgrade = 0.2f;
+		AfficherGUI = false;
+		tempsPosageTour = 0f;
+		tourACreer = null;
+		tagEmplacementVide = CONSTANTES.TAGEMPLACEMENTTOUR;
+		tagEmplacementTourPris = CONSTANTES.TAGEMPLACEMENTTOURPRIS;
+		bonEmplacement = false;
+		prixDeLAction = 0f;
+		// Raycasts hit only the layer named like the free-slot tag, so that layer must exist with
+		// that exact name.
+		maskEmplacement = 1 << LayerMask.NameToLayer(tagEmplacementVide);
+		gestionDesRessources = (GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle));
+		ile = ((Nexus)GameObject.Find(CONSTANTES.NEXUS).GetComponent(typeof(Nexus))).ile;
+		// Saved towers must be placed before play so their slots are retagged as taken.
+		creerTour.ToursDejaPosees();
+		creerTour.ObjetsDejaDetruits();
+	}
+
+	private void ToursDejaPosees()
+	{
+		CreerTour creerTour = this;
+		string[] toursNom = Ile.ileActuelle.GetToursNom();
+		GameObject[] array = creerTour.RecupererToursParLeurNom(toursNom);
+		// Positions are read by tower-name index; the three coordinate lists must be at least as
+		// long as the name list.
+		Vector3[] array2 = new Vector3[Extensions.get_length(array)];
+		int num = 0;
+		while (num < Extensions.get_length(toursNom))
+		{
+			array2[num].x = Ile.ileActuelle.GetToursEmplacementsX()[num];
+			array2[num].y = Ile.ileActuelle.GetToursEmplacementsY()[num];
+			array2[num].z = Ile.ileActuelle.GetToursEmplacementsZ()[num];
+			num++;
+		}
+		if (array.Length != 0)
+		{
+			int num2 = 0;
+			while (num2 < Extensions.get_length(array))
+			{
+				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(array[num2], array2[num2], Quaternion.identity);
+				float angle = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle;
+				float num3 = angle;
+				Quaternion rotation = gameObject.transform.rotation;
+				Vector3 eulerAngles = rotation.eulerAngles;
+				eulerAngles.y = num3;
+				rotation.eulerAngles = eulerAngles;
+				gameObject.transform.rotation = rotation;
+				creerTour.VirerEmplacement(array2[num2]);
+				StartCoroutine(((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).ActiverTourDirectement());
+				num2++;
+			}
+		}
+	}
+
+	private GameObject[] RecupererToursParLeurNom(string[] toursNom)
+	{
+		// Names with no matching prefab leave a null entry, which makes Instantiate fail during
+		// the restore.
+		GameObject[] array = new GameObject[Extensions.get_length(toursNom)];
+		int num = 0;
+		while (num < Extensions.get_length(toursNom))
+		{
+			for (int i = 0; i < Extensions.get_length(Tours.mesTours); i++)
+			{
+				if (Tours.mesTours[i].GetNomTour() != CONSTANTES.NOMTOURVIDE && toursNom[num] == Tours.mesTours[i].GetPrefab().name)
+				{
+					array[num] = Tours.mesTours[i].GetPrefab();
+					break;
+				}
+			}
+			num++;
+		}
+		return array;
+	}
+
+	private void ObjetsDejaDetruits()
+	{
+		CreerTour creerTour = this;
+		Vector3[] array = new Vector3[Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX())];
+		int num = 0;
+		while (num < Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX()))
+		{
+			array[num].x = Ile.ileActuelle.GetObjetsDetruitsX()[num];
+			array[num].y = Ile.ileActuelle.GetObjetsDetruitsY()[num];
+			array[num].z = Ile.ileActuelle.GetObjetsDetruitsZ()[num];
+			num++;
+		}
+		if (array != null)
+		{
+			int num2 = 0;
+			while (num2 < Extensions.get_length(array))
+			{
+				creerTour.DetruireObjet(array[num2]);
+				num2++;
+			}
+		}
+	}
+
+	private void VirerEmplacement(Vector3 emplacementAVirer)
+	{
+		GameObject[] array = GameObject.FindGameObjectsWithTag(tagEmplacementVide);
+		for (int num = 0; num < array.Length; num++)
+		{
+			GameObject gameObject = array[num];
+			// Slots match on X and Z only, with exact float equality, so saved positions must
+			// equal slot positions bit for bit.
+			if (gameObject.transform.position.x == emplacementAVirer.x && gameObject.transform.position.z == emplacementAVirer.z)
+			{
+				gameObject.tag = tagEmplacementTourPris;
+				break;
+			}
+		}
+	}
+
+	private void DetruireObjet(Vector3 emplacementAVirer)
+	{
+		GameObject[] array = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGOBJET);
+		for (int num = 0; num < array.Length; num++)
+		{
+			GameObject gameObject = array[num];
+			// Exact Vector3 comparison; only the first object at that position is destroyed.
+			if (gameObject.transform.position == emplacementAVirer)
+			{
+				UnityEngine.Object.Destroy(gameObject);
+				break;
+			}
+		}
+	}
+
+	public virtual void Update()
+	{
+		CreerTour creerTour = this;
+		if (!estJeuLance)
+		{
+			estJeuLance = scriptHUDLvl1.EstJeuLance();
+		}
+		// Runs while unpaused, or while paused before the game has started.
+		if (Time.timeScale != 0f || (Time.timeScale == 0f && !estJeuLance))
+		{
+			if (!scriptHUDLvl1.EstTooltipAffiche())
+			{
+				estJeuLance = true;
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				RaycastHit hitInfo = default(RaycastHit);
+				if (Physics.Raycast(ray, out hitInfo, float.PositiveInfinity, (int)maskEmplacement) && (bool)tourACreer)
+				{
+					if (hitInfo.collider.gameObject.tag == tagEmplacementVide)
+					{
+						bonEmplacement = true;
+						if ((bool)objetCible)
+						{
+							objetCible.GetComponent<MeshRenderer>().material.color = couleurDOrigine;
+						}
+						objetCible = hitInfo.collider.gameObject;
+						couleurDOrigine = objetCible.GetComponent<MeshRenderer>().material.color;
+						objetCible.GetComponent<MeshRenderer>().material.color = couleurSurvol;
+						// Shows the range as the collider radius scaled by the prefab's X scale.
+						objetCible.SendMessage("AfficherPorteeVide", ((SphereCollider)tourACreer.GetComponent(typeof(SphereCollider))).radius * tourACreer.transform.localScale.x);
+					}
+					else
+					{
+						bonEmplacement = false;
+						// A click on a taken slot opens the tower menu only once 0.2 s have passed
+						// since the last placement, so the placing click doesn't also select.
+						if (!(Time.realtimeSinceStartup <= tempsPosageTour + tempsAvantAutreConstructionOuUpgrade) && Input.GetButtonDown(CONSTANTES.CLICGAUCHE) && !AfficherGUI)
+						{
+							AfficherGUI = true;
+							tourSelectionee = hitInfo.collider.gameObject;
+						}
+					}
+				}
+				else
+				{
+					if ((bool)tourACreer)
+					{
+						if ((bool)objetCible)
+						{
+							creerTour.ViderObjetCible();
+						}
+					}
+				}
+				if (Input.GetButtonDown(CONSTANTES.CLICGAUCHE) && bonEmplacement)
+				{
+					creerTour.PoserTour(objetCible);
+				}
+			}
+		}
+	}
+
+	private void ViderObjetCible()
+	{
+		bonEmplacement = false;
+		objetCible.GetComponent<MeshRenderer>().material.color = couleurDOrigine;
+		objetCible = null;
+	}
+
+	private void PoserTour(GameObject cible)
+	{
+		CreerTour creerTour = this;
+		// A zero price means ModifierTourACreer wasn't used; the price is read from the prefab's
+		// cost instead.
+		if (prixDeLAction == 0f)
+		{
+			creerTour.ModifierTourACreer(tourACreer);
+		}
+		if (gestionDesRessources.AssezInfamie(prixDeLAction))
+		{
+			tempsPosageTour = Time.realtimeSinceStartup;
+			cible.tag = tagEmplacementTourPris;
+			gestionDesRessources.DepenseInfamieParAchatDeTour(prixDeLAction);
+			GameObject[] array = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR);
+			for (int i = 0; i < Extensions.get_length(array); i++)
+			{
+				// Tells every tower the amount spent; towers without a receiver are ignored.
+				array[i].BroadcastMessage("RendreInfamieCout", prixDeLAction, SendMessageOptions.DontRequireReceiver);
+			}
+			creerTour.ViderObjetCible();
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(tourACreer, cible.transform.position, Quaternion.identity);
+			// The final yaw is the tower's own angle plus the slot's angle.
+			float num3 = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle + ((PositionnementTour)cible.GetComponent(typeof(PositionnementTour))).angle;
+			float num4 = num3;
+			Quaternion rotation = gameObject.transform.rotation;
+			Vector3 eulerAngles = rotation.eulerAngles;
+			eulerAngles.y = num4;
+			rotation.eulerAngles = eulerAngles;
+			gameObject.transform.rotation = rotation;
+			Ile.ileActuelle.RajouterTour(tourACreer, cible.transform.position);
+			DateTime now = DateTime.Now;
+			creerTour.EcrireDansFichierConstruction(tourACreer.name, now.ToString(), cible.transform.position.ToString(), string.Empty);
+		}
+	}
+
+	/// <summary>
+	/// Places a given tower at a given slot and price, then restores the previous selection, target
+	/// and price.
+	/// </summary>
+	public virtual void CreerTourExt(GameObject nouvelleCible, GameObject nouvelleTour, int nouveauPrix)
+	{
+		CreerTour creerTour = this;
+		GameObject gameObject = tourACreer;
+		int num = (int)prixDeLAction;
+		GameObject gameObject2 = nouvelleCible;
+		objetCible = nouvelleCible;
+		tourACreer = nouvelleTour;
+		prixDeLAction = nouveauPrix;
+		creerTour.PoserTour(nouvelleCible);
+		objetCible = gameObject2;
+		tourACreer = gameObject;
+		prixDeLAction = num;
+	}
+
+	public virtual void ModifierTourACreer(GameObject nouvelleTour)
+	{
+		tourACreer = nouvelleTour;
+		if (nouvelleTour != null)
+		{
+			prixDeLAction = ((TourelleGenerique)nouvelleTour.GetComponent(typeof(TourelleGenerique))).cout;
+		}
+	}
+
+	private void EcrireDansFichierConstruction(string nom, string heure, string position, string batiment)
+	{
+	}
+
+	public virtual void OnDestroy()
+	{
+	}
+
+	public virtual void OnGUI()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class Cupidite : SortGeneriqueGeneral {
+
+	public float[] augmentationDeLaTailleDuColliderEnPourcentageParNiveau;
+	
+	/*********************************************************/
+	
+	public override float GetAugmentationDeLaTailleDuColliderEnPourcentage() {
+		// Like the other passive spells, an empty Update stops base casting logic.
+		return augmentationDeLaTailleDuColliderEnPourcentageParNiveau[indicePuissanceFamilleDuSort];
+	}
+	
+	public override void Update () {
+	
+	}
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class DestructionDesChaines : MonoBehaviour
+{
+	private GameObject objetTranslate;
+
+	private LanguageManager scriptTrad;
+
+	public GameObject sceau1;
+
+	public GameObject sceau2;
+
+	public GameObject sceau3;
+
+	private bool premiereFois;
+
+	private int nombreSceauxDetruits;
+
+	private int nombreSceauxADetruire = 3;
+
+	public Texture2D texturePopUp;
+
+	private GUIStyle texteStyle;
+
+	public Font font;
+
+	private bool afficherGUI;
+
+	public Texture2D imageSceau;
+
+	public virtual void Start()
+	{
+		objetTranslate = GameObject.Find(CONSTANTES.TRAD);
+		scriptTrad = (LanguageManager)objetTranslate.GetComponent(typeof(LanguageManager));
+		premiereFois = true;
+		afficherGUI = true;
+		texteStyle = new GUIStyle();
+		texteStyle.font = font;
+		texteStyle.fontSize = 18;
+		texteStyle.normal.textColor = new Color(0.32f, 0.27f, 0.03f);
+	}
+
+	public virtual void Update()
+	{
+		DestructionDesChaines destructionDesChaines = this;
+		// Unity's null check is true once the seal objects are destroyed; premiereFois keeps the
+		// level change from starting again.
+		if (!sceau1 && !sceau2 && !sceau3 && premiereFois)
+		{
+			premiereFois = false;
+			StartCoroutine(destructionDesChaines.PasserNiveauSuivant());
+		}
+
+		destructionDesChaines.CalculNombreSceaux();
+	}
+
+	private IEnumerator PasserNiveauSuivant()
+	{
+		// The delay leaves the 3/3 counter on screen before the level change.
+		yield return new WaitForSeconds(3f);
+		((GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle))).FinNiveau();
+		Application.LoadLevel(Application.loadedLevel + 1);
+	}
+
+	public virtual void OnGUI()
+	{
+		if (afficherGUI)
+		{
+			GUI.depth = 0;
+			Matrix4x4 matrix = GUI.matrix;
+			// Same 1280x720 virtual-screen scaling; the matrix is restored afterwards so other GUI
+			// is not affected.
+			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 1280f, (float)Screen.height / 720f, 1f));
+			GUI.BeginGroup(new Rect((float)0, (float)0, (float)594, (float)194));
+			GUI.DrawTexture(new Rect((float)0, (float)0, (float)300, (float)100), texturePopUp, ScaleMode.ScaleToFit);
+			GUI.Label(new Rect((float)70, (float)24, (float)500, (float)80), scriptTrad.GetTextValue("MessageTutoDP2"), texteStyle);
+			GUI.Label(new Rect((float)130, (float)43, (float)10, (float)10), nombreSceauxDetruits.ToString(), texteStyle);
+			GUI.Label(new Rect((float)140, (float)43, (float)10, (float)10), "/", texteStyle);
+			GUI.Label(new Rect((float)150, (float)43, (float)10, (float)10), nombreSceauxADetruire.ToString(), texteStyle);
+			GUI.DrawTexture(new Rect((float)10, (float)20, (float)60, (float)60), imageSceau, ScaleMode.ScaleToFit);
+			GUI.EndGroup();
+			GUI.matrix = matrix;
+		}
+	}
+
+	private void CalculNombreSceaux()
+	{
+		int num = 3;
+		if (sceau1)
+		{
+			num--;
+		}
+
+		if (sceau2)
+		{
+			num--;
+		}
+
+		if (sceau3)
+		{
+			num--;
+		}
+
+		nombreSceauxDetruits = num;
+	}
+}

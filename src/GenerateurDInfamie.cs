@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GenerateurDInfamie : MonoBehaviour
+{
+	[SerializeField]
+	public float tempsEntre2Infamie;
+
+	[SerializeField]
+	public float tempsAvantPremierLancement;
+
+	[SerializeField]
+	public float valeurDInfamie;
+
+	[SerializeField]
+	public GameObject pieceAInvoquer;
+
+	private float tempsProchainLancement;
+
+	public virtual void Start()
+	{
+		tempsProchainLancement = Time.fixedTime + tempsAvantPremierLancement;
+	}
+
+	public virtual void Update()
+	{
+		GenerateurDInfamie generateurDInfamie = this;
+		if (!(Time.fixedTime < tempsProchainLancement))
+		{
+			// The next spawn counts from when this one is seen, so frame delay adds to the gap
+			// rather than catching up.
+			tempsProchainLancement = Time.fixedTime + tempsEntre2Infamie;
+			generateurDInfamie.LancerInfamie();
+		}
+	}
+
+	private void LancerInfamie()
+	{
+		Quaternion quaternion = default(Quaternion);
+		quaternion.x = 0f;
+		quaternion.y = 180f;
+		quaternion.z = 0f;
+		quaternion.w = 0f;
+		// The pickup appears 2 units up and 2 units back on Z from the generator.
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(pieceAInvoquer, transform.position + new Vector3(0f, 2f, -2f), quaternion);
+		((EnvolDeRessources)gameObject.GetComponent(typeof(EnvolDeRessources))).SetInfamie(valeurDInfamie);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PasDetruire : MonoBehaviour
+{
+	public virtual void Awake()
+	{
+		DontDestroyOnLoad(this.gameObject);
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class PositionnementTour : UnityEngine.MonoBehaviour
+{
+	public float angle;
+}
