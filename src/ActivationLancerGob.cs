@@ -10,12 +10,12 @@ public class ActivationLancerGob : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only colliders that carry a LanceurGob get the "LancerGob" message; anything else entering
+	/// Only colliders that carry a lanceurDeGob get the "LancerGob" message; anything else entering
 	/// is ignored.
 	/// </summary>
 	public  virtual  void OnTriggerEnter( Collider ennemi )
 	{
-		if ( (bool)((LanceurGob)ennemi.gameObject.GetComponent(typeof(LanceurGob))) )
+		if ( (bool)((lanceurDeGob)ennemi.gameObject.GetComponent(typeof(lanceurDeGob))) )
 		{
 			ennemi.SendMessage("LancerGob");
 		}

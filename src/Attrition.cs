@@ -9,12 +9,12 @@ public class Attrition : SortGeneriqueGeneral {
 
 	/*********************************************************/
 
-	public override float GetReductionArmure() {
+	public virtual float GetReductionArmure() {
 		// The level index selects the entry, so each array needs an entry for every spell level.
 		return reductionArmureParNiveau[indicePuissanceFamilleDuSort];
 	}
 	
-	public override float GetReductionResistance() {
+	public virtual float GetReductionResistance() {
 		return reductionResistanceParNiveau[indicePuissanceFamilleDuSort];
 	}
 

@@ -8,7 +8,7 @@ public class Batisseur : SortGeneriqueGeneral {
 	
 
 	/*********************************************************/
-	public override float GetDuTempsEnPourcentage(){
+	public virtual float GetDuTempsEnPourcentage(){
 		// Passive spell: its value is only read by other code through this getter.
 		return reductionDuTempsEnPourcentageParNiveau[indicePuissanceFamilleDuSort];
 	}

@@ -8,7 +8,7 @@ public class Cupidite : SortGeneriqueGeneral {
 	
 	/*********************************************************/
 	
-	public override float GetAugmentationDeLaTailleDuColliderEnPourcentage() {
+	public virtual float GetAugmentationDeLaTailleDuColliderEnPourcentage() {
 		// Like the other passive spells, an empty Update stops base casting logic.
 		return augmentationDeLaTailleDuColliderEnPourcentageParNiveau[indicePuissanceFamilleDuSort];
 	}

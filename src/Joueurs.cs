@@ -50,6 +50,8 @@ public static class  Joueurs
 	[System.NonSerialized]
 	static public bool  estEmbuscade ;
 	[System.NonSerialized]
+	static public bool  estEntrainement ;
+	[System.NonSerialized]
 	static public string  modeDeJeu ;
 	[System.NonSerialized]
 	static public int  niveauCroisadeGob ;

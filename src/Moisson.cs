@@ -32,11 +32,11 @@ public class Moisson : SortGeneriqueGeneral {
 	/// <summary>
 	/// Values are fixed at Start from the level index.
 	/// </summary>
-	public override float GetDistanceRecup() {
+	public virtual float GetDistanceRecup() {
 		return distanceTour;
 	}
 	
-	public override float GetTempsRecup() {
+	public virtual float GetTempsRecup() {
 		return tempsRecup;
 	}
 }

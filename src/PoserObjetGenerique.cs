@@ -11,11 +11,11 @@ public class PoserObjetGenerique : CompetenceGeneraleTemps {
 	private EnnemiGenerique scriptEnnemiGenerique;
 	private EnnemiGenerique scriptObjetGenerique;
 	
-	public override void SetObject(object nouvelObjet) {
+	public virtual void SetObject(object nouvelObjet) {
 		monObjet = nouvelObjet as GameObject;
 	}
 	
-	public override void SetObjectType(string nouveauType) {
+	public virtual void SetObjectType(string nouveauType) {
 		typeObjet = nouveauType;
 	}
 

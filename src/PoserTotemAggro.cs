@@ -11,10 +11,10 @@ public class PoserTotemAggro  : PoserObjetGenerique {
 		base.Start();
 		
 		// On met à jour le prefab lié
-		objet = totemAggro;
+		SetObject(totemAggro);
 		
 		// On met à jour le type de l'objet
-		typeObjet = CONSTANTES.TYPEOBJETUNITE;
+		SetObjectType(CONSTANTES.TYPEOBJETUNITE);
 		
 		// on modifie le temps de récharge pour qu'il ne soit pas linéaire
 		tempsRecharge += UnityEngine.Random.Range(-2f,2f);

@@ -32,7 +32,7 @@ public class RendreInfamie : TourelleGenerique
         yield break;
     }
 
-    public override void RendreInfamieCout(int cout)
+    public virtual void RendreInfamieCout(int cout)
     {
         if (!GetTourDesactivee())
         {

@@ -22,6 +22,23 @@ public class ScriptsStrings : MonoBehaviour
 		return taille;
 	}
 	
+	// Coupe le texte en lignes qui tiennent dans la largeur donnee (en pixels)
+	static public string TravailTexteAAfficher(int largeur, string texte, GUIStyle style)
+	{
+		string resultat = "";
+		string ligne = "";
+		foreach (string mot in texte.Split(' '))
+		{
+			if (ligne != "" && TailleText(ligne + " " + mot, style) > largeur)
+			{
+				resultat += ligne + "\n";
+				ligne = mot;
+			}
+			else ligne = (ligne == "") ? mot : ligne + " " + mot;
+		}
+		return resultat + ligne;
+	}
+	
 	
 	public virtual void Main()
 	{}
