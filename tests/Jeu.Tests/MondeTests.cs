@@ -7,6 +7,7 @@ public class MondeTests
 	[Fact]
 	public void UnNouveauMondeALesTrenteCinqIlesLieesEtSesVagues()
 	{
+		if (Moteur.NouveauProgramme(this)) return;
 		Moteur.Neuf();
 		Moteur.NouveauMonde();
 
@@ -26,6 +27,7 @@ public class MondeTests
 	[Fact]
 	public void LaDemoACinqIlesPrendSesPropresLiens()
 	{
+		if (Moteur.NouveauProgramme(this)) return;
 		Moteur.Neuf();
 		Moteur.NouveauMonde(demo5: true);
 
@@ -36,6 +38,7 @@ public class MondeTests
 	[Fact]
 	public void UnFichierDeVagueDonneSesUnitesDelaisMessagesEtNiveaux()
 	{
+		if (Moteur.NouveauProgramme(this)) return;
 		Moteur.Neuf();
 		var vague = new Vague("CroisadeGob");
 

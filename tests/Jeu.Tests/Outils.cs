@@ -1,24 +1,65 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.Loader;
 using UnityEngine;
 using Xunit;
 
 // The engine and the game hold their state in statics: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// Starts each test on a fresh engine, with its saves and prefs in a folder of its own.
 static class Moteur
 {
+	/// A loading context of its own: the game's and the engine's statics start as in a new program.
+	sealed class Programme : AssemblyLoadContext
+	{
+		readonly AssemblyDependencyResolver dependances = new AssemblyDependencyResolver(typeof(Moteur).Assembly.Location);
+		public Programme() : base(isCollectible: true) { }
+		protected override Assembly Load(AssemblyName nom)
+		{
+			if (nom.Name.StartsWith("xunit")) return null; // shared, so that failed asserts read as such
+			string chemin = dependances.ResolveAssemblyToPath(nom);
+			return chemin == null ? null : LoadFromAssemblyPath(chemin);
+		}
+	}
+
+	/// Runs the calling test again in a new program and says so; inside it, says false so the test goes on.
+	/// Each test begins: if (Moteur.NouveauProgramme(this)) return;
+	public static bool NouveauProgramme(object test, [CallerMemberName] string methode = null)
+	{
+		if (AssemblyLoadContext.GetLoadContext(typeof(Moteur).Assembly) != AssemblyLoadContext.Default) return false;
+		var programme = new Programme();
+		try
+		{
+			Type type = programme.LoadFromAssemblyPath(typeof(Moteur).Assembly.Location).GetType(test.GetType().FullName);
+			type.GetMethod(methode).Invoke(Activator.CreateInstance(type), null);
+		}
+		catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+		finally { programme.Unload(); }
+		return true;
+	}
+
+	/// The saves and prefs of this program go to a folder of its own.
 	public static void Neuf()
 	{
 		Environment.SetEnvironmentVariable("JEU_DONNEES", Path.Combine(Path.GetTempPath(), "jeu-tests-" + Guid.NewGuid().ToString("N")));
-		Hote.Reinitialiser();
+	}
+
+	/// The game started as Demarrage starts it: scene 0, then the player's commands.
+	public static Partie Partie()
+	{
+		Neuf();
+		var partie = new Partie();
+		partie.Demarrer();
+		return partie;
 	}
 
 	/// Runs frames for the given seconds of unscaled time.
 	public static void Attendre(float secondes)
 	{
-		for (int i = 0; i < (int)System.Math.Round(secondes / 0.02f); i++) Hote.Image();
+		for (int i = 0; i < (int)Math.Round(secondes / 0.02f); i++) Hote.Image();
 	}
 
 	/// A new world, made as a new game makes it: GenerateurDeDebutDePartie in a scene, one frame.

@@ -6,6 +6,7 @@ public class SauvegardeTests
 	[Fact]
 	public void IlesToursCroisadesEtEvolutionsSurviventALAllerRetourDeRecuprerStatiques()
 	{
+		if (Moteur.NouveauProgramme(this)) return;
 		Moteur.Neuf();
 		Moteur.NouveauMonde();
 		var objet = new GameObject(CONSTANTES.SAUVEGARDE) { tag = CONSTANTES.TAGRECUPERERSTATIQUE };
