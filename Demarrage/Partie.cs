@@ -8,7 +8,7 @@ using UnityEngine;
 
 public class Partie
 {
-	public const string Aide = "commandes : souris x y | clic x y | clic <texte> | clicdroit x y | clicdroit <texte> | touche <nom> | "
+	public const string Aide = "commandes : souris x y | clic x y | clic <texte> | clicdroit x y | clicdroit <texte> | appuyer x y | relacher x y | touche <nom> | "
 		+ "taper <texte> | attendre <secondes> | ecran | charger <scene> | quitter | # commentaire";
 	int journalLu;
 	readonly StringBuilder sortie = new StringBuilder(); // les scenes chargees pendant la commande
@@ -61,6 +61,13 @@ public class Partie
 					Input.Cliquer(cmd == "clic" ? 0 : 1);
 					Images(2);
 					return $"{cmd} en {F(x)},{F(y)}\n";
+				case "appuyer":
+				case "relacher":
+					if (!Point(reste, out float ax, out float ay) && !Controle(reste, out ax, out ay)) return "rien a cliquer : " + reste + "\n";
+					Input.BougerSouris(ax, ay);
+					if (cmd == "appuyer") Input.AppuyerBouton(0); else Input.RelacherBouton(0);
+					Images(2);
+					return "";
 				case "touche":
 					KeyCode k = Input.CleParNom(reste);
 					if (k == KeyCode.None) return "touche inconnue : " + reste + "\n";

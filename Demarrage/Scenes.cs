@@ -19,9 +19,12 @@ public static partial class TableDesScenes
 	///   GenerateurDeDebutDePartie cree l'univers ; puis, a la suite, la chaine de la nouvelle partie
 	///   (AffichageBDs, THE DARK PEAK 2/3, Video... avancent par loadedLevel + 1) que les scenes suivantes completent.
 	internal static readonly string[] Ordre =
-	{
-		"Splash", CONSTANTES.NOMSCENEECRANSTRATEGIQUEOPTIONS, CONSTANTES.NOMSCENECREDITS, CONSTANTES.NOMSCENEMENU, "BDIntro",
-	};
+	[
+		"Splash", CONSTANTES.NOMSCENEECRANSTRATEGIQUEOPTIONS, CONSTANTES.NOMSCENECREDITS,
+		CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, CONSTANTES.NOMSCENEECRANSTRATEGIQUEEVOS, CONSTANTES.NOMSCENEECRANSTRATEGIQUEGRAINES, CONSTANTES.NOMSCENEPREPARATIONATTAQUE,
+		.. ScenesDesIles(), // les scenes de combat, une par ile (ScenesBataille.cs), chargees par leur nom
+		CONSTANTES.NOMSCENEMENU, "BDIntro",
+	];
 
 	/// Les styles que le code demande par leur nom a un GUISkin (HUDOptions : le curseur de volume).
 	static readonly string[] stylesDemandes = { "Slider1", "Slider1Thumb" };
@@ -44,7 +47,8 @@ public static partial class TableDesScenes
 	{
 		MethodInfo m = typeof(TableDesScenes).GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
 			.FirstOrDefault(x => x.GetCustomAttribute<SceneAttribute>()?.nom == nom);
-		if (m == null) Debug.Log("Scene vide : " + nom);
+		if (m == null && EstSceneDIle(nom)) Bataille();
+		else if (m == null) Debug.Log("Scene vide : " + nom);
 		else m.Invoke(null, null);
 	}
 

@@ -17,7 +17,9 @@ public class CreationIles : MonoBehaviour
 		//     neConquiertPasDIle)
 		// Le nom de chaque ile est aussi le nom de sa scene de combat. Les liens sont poses
 		// ensuite par LiensIles selon le mode de jeu.
-		Ile.mesIles[0] = new Ile("THE DARK PEAK",0,new int[0],20,0,"VagueIle0",0,0,"","TexteBossIle0","",false,false,"",false,"BDIle0",6,false);
+		// Puissance 4 : l'infamie max de depart vaut 200 (180 + 4 * 5), le prix des premieres evolutions,
+		// que le premier tutoriel de la carte (MissionEcranStrat1) attend.
+		Ile.mesIles[0] = new Ile("THE DARK PEAK",0,new int[0],20,0,"VagueIle0",4,0,"","TexteBossIle0","",false,false,"",false,"BDIle0",6,false);
 		Ile.mesIles[1] = new Ile("THE HOLY SPIRE",50,new int[0],20,1,"VagueIle1",5,1,"","TexteBossIle1","",false,false,"",true,"BDIle1",6,false);
 		Ile.mesIles[2] = new Ile("THE SILENT TOMB",50,new int[0],20,0,"VagueIle2",5,1,"","TexteBossIle2","",false,false,"",false,"BDIle2",6,false);
 		Ile.mesIles[3] = new Ile("THE OLD CEMETERY",60,new int[0],22,1,"VagueIle3",6,2,CONSTANTES.NOMORCARA,"TexteBossIle3",CONSTANTES.NOMORCARA,false,false,"",false,"BDIle3",7,false);

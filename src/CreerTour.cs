@@ -270,7 +270,7 @@ public class CreerTour : MonoBehaviour
 			for (int i = 0; i < Extensions.get_length(array); i++)
 			{
 				// Tells every tower the amount spent; towers without a receiver are ignored.
-				array[i].BroadcastMessage("RendreInfamieCout", prixDeLAction, SendMessageOptions.DontRequireReceiver);
+				array[i].BroadcastMessage("RendreInfamieCout", (int)prixDeLAction, SendMessageOptions.DontRequireReceiver);
 			}
 			creerTour.ViderObjetCible();
 			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(tourACreer, cible.transform.position, Quaternion.identity);
@@ -324,8 +324,79 @@ public class CreerTour : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// The menu of the tower standing on the selected slot (opened by a click on a taken slot in
+	/// Update): its name and level, the upgrade to the next level (Tour.indiceTourSuivante) at the
+	/// cost of that level's prefab, greyed at the last level or without enough infamie, and a
+	/// close button. It sits top right, away from the slots, so its clicks never place a tower.
+	/// </summary>
 	public virtual void OnGUI()
 	{
+		if (!AfficherGUI)
+		{
+			return;
+		}
+		GameObject tour = TourSurEmplacement(tourSelectionee);
+		if (!tour)
+		{
+			AfficherGUI = false;
+			return;
+		}
+		TourelleGenerique tourelle = (TourelleGenerique)tour.GetComponent(typeof(TourelleGenerique));
+		Tour tourSuivante = null;
+		Tour tourActuelle = Tours.GetTour(tour.name, tourelle.niveau);
+		if (tourActuelle != null && tourActuelle.GetIndiceTourSuivante() >= 0)
+		{
+			tourSuivante = Tours.GetTour(tourActuelle.GetIndiceTourSuivante());
+		}
+		GameObject prefabSuivant = (tourSuivante == null) ? null : tourSuivante.GetPrefab();
+		float coutAmelioration = (!prefabSuivant) ? 0f : ((TourelleGenerique)prefabSuivant.GetComponent(typeof(TourelleGenerique))).cout;
+		Matrix4x4 matrix = GUI.matrix;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 1280f, Screen.height / 720f, 1f));
+		GUI.Label(new Rect(1070f, 120f, 180f, 30f), tourelle.nom + " " + tourelle.niveau);
+		GUI.enabled = (bool)prefabSuivant && gestionDesRessources.AssezInfamie(coutAmelioration);
+		if (GUI.Button(new Rect(1070f, 150f, 180f, 50f), (!prefabSuivant) ? "Niveau max" : ("Ameliorer : " + coutAmelioration)))
+		{
+			AmeliorerTour(tour, prefabSuivant, coutAmelioration);
+		}
+		GUI.enabled = true;
+		if (GUI.Button(new Rect(1070f, 210f, 180f, 50f), "Fermer"))
+		{
+			AfficherGUI = false;
+		}
+		GUI.matrix = matrix;
+	}
+
+	// The tower placed on a slot stands at the slot's position (PoserTour, ToursDejaPosees).
+	private GameObject TourSurEmplacement(GameObject emplacement)
+	{
+		if (!emplacement)
+		{
+			return null;
+		}
+		GameObject[] array = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR);
+		for (int i = 0; i < array.Length; i++)
+		{
+			if (array[i].transform.position.x == emplacement.transform.position.x && array[i].transform.position.z == emplacement.transform.position.z)
+			{
+				return array[i];
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Replaces the tower by the next level's prefab, at the same place and rotation, and records
+	/// the new name on the island.
+	/// </summary>
+	private void AmeliorerTour(GameObject tour, GameObject prefabSuivant, float cout)
+	{
+		tempsPosageTour = Time.realtimeSinceStartup;
+		gestionDesRessources.DepenseInfamieParUpgrade(cout);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(prefabSuivant, tour.transform.position, tour.transform.rotation);
+		UnityEngine.Object.Destroy(tour);
+		Ile.ileActuelle.ModifierTour(prefabSuivant.name, tour.transform.position);
+		AfficherGUI = false;
 	}
 
 	public virtual void Main()

@@ -288,7 +288,7 @@ public class Evolution {
         }
 		else if(this.PrerequisConnus () && this.AssezDeRessources () && ! Evolution.evolutionEnCours )
 		{
-            cheminDossierDeIcone = this.cheminNonDispo;
+            cheminDossierDeIcone = this.cheminDisponible;
 		}
 		else
 		{

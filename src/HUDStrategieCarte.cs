@@ -885,9 +885,9 @@ public class HUDStrategieCarte : MonoBehaviour
             if (indiceIleCroisade > -1)
             {
                 Rect rectangleCroisade = new Rect(positionLargeurActuelle[indiceIleCroisade] + tailleLargeurActuelle[indiceIleCroisade] / 2 - 70, positionHauteurActuelle[indiceIleCroisade] + tailleHauteurActuelle[indiceIleCroisade] / 2 - 50, 139, 100);
-                if (tempsEvennementProchaineCroisadeGobElfe >= 0 && tempsEvennementProchaineCroisadeGobElfe < iconeCroisadeElfe.Length)
+                if (tempsEvennementProchaineCroisadeGobElfe >= 0 && tempsEvennementProchaineCroisadeGobElfe < iconeCroisadeGobElfe.Length)
                 {
-                    GUI.DrawTexture(rectangleCroisade, iconeCroisadeElfe[tempsEvennementProchaineCroisadeGobElfe]);
+                    GUI.DrawTexture(rectangleCroisade, iconeCroisadeGobElfe[tempsEvennementProchaineCroisadeGobElfe]);
                 }
             }
         }
@@ -1267,7 +1267,7 @@ public class HUDStrategieCarte : MonoBehaviour
             // No victory is granted while an ambush is pending.
             if (nombreIlesConquises == CONSTANTES.DEMONOMBRENIVEAUXVICTOIREVERSIONCOURTE && !(embuscade)) LancerVictoireDemo();
         }
-        else if (Joueurs.modeDeJeu == CONSTANTES.ESTDEMO5NIVEAUX)
+        else if (Joueurs.modeDeJeu == CONSTANTES.ESTDEMO15NIVEAUX)
         {
             if (Ile.mesIles[19].EstConquise() && !(embuscade)) LancerVictoireDemo();
         }

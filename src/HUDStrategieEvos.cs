@@ -848,7 +848,7 @@ public class HUDStrategieEvos : MonoBehaviour
 	{
 		this.textureBouton1600Actuel = this.textureBouton1600Survole;
 	}
-	public virtual void Bouton1600OOnMouseOut ()
+	public virtual void Bouton1600OnMouseOut ()
 	{
 		this.textureBouton1600Actuel = this.textureBouton1600;
 	}

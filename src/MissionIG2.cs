@@ -316,6 +316,6 @@ public class MissionIG2 : MonoBehaviour
 		yield return new WaitForSeconds(tempsAffichageDerniereQuete);
 		etape = etape + 1;
 		
-		Joueurs.LireTuto(2);
+		Joueurs.LireTuto(CONSTANTES.MISSIONIG2);
 	}
 }

@@ -89,6 +89,7 @@ public class RecuprerStatiques : MonoBehaviour
 	{
 		SaveMesIles = Ile.SauvegarderIles();
 		SaveEmbuscade = Ile.embuscade;
+		SaveModeDeJeu = Joueurs.modeDeJeu;
 	}
 
 
@@ -101,10 +102,11 @@ public class RecuprerStatiques : MonoBehaviour
 			Ile.mesIles = bf.Deserialize(encoded) as Ile[];
 		}
 		Ile.embuscade = SaveEmbuscade;
+		Joueurs.modeDeJeu = SaveModeDeJeu;
 
 		if(Joueurs.modeDeJeu == CONSTANTES.ESTDEMO5NIVEAUX)
 			LiensIles.CreerLiensDemo5Niveaux();
-		else if (Joueurs.modeDeJeu == CONSTANTES.ESTDEMO5NIVEAUX)
+		else if (Joueurs.modeDeJeu == CONSTANTES.ESTDEMO15NIVEAUX)
 				LiensIles.CreerLiensDemo15Niveaux();
 		else if (Joueurs.modeDeJeu == CONSTANTES.ESTJEUCOMPLET)
 				LiensIles.CreerLiensNormal();
@@ -378,7 +380,7 @@ public class RecuprerStatiques : MonoBehaviour
 
 			Application.LoadLevel(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE);
 
-			VasYcocoLoad = true;
+			VasYcocoLoad = false;
 		}
 	}
 
@@ -398,7 +400,9 @@ public class RecuprerStatiques : MonoBehaviour
 		CreationJoueur.Creer();
 		CreationIles.Creer();
 		CreationHautsFaits.Creer();
+		CreationPouvoirs.Creer();
 		CreationEvolution.Creer();
+		CreationDialogues.Creer();
 	}
 
 	public void OnDestroy()
@@ -415,7 +419,7 @@ public class RecuprerStatiques : MonoBehaviour
 
 	}
 
-	public void OnGui()
+	public void OnGUI()
 	{
 		if(VasYcocoLoad)
 		{

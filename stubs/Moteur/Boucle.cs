@@ -95,7 +95,9 @@ namespace UnityEngine
 			if (toutType || type == typeof(TextAsset))
 				foreach (string ext in extensionsTexte)
 					if (File.Exists(fichier + ext)) return new TextAsset { nom = Path.GetFileName(chemin), contenu = File.ReadAllText(fichier + ext) };
-			if (type == typeof(GameObject) || type == typeof(TextAsset) || (type != null && typeof(Component).IsAssignableFrom(type))) return null;
+			// A prefab without a file is an effect (its art is absent): a blank asset object named like the file.
+			if (type == typeof(GameObject)) return new GameObject(Path.GetFileName(chemin), true);
+			if (type == typeof(TextAsset) || (type != null && typeof(Component).IsAssignableFrom(type))) return null;
 			// Missing art: a blank placeholder of the requested type (an untyped load is taken for a texture).
 			Type t = toutType ? typeof(Texture2D) : type;
 			if (t.IsAbstract || !typeof(Object).IsAssignableFrom(t)) return null;
@@ -104,9 +106,8 @@ namespace UnityEngine
 			return placeholder;
 		}
 
-		/// Prefab parsing (plain text `<path>.prefab`) goes here: build the objects with `new GameObject(name, true)`
-		/// (asset objects, outside the scene) and return the root. Until then a prefab file loads as nothing.
-		static GameObject ChargerPrefab(string chemin, string texte) => null;
+		/// A prefab file (plain text `<path>.prefab`, see Prefabs.cs) read into an asset object.
+		static GameObject ChargerPrefab(string chemin, string texte) => Prefabs.Lire(chemin, texte);
 	}
 
 	/// The host's side of the engine: the scene table, scene loading and the frame.
@@ -127,7 +128,7 @@ namespace UnityEngine
 		internal static bool quitter;
 		internal static int chargements; // scenes loaded so far
 		/// Physics step after each FixedUpdate (rigidbodies, triggers).
-		internal static Action etapePhysique;
+		internal static Action etapePhysique = Physique.Etape;
 
 		static readonly Dictionary<string, Type> typesParNom = new Dictionary<string, Type>();
 		internal static Type TypeParNom(string nom)

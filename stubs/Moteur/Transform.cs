@@ -49,7 +49,8 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get => pere == null ? localRotation : Quaternion.Mul(pere.rotation, localRotation);
-			set => localRotation = pere == null ? value : Quaternion.Mul(Quaternion.Inverse(pere.rotation), value);
+			// Unity keeps rotations normalised, whatever quaternion it is given.
+			set => localRotation = pere == null ? value.Normaliser() : Quaternion.Mul(Quaternion.Inverse(pere.rotation), value.Normaliser());
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		internal Vector3 forward => Quaternion.Mul(rotation, Vector3.forward);

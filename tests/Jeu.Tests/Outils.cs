@@ -25,7 +25,7 @@ static class Moteur
 		}
 	}
 
-	/// Runs the calling test again in a new program and says so; inside it, says false so the test goes on.
+	/// Runs the calling test (or the named method, public or not) again in a new program and says so; inside it, says false so the test goes on.
 	/// Each test begins: if (Moteur.NouveauProgramme(this)) return;
 	public static bool NouveauProgramme(object test, [CallerMemberName] string methode = null)
 	{
@@ -34,7 +34,7 @@ static class Moteur
 		try
 		{
 			Type type = programme.LoadFromAssemblyPath(typeof(Moteur).Assembly.Location).GetType(test.GetType().FullName);
-			type.GetMethod(methode).Invoke(Activator.CreateInstance(type), null);
+			type.GetMethod(methode, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(Activator.CreateInstance(type), null);
 		}
 		catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		finally { programme.Unload(); }
