@@ -58,6 +58,7 @@ public class Partie
 				case "clicdroit":
 					if (!Point(reste, out float x, out float y) && !Controle(reste, out x, out y)) return "rien a cliquer : " + reste + "\n";
 					Input.BougerSouris(x, y);
+					Images(2); // the mouse reaches the spot before the button goes down, as a player's does
 					Input.Cliquer(cmd == "clic" ? 0 : 1);
 					Images(2);
 					return $"{cmd} en {F(x)},{F(y)}\n";
