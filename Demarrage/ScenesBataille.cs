@@ -29,18 +29,6 @@ public static partial class TableDesScenes
 		new Vector3(-40f, 0f, 25f), new Vector3(0f, 0f, 25f), new Vector3(40f, 0f, 25f),
 	};
 
-	/// Les 16 pouvoirs, composants nommes comme eux (GestionDesPouvoirs les cherche par leur nom), avec la famille de
-	/// leur evolution (CreationEvolution ; le Ralentissement du temps, sans evolution, est range avec la Mort).
-	static readonly (string nom, string famille)[] pouvoirs =
-	{
-		(CONSTANTES.POUVOIRNECROLITHE, CONSTANTES.MORT), (CONSTANTES.POUVOIRATTRITION, CONSTANTES.MORT), (CONSTANTES.POUVOIRCIPLEPRIO, CONSTANTES.GUERRE),
-		(CONSTANTES.POUVOIRFRENESIE, CONSTANTES.GUERRE), (CONSTANTES.POUVOIRTRANSMUTATION, CONSTANTES.PESTE), (CONSTANTES.POUVOIRREGENERATIONNEXUS, CONSTANTES.PESTE),
-		(CONSTANTES.POUVOIRSCEAU, CONSTANTES.FAMINE), (CONSTANTES.POUVOIRCUPIDITE, CONSTANTES.FAMINE), (CONSTANTES.POUVOIRSACRIFICE, CONSTANTES.MORT),
-		(CONSTANTES.POUVOIRRALENTISSEMENTDUTEMPS, CONSTANTES.MORT), (CONSTANTES.POUVOIRBATISSEUR, CONSTANTES.GUERRE), (CONSTANTES.POUVOIRMETEORE, CONSTANTES.GUERRE),
-		(CONSTANTES.POUVOIRNARGUER, CONSTANTES.PESTE), (CONSTANTES.POUVOIRSOMPREPASSAGE, CONSTANTES.PESTE), (CONSTANTES.POUVOIRMOISSON, CONSTANTES.FAMINE),
-		(CONSTANTES.POUVOIRRICHESSE, CONSTANTES.FAMINE),
-	};
-
 	/// Toute scene d'ile : la disposition generique.
 	static void Bataille()
 	{
@@ -51,6 +39,10 @@ public static partial class TableDesScenes
 		GameObject sol = Objet("Sol", null, new Vector3(0f, -1f, 60f));
 		sol.layer = LayerMask.NameToLayer("LimiteTerrain");
 		((BoxCollider)sol.AddComponent(typeof(BoxCollider))).size = new Vector3(400f, 2f, 360f);
+		// Le terrain lui-meme, que vise le Meteore (sa couche Terrain).
+		GameObject terrain = Objet("Terrain", null, new Vector3(0f, -1f, 40f));
+		terrain.layer = LayerMask.NameToLayer("Terrain");
+		((BoxCollider)terrain.AddComponent(typeof(BoxCollider))).size = new Vector3(220f, 2f, 80f);
 
 		Nexus();
 		Ajouter<GestionDesRessourcesIle>(Objet(CONSTANTES.GESTIONDESRESSOURCES)).enabled = false;
@@ -61,9 +53,12 @@ public static partial class TableDesScenes
 		hudLevel1.imagesEtapesCD = Images("imagesEtapesCD", 8);
 		hudLevel1.enabled = false;
 		Ajouter<BarresDeVie>(hud).enabled = false;
-		Ajouter<GUIPAssifs>(hud).enabled = false;
+		GUIPAssifs passifs = Ajouter<GUIPAssifs>(hud);
+		passifs.vitesse = 16; // les 16 images de l'animation des passifs en une seconde
+		passifs.enabled = false;
 		Portail();
 		for (int i = 0; i < emplacements.Length; i++) Emplacement(i);
+		ZoneDeLancer();
 
 		GameObject musique = Objet("Musique");
 		musique.AddComponent(typeof(AudioSource));
@@ -123,32 +118,89 @@ public static partial class TableDesScenes
 		Ajouter<BougerCamera>(cam);
 	}
 
-	/// Les pouvoirs : tous presents, eteints (GestionDesPouvoirs allume ceux du dock), chaque tableau par niveau a
-	/// une entree par force de famille (0..2) ; et la recolte des ames, sur la couche des ames.
+	/// Les 16 pouvoirs, composants nommes comme eux (GestionDesPouvoirs les cherche par leur nom), tous presents et
+	/// eteints (GestionDesPouvoirs allume ceux du dock) ; et la recolte des ames, sur la couche des ames.
+	/// Chaque pouvoir : la famille de son evolution (CreationEvolution ; le Ralentissement du temps, sans evolution, est
+	/// range avec la Mort), son cout (a la mesure du rang de l'evolution et des 110 d'infamie du depart), la couche qu'il
+	/// vise (les unites, les tours, le sol ; aucune : il part au clic droit) et, comme chaque tableau ...ParNiveau, une
+	/// valeur par force de la famille (0..2 graines). Les passifs ne se lancent pas : pas de cout, une recharge d'une seconde.
+	/// Les chiffres suivent les exemples des commentaires du code (Frenesie 0,5, Batisseur 25 %, Richesse 10 %...).
 	static void CompetencesJoueur()
 	{
-		GameObject competences = Objet(CONSTANTES.COMPETENCESJOUEUR);
-		competences.AddComponent(typeof(AudioSource));
-		Ajouter<GestionDesPouvoirs>(competences);
-		foreach (var (nom, famille) in pouvoirs)
-		{
-			var sort = (SortGeneriqueGeneral)competences.AddComponent(nom);
-			Remplir(sort);
-			sort.familleDuSort = famille;
-			sort.cout = 20f;
-			sort.tagImmunises = new string[0];
-			foreach (var f in sort.GetType().GetFields())
-			{
-				if (f.Name.EndsWith("ParNiveau") && f.FieldType == typeof(float[])) f.SetValue(sort, new[] { 10f, 15f, 20f });
-				else if (f.Name.EndsWith("ParNiveau") && f.FieldType == typeof(GameObject[]))
-					f.SetValue(sort, Enumerable.Range(1, 3).Select(i => (GameObject)Resources.Load("Effets/" + nom + i, typeof(GameObject))).ToArray());
-				else if (f.FieldType == typeof(string[]) && f.GetValue(sort) == null) f.SetValue(sort, new string[0]);
-			}
-			sort.enabled = false;
-		}
-		RecuperationDInfamie recolte = Ajouter<RecuperationDInfamie>(competences);
-		recolte.layerAToucher = "Ames";
+		GameObject c = Objet(CONSTANTES.COMPETENCESJOUEUR);
+		c.AddComponent(typeof(AudioSource));
+		Ajouter<GestionDesPouvoirs>(c);
+		string unites = CONSTANTES.LAYERUNITE, tours = CONSTANTES.LAYERTOURELLE, sol = "Terrain", aucune = "";
+
+		Necrolithe necrolithe = Sort<Necrolithe>(c, CONSTANTES.MORT, 30f, unites, 12f, 10f, 8f);
+		necrolithe.type = CONSTANTES.MORT;
+		necrolithe.listeTagsEnnemisIgnores = new string[0];
+		necrolithe.degatsParNiveau = new[] { 60f, 80f, 100f };
+		necrolithe.rayonParNiveau = new[] { 10f, 12f, 14f };
+		necrolithe.necrolitheExplosionParNiveau = Explosions("Necrolithe");
+		necrolithe.tempsAvantFinExplosionParNiveau = new[] { 1f, 1f, 1f };
+		Attrition attrition = Sort<Attrition>(c, CONSTANTES.MORT, 0f, aucune, 1f, 1f, 1f);
+		attrition.reductionArmureParNiveau = new[] { 10f, 15f, 20f };
+		attrition.reductionResistanceParNiveau = new[] { 10f, 15f, 20f };
+		Sort<CiblePrio>(c, CONSTANTES.GUERRE, 20f, unites, 15f, 12f, 10f);
+		Frenesie frenesie = Sort<Frenesie>(c, CONSTANTES.GUERRE, 40f, tours, 20f, 17f, 14f);
+		frenesie.multiplicateurDeTempsEntreDeuxTirsParNiveau = new[] { 0.5f, 0.4f, 0.3f };
+		frenesie.tempsDeFrenesieParNiveau = new[] { 5f, 7f, 9f };
+		Transmutation transmutation = Sort<Transmutation>(c, CONSTANTES.PESTE, 0f, aucune, 30f, 25f, 20f);
+		transmutation.perteInfamieParNiveau = new[] { 50f, 45f, 40f };
+		transmutation.gainVieNexusParNiveau = new[] { 3f, 4f, 5f };
+		RegenerationNexus regeneration = Sort<RegenerationNexus>(c, CONSTANTES.PESTE, 0f, aucune, 1f, 1f, 1f);
+		regeneration.delaisEntreDeuxRegensParNiveau = new[] { 10f, 8f, 6f };
+		regeneration.vieRajouteeParNiveau = new[] { 1f, 1f, 2f };
+		Sceau sceau = Sort<Sceau>(c, CONSTANTES.FAMINE, 30f, unites, 15f, 12f, 10f);
+		sceau.dureeDuSceauParNiveau = new[] { 10f, 12f, 15f };
+		sceau.multiplicateurDInfamieParNiveau = new[] { 2f, 2.5f, 3f };
+		sceau.addDefParNiveau = new[] { 10f, 15f, 20f };
+		sceau.addArmMagParNiveau = new[] { 10f, 15f, 20f };
+		Sort<Cupidite>(c, CONSTANTES.FAMINE, 0f, aucune, 1f, 1f, 1f).augmentationDeLaTailleDuColliderEnPourcentageParNiveau = new[] { 50f, 75f, 100f };
+		Sacrifice sacrifice = Sort<Sacrifice>(c, CONSTANTES.MORT, 0f, aucune, 30f, 25f, 20f);
+		sacrifice.gainInfamieParNiveau = new[] { 60f, 80f, 100f };
+		sacrifice.perteVieNexusParNiveau = new[] { 3f, 3f, 3f };
+		RalentissementDuTemps ralentissement = Sort<RalentissementDuTemps>(c, CONSTANTES.MORT, 40f, aucune, 30f, 25f, 20f);
+		ralentissement.dureeDuRalentissementParNiveau = new[] { 5f, 6f, 7f };
+		ralentissement.valeurDuRalentissementEnPourcentageParNiveau = new[] { 50f, 60f, 70f };
+		Sort<Batisseur>(c, CONSTANTES.GUERRE, 0f, aucune, 1f, 1f, 1f).reductionDuTempsEnPourcentageParNiveau = new[] { 25f, 35f, 50f };
+		Meteore meteore = Sort<Meteore>(c, CONSTANTES.GUERRE, 90f, sol, 30f, 25f, 20f);
+		meteore.type = CONSTANTES.GUERRE;
+		meteore.listeTagsEnnemisIgnores = new string[0];
+		meteore.rayonParNiveau = new[] { 15f, 18f, 21f };
+		meteore.degatsMagiquesParNiveau = new[] { 40f, 55f, 70f };
+		meteore.degatsPhysiquesParNiveau = new[] { 40f, 55f, 70f };
+		meteore.meteoreExplosionParNiveau = Explosions("Meteore");
+		meteore.tempsAvantFinExplosionParNiveau = new[] { 2f, 2f, 2f };
+		Sort<Narguer>(c, CONSTANTES.PESTE, 40f, unites, 20f, 17f, 14f).tempsNargageParNiveau = new[] { 3f, 4f, 5f };
+		Sort<NouveauSortPeste>(c, CONSTANTES.PESTE, 60f, unites, 30f, 25f, 20f).tempsNargageParNiveau = new[] { 5f, 7f, 9f };
+		Moisson moisson = Sort<Moisson>(c, CONSTANTES.FAMINE, 0f, aucune, 1f, 1f, 1f);
+		moisson.distanceTourRecupParNiveau = new[] { 30f, 40f, 50f };
+		moisson.tempsRecupParNiveau = new[] { 2f, 1.5f, 1f };
+		Richesse richesse = Sort<Richesse>(c, CONSTANTES.FAMINE, 0f, aucune, 1f, 1f, 1f);
+		richesse.delaisEntreDeuxRegensParNiveau = new[] { 5f, 4f, 3f };
+		richesse.PourcentageDeLAugmentationParNiveau = new[] { 10f, 12f, 15f };
+
+		Ajouter<RecuperationDInfamie>(c).layerAToucher = "Ames";
 	}
+
+	/// Un pouvoir eteint : sa famille, son cout, la couche qu'il vise, sa recharge par force de la famille.
+	static T Sort<T>(GameObject competences, string famille, float cout, string couche, params float[] cooldownParNiveau) where T : SortGeneriqueGeneral
+	{
+		T sort = Ajouter<T>(competences);
+		sort.familleDuSort = famille;
+		sort.cout = cout;
+		sort.layerAToucher = couche;
+		sort.cooldownParNiveau = cooldownParNiveau;
+		sort.tagImmunises = new string[0];
+		sort.enabled = false;
+		return sort;
+	}
+
+	/// Les explosions par niveau : des effets sans art (le pouvoir leur donne lui-meme leur duree de vie).
+	static GameObject[] Explosions(string pouvoir) =>
+		Enumerable.Range(1, 3).Select(i => (GameObject)Resources.Load("Effets/Explosion" + pouvoir + i, typeof(GameObject))).ToArray();
 
 	/// Le portail de l'ile attaquante (nomme comme elle, sinon ChargerIle prend le premier enfant de "portals"),
 	/// ses points de passage, son cercle et son effet (allumes par ChargerIle), et le chemin qui clignote avant Play.
@@ -184,5 +236,15 @@ public static partial class TableDesScenes
 		portee.layer = LayerMask.NameToLayer(CONSTANTES.LAYERPORTEEVIDE);
 		portee.GetComponent<MeshRenderer>().enabled = false;
 		Ajouter<PorteeTourVide>(emplacement).porteeGenerique = portee;
+	}
+
+	/// La zone ou un lanceur de gobelins lance les siens (ActivationLancerGob) : en travers du chemin, avant le premier emplacement.
+	static void ZoneDeLancer()
+	{
+		GameObject zone = Objet("ZoneDeLancer", null, new Vector3(-45f, 0f, 40f));
+		var declencheur = (BoxCollider)zone.AddComponent(typeof(BoxCollider));
+		declencheur.isTrigger = true;
+		declencheur.size = new Vector3(4f, 8f, 30f);
+		Ajouter<ActivationLancerGob>(zone);
 	}
 }

@@ -109,6 +109,8 @@ public class HUDLevel1 : MonoBehaviour
 		texteStyle.fontSize = 20;
 		texteStyle.normal.textColor = new Color(0.32f, 0.27f, 0.03f);
 		texteStyle.alignment = TextAnchor.MiddleCenter;
+
+		ArmerPassifs();
 	}
 
 	public virtual void Update()
@@ -371,9 +373,7 @@ public class HUDLevel1 : MonoBehaviour
 	/// <summary>
 	/// Releases the wave: the attacking portal found by ChargerIle or, when ChargerIle did not
 	/// launch one (first level, tutorials), every active portal under the portals object gets
-	/// LancerDebutVague. Coloseum portals start by themselves once EstJeuLance is true. Passive
-	/// powers only come on through ModifierPouvoir, so if no power was chosen yet the first
-	/// passive of the dock is chosen.
+	/// LancerDebutVague. Coloseum portals start by themselves once EstJeuLance is true.
 	/// </summary>
 	public IEnumerator LancerVague()
 	{
@@ -388,15 +388,23 @@ public class HUDLevel1 : MonoBehaviour
 			portails = GameObject.Find(CONSTANTES.PORTAILS);
 		if ((bool)portails)
 			portails.BroadcastMessage("LancerDebutVague", null, SendMessageOptions.DontRequireReceiver);
+		yield break;
+	}
 
-		for (int i = 0; i < CONSTANTES.NOMBREMAXPOUVOIRSPARNIVEAU && indicePouvoirChoisi < 0; i++)
+	/// <summary>
+	/// Passive powers only come on through ModifierPouvoir, which turns on every passive of the
+	/// dock: the first passive is chosen as the HUD starts, so they are in force before Play
+	/// (Batisseur for the first towers).
+	/// </summary>
+	private void ArmerPassifs()
+	{
+		for (int i = 0; i < CONSTANTES.NOMBREMAXPOUVOIRSPARNIVEAU; i++)
 		{
 			if (EstPouvoirDuDock(i) && !Pouvoir.pouvoirsDock[i].EstActif())
 			{
 				ChoisirPouvoir(i);
-				break;
+				return;
 			}
 		}
-		yield break;
 	}
 }

@@ -39,10 +39,10 @@ public class Louveteau : MonoBehaviour {
 		// Takes the first parent found among monsters: a she-wolf gives bonusProtecLouve, a wolf
 		// gives bonusProtecLoup; the break leaves aChanger without effect.
 		foreach(GameObject monstre in lesMonstres){
-			if(monstre.name==CONSTANTES.NOMLOUVE){
+			if(monstre.name==CONSTANTES.NOMLOUVE+"(Clone)"){
 				scriptEnnemi.ModifCaracs("ReductionDesDegats","add",bonusProtecLouve,dureeBonus);
 				break;
-			}else if(monstre.name==CONSTANTES.NOMLOUP&&!aChanger){
+			}else if(monstre.name==CONSTANTES.NOMLOUP+"(Clone)"&&!aChanger){
 				scriptEnnemi.ModifCaracs("ReductionDesDegats","add",bonusProtecLoup,dureeBonus);
 				aChanger=true;
 				break;

@@ -35,7 +35,8 @@ public class Meteore : SortGeneriqueGeneral {
 	
 	public override void FaireAction(RaycastHit hit) {
 		// Sound plays only when an AudioSource exists; base.FaireAction is not called, unlike
-		// other targeted spells.
+		// other targeted spells, so the cost is spent here.
+		gestionDesRessources.DepenseInfamieParSort(cout);
 		AudioSource meteore = gameObject.GetComponent(typeof(AudioSource)) as AudioSource;
 		if(meteore != null)
 			audio.Play();

@@ -22,7 +22,7 @@ public class MissionEvo : MonoBehaviour
 	private bool afficherGUI = false;
 
 	//Pour gérer l'avancement de la mission
-	private int etape = -2;
+	private int etape = 0;
 
 	//le skin pour les boutons
 	public GUISkin skinBoutons;

@@ -13,7 +13,7 @@ public class MissionPrepa : MonoBehaviour
 	GUIStyle texteStyle;
 	public Font font;
 	bool afficherGUI;
-	int etape = -2;
+	int etape;
 	public GUISkin skinBoutons;
 	public Texture2D textureOk;
 	public Texture2D textureOkSurvole;

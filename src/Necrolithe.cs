@@ -43,6 +43,7 @@ public class Necrolithe : SortGeneriqueGeneral {
 	public override void  FaireAction ( RaycastHit hit  ){
 
 		Necrolithe self = this;
+		gestionDesRessources.DepenseInfamieParSort(cout);
 		AudioSource son   = (AudioSource)gameObject.GetComponent(typeof(AudioSource)) ;
 
 		Vector3 position  = hit.point;

@@ -23,10 +23,9 @@ public class RegenerationNexus : SortGeneriqueGeneral {
 	
 	public override void Start (){
 		base.Start();
-		tempsProchaineRegen = Time.fixedTime + delaisEntreDeuxRegens;
-		
 		delaisEntreDeuxRegens = delaisEntreDeuxRegensParNiveau[indicePuissanceFamilleDuSort];
 		vieRajoutee = vieRajouteeParNiveau[indicePuissanceFamilleDuSort];
+		tempsProchaineRegen = Time.fixedTime + delaisEntreDeuxRegens;
 		
 		((HUDLevel1)GameObject.Find(CONSTANTES.HUD).GetComponent(typeof(HUDLevel1))).ActiverRegen();
 

@@ -35,13 +35,12 @@ public class Richesse : SortGeneriqueGeneral {
 		estParticulesLancees = false ;
 
 		
-		tempsProchaineRegen = Time.fixedTime + delaisEntreDeuxRegens;
-		
 		// infamieMax is read once here, so a later change to the maximum is not seen.
 		infamieMax = gestionDesRessources.GetInfamieMax();
 		
 		delaisEntreDeuxRegens = delaisEntreDeuxRegensParNiveau[indicePuissanceFamilleDuSort];
 		PourcentageDeLAugmentation = PourcentageDeLAugmentationParNiveau[indicePuissanceFamilleDuSort];
+		tempsProchaineRegen = Time.fixedTime + delaisEntreDeuxRegens;
 		
 		((HUDLevel1)GameObject.Find(CONSTANTES.HUD).GetComponent(typeof(HUDLevel1))).ActiverRichesse();
 

@@ -88,6 +88,7 @@ namespace UnityEngine
 
 		static Object Charger(string chemin, Type type)
 		{
+			if (string.IsNullOrEmpty(chemin)) return null; // nothing is stored at an empty path
 			string fichier = Path.Combine(dossier, chemin.Replace('/', Path.DirectorySeparatorChar));
 			bool toutType = type == null || type == typeof(Object);
 			if ((toutType || type == typeof(GameObject)) && File.Exists(fichier + ".prefab"))
@@ -209,8 +210,14 @@ namespace UnityEngine
 			Diffuser("Update");
 			AvancerCoroutines();
 			Diffuser("LateUpdate");
+			DetruireEchus(); // as Unity: what the scripts destroyed is gone before the frame is drawn
 			GUIHote.Passes(AppelerOnGUI);
 			Input.FinImage();
+			DetruireEchus();
+		}
+
+		static void DetruireEchus()
+		{
 			foreach (var d in aDetruire.ToArray())
 				if (d.quand <= Time.temps + Time.marge) { aDetruire.Remove(d); DetruireMaintenant(d.obj); }
 		}

@@ -87,8 +87,8 @@ namespace UnityEngine
 
 		/// A collider takes part once its object is active and every enabled script on it has started
 		/// (an object made during this step joins the next one, as its Start comes first).
-		static bool Present(Collider c) => !c.detruit && c.enabled && !c.go.detruit && c.go.activeInHierarchy
-			&& c.go.composants.OfType<MonoBehaviour>().All(mb => !mb.actif || mb.demarre);
+		static bool Present(Collider c) => Vivant(c) && c.go.composants.OfType<MonoBehaviour>().All(mb => !mb.actif || mb.demarre);
+		static bool Vivant(Collider c) => !c.detruit && c.enabled && !c.go.detruit && c.go.activeInHierarchy;
 
 		/// One fixed step: move the bodies, then send the trigger messages of the pairs that begin, go on or end.
 		internal static void Etape()
@@ -113,7 +113,12 @@ namespace UnityEngine
 					Envoyer(paire, contacts.Contains(paire) ? "OnTriggerStay" : "OnTriggerEnter");
 				}
 			foreach (var paire in contacts)
-				if (!maintenant.Contains(paire) && Present(paire.Item1) && Present(paire.Item2)) Envoyer(paire, "OnTriggerExit");
+			{
+				if (maintenant.Contains(paire)) continue;
+				if (Present(paire.Item1) && Present(paire.Item2)) Envoyer(paire, "OnTriggerExit");
+				// a script just added to one side has not started yet: the pair waits, with no exit and no new enter
+				else if (Vivant(paire.Item1) && Vivant(paire.Item2)) maintenant.Add(paire);
+			}
 			contacts.Clear();
 			contacts.UnionWith(maintenant);
 		}
