@@ -207,6 +207,26 @@ public class PouvoirsTests
 		Assert.True(fin.Contains("\"100 %\""), fin);
 	}
 
+	/// Frenesie, cast on a built tower (its model), halves the time between its shots for 5 s.
+	[Fact]
+	public void LaFrenesieAccelereLaTourCliquee()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = Bataille(() => Evolution.evolutionGuerre[4].ApprendreEvo(), CONSTANTES.POUVOIRFRENESIE);
+		partie.Executer("touche F1");
+		partie.Executer("souris 465 241");
+		partie.Executer("clic 465 241");
+		TourelleGenerique tour = (TourelleGenerique)GameObject.FindGameObjectWithTag(CONSTANTES.TAGTOUR).GetComponent(typeof(TourelleGenerique));
+		float delai = tour.tempsEntreDeuxActions;
+		partie.Executer("attendre 2"); // built
+		partie.Executer("touche 1");
+		partie.Executer("touche Space");
+		ClicDroit(partie, tour.transform.position);
+		Assert.Equal(delai * 0.5f, tour.tempsEntreDeuxActions, 4);
+		partie.Executer("attendre 5.1");
+		Assert.Equal(delai, tour.tempsEntreDeuxActions, 4);
+	}
+
 	/// Richesse gives back, every 5 s of the wave, a tenth of the infamy missing to the maximum;
 	/// Regeneration nexus lights its circle and heals the nexus by 1 every 10 s once hurt.
 	[Fact]
@@ -289,6 +309,7 @@ public class PouvoirsTests
 		partie.Executer("souris 465 241");
 		partie.Executer("clic 465 241");
 		partie.Executer("souris 640 600");
+		partie.Executer("attendre 2"); // built
 		partie.Executer("touche 1");
 		partie.Executer("touche Space");
 		EnnemiGenerique[] empoisonnees = new EnnemiGenerique[0];
