@@ -13,17 +13,25 @@ public static partial class TableDesScenes
 {
 	/// Ordre de build (ce qu'atteint LoadLevel(index) et LoadLevel(loadedLevel + 1)), tire des scripts :
 	/// - 0 : l'ecran de demarrage ; SplashToLevel1 charge "Main menu 2" par son nom apres quelques secondes.
-	/// - les scenes chargees seulement par leur nom (options, credits) viennent avant le menu,
-	/// - "Main menu 2" : MenuPrincipal lance une nouvelle partie par LoadLevel(loadedLevel + 1), donc
-	/// - menu + 1 : la premiere scene de la nouvelle partie, la BD d'introduction (AffichageBDs) ou
-	///   GenerateurDeDebutDePartie cree l'univers ; puis, a la suite, la chaine de la nouvelle partie
-	///   (AffichageBDs, THE DARK PEAK 2/3, Video... avancent par loadedLevel + 1) que les scenes suivantes completent.
+	/// - les scenes chargees seulement par leur nom (options, credits, ecrans strategiques, combats des iles) avant le menu ;
+	/// - "Main menu 2" : MenuPrincipal lance une nouvelle partie par LoadLevel(loadedLevel + 1), donc juste apres :
+	/// - la BD d'introduction, ou GenerateurDeDebutDePartie cree l'univers avant tout combat ; sa derniere page passe
+	///   a + 1, Espace saute a "THE DARK PEAK 1" (AffichageBDs) : le tutoriel de combat est donc le but de la chaine ;
+	/// - "THE DARK PEAK 1" ne peut etre qu'en dernier : sa seule issue est la victoire, qui conquiert l'ile de depart
+	///   (Ile.Conquete en tient compte) et charge la carte (Nexus.ActiverVictoire) ; sa defaite n'a pas de Continuer ;
+	/// - la suite avant lui avance par + 1 : THE DARK PEAK 2 (sceaux detruits, DestructionDesChaines), THE DARK PEAK 3
+	///   (Orcara lance ensuite la BD 2, DeplacementBebettes.LancerBD2), la BD 2 par son ecran de chargement (Chargement,
+	///   qui ajoute la langue) et dont la fin charge par son nom le premier combat (TDP BLUE THE DARK PEAK), qui charge
+	///   "Video" par son nom (MissionTDPblue, Nexus) ; la video passe a + 1 : les diapositives (CliquerPourSuivant), + 1 ;
+	/// - apres la chaine, les scenes chargees par leur nom seulement (BD de conquete, derniere ile, BD finale, ecrans de
+	///   fin de la demo, lanceur des developpeurs) : ScenesHistoire.cs.
 	internal static readonly string[] Ordre =
 	[
 		"Splash", CONSTANTES.NOMSCENEECRANSTRATEGIQUEOPTIONS, CONSTANTES.NOMSCENECREDITS,
 		CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, CONSTANTES.NOMSCENEECRANSTRATEGIQUEEVOS, CONSTANTES.NOMSCENEECRANSTRATEGIQUEGRAINES, CONSTANTES.NOMSCENEPREPARATIONATTAQUE,
 		.. ScenesDesIles(), // les scenes de combat, une par ile (ScenesBataille.cs), chargees par leur nom
-		CONSTANTES.NOMSCENEMENU, "BDIntro",
+		CONSTANTES.NOMSCENEMENU, "BDIntro", .. ChaineNouvellePartie(),
+		.. ScenesParNom(),
 	];
 
 	/// Les styles que le code demande par leur nom a un GUISkin (HUDOptions : le curseur de volume).
@@ -48,6 +56,7 @@ public static partial class TableDesScenes
 		MethodInfo m = typeof(TableDesScenes).GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
 			.FirstOrDefault(x => x.GetCustomAttribute<SceneAttribute>()?.nom == nom);
 		if (m == null && EstSceneDIle(nom)) Bataille();
+		else if (m == null && EstSceneDeBD(nom)) BDDeConquete(nom);
 		else if (m == null) Debug.Log("Scene vide : " + nom);
 		else m.Invoke(null, null);
 	}

@@ -30,9 +30,7 @@ public class ChargerIleDemo : MonoBehaviour
 	{
 		estPremierNiveau = Demo.estPremierNiveau && Ile.ileActuelle.GetNom() == Ile.ileAttaquee.GetNom();
 			
-		// This writes ChargerIle's flag, not this class's estEnModeTestBool, which LancerVagues
-		// reads.
-		ChargerIle.estEnModeTestBool = estEnModeTest;
+		estEnModeTestBool = estEnModeTest;
 		//Routine FPS
 		accum = 0;
 		frames = 0;

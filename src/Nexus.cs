@@ -402,7 +402,7 @@ public class Nexus : MonoBehaviour
 		else if(CompareTag(CONSTANTES.TAGDEUXIEMEPARTIENEXUSDERNIERNIVEAU))
 			Application.LoadLevel("THE BRIGHT CATHEDRAL 2");
 		else if(CompareTag(CONSTANTES.TAGTROISIEMEPARTIENEXUSDERNIERNIVEAU))
-			Application.LoadLevel("BDFINALE" + langue);
+			Application.LoadLevel(CONSTANTES.NOMSCENEBDFINALE + langue);
 		else
 		{
 			//On met à jour l'île actuelle

@@ -71,6 +71,7 @@ public class BatailleTests
 
 		partie.Executer("clic Continuer");
 		partie.Executer("attendre 1");
+		partie.Executer("touche Space"); // the comic of the conquered island, skipped
 		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName);
 		Assert.True(Ile.mesIles[1].EstConquise());
 		Assert.Equal(new[] { "Tour_portedesames_niveau1", "Tour_portedesames_niveau1" }, Ile.mesIles[0].GetToursNom());

@@ -175,7 +175,7 @@ public class StrategieTests
 		partie.Executer("clic OK");
 		string sortie = partie.Executer("attendre 3") + partie.Journal();
 		Assert.False(Ile.mesIles[0].EstConquise());
-		Assert.Contains("'" + CONSTANTES.NOMSCENEDEFAITE + "'", sortie);
+		Assert.Contains("\"" + CONSTANTES.NOMSCENEDEFAITE + "\"", sortie);
 	}
 
 	/// Demo 5: five islands; demo 15: island 19 (it never fired: the test repeated demo 5); full game: island 30.
@@ -187,19 +187,19 @@ public class StrategieTests
 		Assert.DoesNotContain(CONSTANTES.NOMSCENEVICTOIRE, partie.Journal());
 		Conquerir(4);
 		partie.Executer("charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE);
-		Assert.Contains("'" + CONSTANTES.NOMSCENEVICTOIRE + "'", partie.Executer("attendre 2") + partie.Journal());
+		Assert.Contains("\"" + CONSTANTES.NOMSCENEVICTOIRE + "\"", partie.Executer("attendre 2") + partie.Journal());
 
 		Joueurs.modeDeJeu = CONSTANTES.ESTDEMO15NIVEAUX;
 		Conquerir(19);
 		partie.Executer("charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE);
-		Assert.Contains("'" + CONSTANTES.NOMSCENEVICTOIRE + "'", partie.Executer("attendre 2") + partie.Journal());
+		Assert.Contains("\"" + CONSTANTES.NOMSCENEVICTOIRE + "\"", partie.Executer("attendre 2") + partie.Journal());
 
 		Joueurs.modeDeJeu = CONSTANTES.ESTJEUCOMPLET;
 		partie.Executer("charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE);
 		Assert.DoesNotContain(CONSTANTES.NOMSCENEBDFINALE, partie.Executer("attendre 2") + partie.Journal());
 		Conquerir(30);
 		partie.Executer("charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE);
-		Assert.Contains("'" + CONSTANTES.NOMSCENEBDFINALE + "fr'", partie.Executer("attendre 2") + partie.Journal());
+		Assert.Contains("\"" + CONSTANTES.NOMSCENEBDFINALE + "fr\"", partie.Executer("attendre 2") + partie.Journal());
 	}
 
 	/// The top buttons: evolutions and options always, seeds only once the player has one.

@@ -1,0 +1,173 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// The story: the new-game chain, the battle tutorial, the comics after a conquest, the final level, the demo's end screens.
+public class HistoireTests
+{
+	/// The menu with the French flag chosen, a name typed, Return: the opening comic.
+	static Partie NouvellePartie()
+	{
+		Partie partie = Moteur.Partie();
+		partie.Executer("attendre 3.1");
+		partie.Executer("clic France");
+		partie.Executer("clic Start");
+		partie.Executer("taper Bob");
+		partie.Executer("touche Return");
+		return partie;
+	}
+
+	static void Executer(Partie partie, params string[] commandes)
+	{
+		foreach (string c in commandes) partie.Executer(c);
+	}
+
+	/// The battle after the launcher's preparation screen, the two towers by the path, Play, the closing dialogue, Continuer.
+	static void GagnerLaBataille(Partie partie)
+	{
+		Executer(partie, "clic LancerAttaque", "souris 640 450", "attendre 0.5", "touche F1", "souris 465 241", "clic 465 241",
+			"souris 640 241", "clic 640 241", "touche Space", "attendre 45", "touche Space", "attendre 1", "touche Space", "attendre 1",
+			"touche Space", "attendre 4", "clic Continuer", "attendre 1");
+	}
+
+	/// New game: the opening comic (pages forward and back) on a fresh world, the seals broken with the Necrolithe, the
+	/// cut-scene, the loading screen and the second comic in the player's language, the first combat and its scripted
+	/// wave, the video skipped, the slides, the battle tutorial.
+	[Fact]
+	public void LaNouvellePartieEnchaineLesScenesDeLHistoire()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = NouvellePartie();
+		Assert.Equal("BDIntro", Application.loadedLevelName);
+		Assert.True(Ile.mesIles[0].EstConquise() && !Ile.mesIles[1].EstConquise());
+		Assert.Equal(CONSTANTES.INFAMIEDEDEPART, Joueurs.GetInfamieActuelle());
+		Executer(partie, "attendre 1", "clic 640 360", "attendre 1", "clicdroit 640 360", "attendre 1");
+		Assert.Contains("BDIntroFR0", partie.Executer("ecran"));
+		Executer(partie, "clic 640 360", "attendre 1", "clic 640 360", "attendre 1", "clic 640 360", "attendre 1", "clic 640 360", "attendre 1");
+
+		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK2, Application.loadedLevelName);
+		Assert.True(Demo.estPremierNiveau);
+		Executer(partie, "clic Necrolithe", "souris 455 294", "clicdroit 455 294", "attendre 12.5", "souris 640 294", "clicdroit 640 294",
+			"attendre 12.5", "souris 824 294", "clicdroit 824 294", "attendre 1");
+		Assert.Contains("\"3\"", partie.Executer("ecran"));
+		partie.Executer("attendre 3");
+		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK3, Application.loadedLevelName);
+		Assert.Equal(20, Joueurs.GetInfamieActuelle());
+
+		Assert.NotNull(GameObject.Find(CONSTANTES.NOMORCARA));
+		Assert.Null(GameObject.Find("EmplacementDetour"));
+		string suite = partie.Executer("attendre 20");
+		Assert.Equal("BD2fr", Application.loadedLevelName);
+		Assert.Contains("ChargementBD2", suite);
+		Executer(partie, "attendre 1", "touche Space");
+		Assert.Equal(CONSTANTES.PREMIERNIVEAUCOMBAT, Application.loadedLevelName);
+
+		for (int i = 0; i < 7; i++) Executer(partie, "attendre 0.5", "clic 640 360");
+		partie.Executer("attendre 3");
+		Assert.True(Ennemis().Length > 0);
+		partie.Executer("attendre 30");
+		Assert.Equal("Video", Application.loadedLevelName);
+		Executer(partie, "touche Escape", "touche a", "touche a", "touche a");
+		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK1, Application.loadedLevelName);
+		Assert.Contains("texturesPopUpFR0", partie.Executer("ecran"));
+	}
+
+	static GameObject[] Ennemis() => LesListesTransScripts.ListeDesEnnemisGO();
+
+	/// Space skips the opening comic straight to the battle tutorial, which is still a first level; its pop-ups go on
+	/// with OK, the tree quest with the camera moved up to it, and the nexus pop-up holds the camera on the nexus.
+	[Fact]
+	public void LeTutorielDeCombatAvanceSurSesCommandes()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = NouvellePartie();
+		Executer(partie, "attendre 1", "touche Space", "attendre 1");
+		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK1, Application.loadedLevelName);
+		Assert.True(Demo.estPremierNiveau);
+		Assert.DoesNotContain("Tour0", partie.Executer("ecran"));
+		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5");
+		Assert.Contains("texturesPopUpFR2", partie.Executer("ecran"));
+		Executer(partie, "clic BoutonOK", "attendre 0.5");
+		Assert.Contains("imagesQuetesFR1", partie.Executer("ecran"));
+		Executer(partie, "souris 640 3", "attendre 4", "souris 640 400", "attendre 0.5");
+		Assert.True(GameObject.Find(CONSTANTES.CAMERA).transform.position.z >= 222f);
+		Assert.Contains("texturesPopUpFR3", partie.Executer("ecran"));
+		Executer(partie, "clic BoutonOK", "attendre 0.5");
+		Assert.Contains("texturesPopUpFR4", partie.Executer("ecran"));
+		Assert.Equal(61.5f, GameObject.Find(CONSTANTES.CAMERA).transform.position.z, 2);
+		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 3");
+		Assert.NotEmpty(Ennemis());
+	}
+
+	/// The launcher sets its state and opens the preparation screen; the won battle conquers THE HOLY SPIRE, whose comic
+	/// plays (pages, then Space: the map); a second conquest of it from the same island goes straight to the map.
+	[Fact]
+	public void UneConqueteJoueSaBDUneSeuleFois()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = Moteur.Partie();
+		Executer(partie, "attendre 3.1", "charger ChoisirNiveauEtVague", "attendre 5.2");
+		Assert.Equal(CONSTANTES.NOMSCENEPREPARATIONATTAQUE, Application.loadedLevelName);
+		Assert.Equal("THE HOLY SPIRE", Ile.ileAttaquee.GetNom());
+		Assert.Equal(150, Joueurs.GetInfamieActuelle());
+		Assert.Equal(2, Joueurs.GetNombreGraines());
+		Assert.False(Joueurs.tutosLus[CONSTANTES.MISSIONBOSS]);
+
+		GagnerLaBataille(partie);
+		Assert.Equal("BDIle1fr", Application.loadedLevelName);
+		Assert.True(Ile.mesIles[1].EstConquise());
+		Executer(partie, "clic 640 360", "attendre 1");
+		Assert.Contains("BDIle1frFR1", partie.Executer("ecran"));
+		Executer(partie, "touche Space", "attendre 1");
+		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName);
+
+		Ile.ileActuelle = new Ile(Ile.mesIles[0]);
+		Ile.ileAttaquee = new Ile(Ile.mesIles[1]);
+		Executer(partie, "charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE);
+		GagnerLaBataille(partie);
+		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName);
+	}
+
+	/// The final level: three phases chained by their nexus tags, the boss pop-up that pauses the game until OK, the
+	/// final comic (the scene name the map uses too), then the credits.
+	[Fact]
+	public void LaDerniereIleFinitSurLaBDFinale()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = Moteur.Partie();
+		Executer(partie, "attendre 3.1", "charger ChoisirNiveauEtVague Cathedrale", "attendre 5.2", "clic LancerAttaque", "attendre 1");
+		Assert.Equal("THE BRIGHT CATHEDRAL", Application.loadedLevelName);
+		for (int i = 0; i < 3; i++) Executer(partie, "touche Space", "attendre 1");
+		Executer(partie, "touche Space", "attendre 30", "clic Continuer", "attendre 1");
+		Assert.Equal("THE BRIGHT CATHEDRAL 1", Application.loadedLevelName);
+		Executer(partie, "touche Space", "attendre 40", "clic Continuer", "attendre 1");
+		Assert.Equal("THE BRIGHT CATHEDRAL 2", Application.loadedLevelName);
+		Executer(partie, "touche Space", "attendre 4");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Contains("BoutonOK", partie.Executer("ecran"));
+		Executer(partie, "clic BoutonOK", "attendre 40");
+		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONBOSS]);
+		for (int i = 0; i < 3; i++) Executer(partie, "touche Space", "attendre 1");
+		Executer(partie, "attendre 3", "clic Continuer", "attendre 1");
+		Assert.Equal(CONSTANTES.NOMSCENEBDFINALE + "fr", Application.loadedLevelName);
+		Executer(partie, "touche Space", "attendre 1");
+		Assert.Equal(CONSTANTES.NOMSCENECREDITS, Application.loadedLevelName);
+	}
+
+	/// The demo's victory and defeat screens: any key prints the studio's address and goes back to the menu.
+	[Fact]
+	public void LesEcransDeFinOuvrentLAdresseEtRamenentAuMenu()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = Moteur.Partie();
+		partie.Executer("attendre 3.1");
+		foreach (string ecran in new[] { CONSTANTES.NOMSCENEVICTOIRE, CONSTANTES.NOMSCENEDEFAITE })
+		{
+			Executer(partie, "charger " + ecran, "attendre 0.5");
+			Assert.Contains("Ecran" + ecran.Substring(5) + "EN", partie.Executer("ecran"));
+			partie.Executer("touche a");
+			Assert.Equal(CONSTANTES.NOMSCENEMENU, Application.loadedLevelName);
+			Assert.Contains("OpenURL: http://www.gamestudio.example", Hote.journal.Last(l => l.StartsWith("OpenURL")));
+		}
+	}
+}
