@@ -32,7 +32,8 @@ public class HistoireTests
 
 	/// New game: the opening comic (pages forward and back) on a fresh world, the seals broken with the Necrolithe, the
 	/// cut-scene, the loading screen and the second comic in the player's language, the first combat and its scripted
-	/// wave, the video skipped, the slides, the battle tutorial.
+	/// wave, the video skipped, the slides, the battle tutorial played to its victory: the map of a fresh world, only the
+	/// home island conquered.
 	[Fact]
 	public void LaNouvellePartieEnchaineLesScenesDeLHistoire()
 	{
@@ -70,7 +71,41 @@ public class HistoireTests
 		Executer(partie, "touche Escape", "touche a", "touche a", "touche a");
 		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK1, Application.loadedLevelName);
 		Assert.Contains("texturesPopUpFR0", partie.Executer("ecran"));
+
+		// The tutorial on the 20 infamy the seals left: no Necrolithe, so the first red humanoid reaches the nexus and
+		// the tutorial starts again at the tree pop-up with the starting infamy.
+		Executer(partie, "attendre 1", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5",
+			"souris 640 3", "attendre 4", "souris 640 400", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5",
+			"clic BoutonOK", "attendre 36");
+		string ecran = partie.Executer("ecran");
+		Assert.Contains("texturesPopUpFR3", ecran);
+		Assert.Contains("\"110 / 180\"", ecran);
+		// Again to the wave; the camera back over the path; a kill, its soul picked up in the frozen game, then the
+		// two other humanoids and their souls.
+		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "souris 640 717", "attendre 1",
+			"souris 640 400", "attendre 15", "clic Necrolithe", "souris 34 298", "clicdroit 34 298", "souris 640 500", "attendre 1.5");
+		Assert.Equal(0f, Time.timeScale);
+		Executer(partie, "clic BoutonOK", "attendre 0.5", "souris 17 300", "attendre 0.5", "clic BoutonOK", "souris 640 500", "attendre 11");
+		Tuer(partie, 111);
+		partie.Executer("attendre 11");
+		Tuer(partie, 180);
+		ecran = partie.Executer("ecran");
+		Assert.Contains("texturesPopUpFR9", ecran);
+		Assert.Contains("\"140 / 180\"", ecran);
+		// The pop-ups to the blue path, two towers, Play, the real wave of the second portal, the victory.
+		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK",
+			"attendre 0.5", "clic Tour0", "souris 315 235", "clic 315 235", "attendre 2", "clic BoutonOK", "attendre 0.5", "clic Tour0",
+			"souris 271 366", "clic 271 366", "attendre 2");
+		Assert.Contains("texturesPopUpFR13", partie.Executer("ecran"));
+		Executer(partie, "clic PlayPause", "attendre 4", "clic BoutonOK", "attendre 31", "clic Continuer", "attendre 1");
+		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName);
+		Assert.True(Ile.mesIles[0].EstConquise() && Ile.mesIles.Skip(1).All(ile => !ile.EstConquise()));
+		Assert.True(Joueurs.tutosLus[0] && !Demo.estPremierNiveau);
 	}
+
+	/// A Necrolithe on the humanoid at x on the path, then the mouse over its soul.
+	static void Tuer(Partie partie, int x) =>
+		Executer(partie, "clicdroit " + x + " 297", "attendre 0.3", "souris " + (x - 15) + " 299", "attendre 1", "souris 640 500");
 
 	static GameObject[] Ennemis() => LesListesTransScripts.ListeDesEnnemisGO();
 
