@@ -212,13 +212,15 @@ public static partial class TableDesScenes
 		portail.transform.parent = portails.transform;
 		portail.AddComponent(typeof(MeshRenderer));
 		VagueGenerique vague = Ajouter<VagueGenerique>(portail);
+		// les enfants de "portals" sont tous des portails (ChangementDeMusique les lit) : le chemin est a part
+		GameObject chemins = Objet("Chemins");
 		vague.waypoint = xPassages.Select(x => new Vector3(x, 0f, 40f)).Append(positionNexus)
-			.Select((p, i) => Enfant(portails, "passage " + i, p - portails.transform.position, true, false).transform).ToArray();
+			.Select((p, i) => Enfant(chemins, "passage " + i, p, true, false).transform).ToArray();
 		vague.unites = new GameObject[0];
 		vague.tempsAvantApparitionDeLUnite = new float[0];
 		vague.messages = new string[0];
 		vague.indiceVagues = new int[0];
-		vague.cheminAFaireClignotter = Enfant(portails, "chemin", new Vector3(0f, 0f, 40f), false);
+		vague.cheminAFaireClignotter = Enfant(chemins, "chemin", new Vector3(0f, 0f, 40f), false);
 		vague.enabled = false;
 		Enfant(portail, CONSTANTES.CERCLEPORTAIL, Vector3.zero, false);
 		Enfant(portail, CONSTANTES.EFFETPORTAIL, Vector3.zero, false);

@@ -215,7 +215,7 @@ public static partial class TableDesScenes
 		mission.imagesQuetesFR = Images("imagesQuetesFR", 11);
 		mission.imagesQuetesEN = Images("imagesQuetesEN", 11);
 		mission.deuxiemePortailAActiver = second;
-		mission.cheminAAfficher = Enfant(GameObject.Find(CONSTANTES.PORTAILS), "chemin bleu", new Vector3(0f, 0f, 40f), false);
+		mission.cheminAAfficher = Enfant(GameObject.Find("Chemins"), "chemin bleu", new Vector3(0f, 0f, 40f), false);
 		mission.tempsAvantPopUp = 3;
 		// L'arbre que le tutoriel fait viser, loin derriere le chemin : le sol s'etend jusqu'a lui.
 		Objet("Arbre", null, new Vector3(0f, 0f, 330f)).AddComponent(typeof(MeshRenderer));
@@ -248,6 +248,8 @@ public static partial class TableDesScenes
 		arene.messages = vague.Select(u => u.message).ToArray();
 		arene.indiceVagues = new int[vague.Length];
 		Object.Destroy(generique);
+		// ChangementDeMusique lit une VagueGenerique sur chaque portail : l'arene n'en a pas, la scene n'a pas sa musique
+		Object.Destroy(GameObject.Find("Musique"));
 		MissionBoss boss = Ajouter<MissionBoss>(GameObject.Find(CONSTANTES.HUD));
 		boss.texturesPopUpFR = Images("texturesPopUpFR", 1);
 		boss.texturesPopUpEN = Images("texturesPopUpEN", 1);

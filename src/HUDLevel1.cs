@@ -373,7 +373,8 @@ public class HUDLevel1 : MonoBehaviour
 	/// <summary>
 	/// Releases the wave: the attacking portal found by ChargerIle or, when ChargerIle did not
 	/// launch one (first level, tutorials), every active portal under the portals object gets
-	/// LancerDebutVague. Coloseum portals start by themselves once EstJeuLance is true.
+	/// LancerDebutVague. Coloseum portals start by themselves once EstJeuLance is true. The music
+	/// of the level changes from its before-Play music to the battle's.
 	/// </summary>
 	public IEnumerator LancerVague()
 	{
@@ -388,6 +389,10 @@ public class HUDLevel1 : MonoBehaviour
 			portails = GameObject.Find(CONSTANTES.PORTAILS);
 		if ((bool)portails)
 			portails.BroadcastMessage("LancerDebutVague", null, SendMessageOptions.DontRequireReceiver);
+
+		//la musique d'avant le Play laisse place à celle du combat, après la transition (celle du boss si la vague en a un)
+		foreach (ChangementDeMusique musique in FindObjectsOfType(typeof(ChangementDeMusique)))
+			musique.StartCoroutine(musique.ChangerMusiqueTransition(CONSTANTES.MUSIQUEJEUBASE, true));
 		yield break;
 	}
 

@@ -35,7 +35,7 @@ public class BatailleTests
 	static int Infamie() => ((GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle))).GetInfamieActuelle();
 	static Nexus LeNexus() => (Nexus)GameObject.Find(CONSTANTES.NEXUS).GetComponent(typeof(Nexus));
 
-	/// Two towers beside the path, Play: the wave leaves the portal after its delays and walks to the
+	/// Two towers beside the path, Play: the music changes to the battle's, the wave leaves the portal after its delays and walks to the
 	/// nexus; the towers kill two units, the third hurts the nexus; the closing dialogue, the victory
 	/// screen, Continuer: the island is conquered, the towers are remembered and stand again in the
 	/// next battle on the home island.
@@ -49,8 +49,11 @@ public class BatailleTests
 		Cliquer(partie, 1);
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR).Length);
 
+		AudioSource musique = (AudioSource)GameObject.Find("Musique").GetComponent(typeof(AudioSource));
+		Assert.Equal("musiqueJeuAvantPlay", musique.clip.name);
 		partie.Executer("touche Space");
 		Assert.Empty(Ennemis());
+		Assert.StartsWith("musiqueJeuBase", musique.clip.name);
 		partie.Executer("attendre 2.1");
 		GameObject premier = Ennemis().Single();
 		Assert.InRange(premier.transform.position.x, -100f, -97f);
