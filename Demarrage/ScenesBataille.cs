@@ -66,10 +66,7 @@ public static partial class TableDesScenes
 		// Espace est la touche Play/Pause du HUD (CONSTANTES.PAUSEINGAME) ; la pause simple a sa touche a elle.
 		Ajouter<GestionPause>(Objet("Pause")).toucheDePause = "p";
 
-		MissionIG2 mission = Ajouter<MissionIG2>(Objet(CONSTANTES.MISSION));
-		mission.texturesPopUpFR = Images("texturesPopUpFR", 4);
-		mission.texturesPopUpEN = Images("texturesPopUpEN", 4);
-		mission.tempsAffichageDerniereQuete = 5f;
+		Tutoriel<MissionIG2>(CONSTANTES.MISSION, 4, 0).tempsAffichageDerniereQuete = 5f;
 	}
 
 	/// Le nexus : un declencheur au bout du chemin, ses 10 lumieres de vie, son cercle et ses effets (modeles inactifs).
@@ -211,33 +208,43 @@ public static partial class TableDesScenes
 		GameObject portail = Objet(nom, null, positionPortail);
 		portail.transform.parent = portails.transform;
 		portail.AddComponent(typeof(MeshRenderer));
-		VagueGenerique vague = Ajouter<VagueGenerique>(portail);
 		// les enfants de "portals" sont tous des portails (ChangementDeMusique les lit) : le chemin est a part
 		GameObject chemins = Objet("Chemins");
-		vague.waypoint = xPassages.Select(x => new Vector3(x, 0f, 40f)).Append(positionNexus)
-			.Select((p, i) => Enfant(chemins, "passage " + i, p, true, false).transform).ToArray();
-		vague.unites = new GameObject[0];
-		vague.tempsAvantApparitionDeLUnite = new float[0];
-		vague.messages = new string[0];
-		vague.indiceVagues = new int[0];
+		VagueGenerique vague = VagueDeLIle(portail, xPassages.Select(x => new Vector3(x, 0f, 40f)).Append(positionNexus)
+			.Select((p, i) => Enfant(chemins, "passage " + i, p, true, false).transform).ToArray());
 		vague.cheminAFaireClignotter = Enfant(chemins, "chemin", new Vector3(0f, 0f, 40f), false);
 		vague.enabled = false;
 		Enfant(portail, CONSTANTES.CERCLEPORTAIL, Vector3.zero, false);
 		Enfant(portail, CONSTANTES.EFFETPORTAIL, Vector3.zero, false);
 	}
 
-	/// Un emplacement libre : tag et couche EmplacementTour, colore au survol, apercu de portee (PorteeTourVide).
-	static void Emplacement(int i)
+	/// La vague d'un portail sur ses points de passage, ses tableaux vides : elle fait sortir la vague de l'ile attaquante.
+	static VagueGenerique VagueDeLIle(GameObject portail, Transform[] waypoint)
 	{
-		GameObject emplacement = Objet("EmplacementTour " + i, CONSTANTES.TAGEMPLACEMENTTOUR, emplacements[i]);
+		VagueGenerique vague = Ajouter<VagueGenerique>(portail);
+		vague.waypoint = waypoint;
+		vague.unites = new GameObject[0];
+		vague.tempsAvantApparitionDeLUnite = new float[0];
+		vague.messages = new string[0];
+		vague.indiceVagues = new int[0];
+		return vague;
+	}
+
+	static void Emplacement(int i) => Emplacement("EmplacementTour " + i, emplacements[i], i < 3 ? 180f : 0f);
+
+	/// Un emplacement libre : tag et couche EmplacementTour, colore au survol, apercu de portee (PorteeTourVide).
+	static GameObject Emplacement(string nom, Vector3 position, float angle)
+	{
+		GameObject emplacement = Objet(nom, CONSTANTES.TAGEMPLACEMENTTOUR, position);
 		emplacement.layer = LayerMask.NameToLayer(CONSTANTES.LAYEREMPLACEMENTTOUR);
 		((BoxCollider)emplacement.AddComponent(typeof(BoxCollider))).size = new Vector3(8f, 1f, 8f);
 		emplacement.AddComponent(typeof(MeshRenderer));
-		Ajouter<PositionnementTour>(emplacement).angle = i < 3 ? 180f : 0f;
-		GameObject portee = Enfant(emplacement, "portee " + i, Vector3.zero, true);
+		Ajouter<PositionnementTour>(emplacement).angle = angle;
+		GameObject portee = Enfant(emplacement, "portee " + nom, Vector3.zero, true);
 		portee.layer = LayerMask.NameToLayer(CONSTANTES.LAYERPORTEEVIDE);
 		portee.GetComponent<MeshRenderer>().enabled = false;
 		Ajouter<PorteeTourVide>(emplacement).porteeGenerique = portee;
+		return emplacement;
 	}
 
 	/// La zone ou un lanceur de gobelins lance les siens (ActivationLancerGob) : en travers du chemin, avant le premier emplacement.

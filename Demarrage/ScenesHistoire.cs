@@ -112,17 +112,7 @@ public static partial class TableDesScenes
 		Ajouter<DestructionOrcara>(orcara);
 
 		DemoPremierNiveauEmplacementsDetours detours = Ajouter<DemoPremierNiveauEmplacementsDetours>(Objet("EmplacementsDetours"));
-		detours.emplacements = new[] { Detour(new Vector3(-80f, 0f, 55f)), Detour(new Vector3(80f, 0f, 55f)) };
-	}
-
-	static GameObject Detour(Vector3 position)
-	{
-		GameObject detour = Objet("EmplacementDetour", CONSTANTES.TAGEMPLACEMENTTOUR, position);
-		detour.layer = LayerMask.NameToLayer(CONSTANTES.LAYEREMPLACEMENTTOUR);
-		((BoxCollider)detour.AddComponent(typeof(BoxCollider))).size = new Vector3(8f, 1f, 8f);
-		detour.AddComponent(typeof(MeshRenderer));
-		Ajouter<PositionnementTour>(detour);
-		return detour;
+		detours.emplacements = new[] { Emplacement("EmplacementDetour", new Vector3(-80f, 0f, 55f), 0f), Emplacement("EmplacementDetour", new Vector3(80f, 0f, 55f), 0f) };
 	}
 
 	/// L'ecran de chargement de la deuxieme BD, qui saute a sa version dans la langue du joueur.
@@ -147,10 +137,7 @@ public static partial class TableDesScenes
 	{
 		BatailleDHistoire();
 		Ajouter<LancerVaguesPremierNiveau>(Objet("LancerVaguesPremierNiveau"));
-		MissionTDPblue mission = Ajouter<MissionTDPblue>(Objet(CONSTANTES.MISSION));
-		mission.texturesPopUpFR = Images("texturesPopUpFR", 8);
-		mission.texturesPopUpEN = Images("texturesPopUpEN", 8);
-		mission.fadeSpeed = 0.5f;
+		Tutoriel<MissionTDPblue>(CONSTANTES.MISSION, 8, 0).fadeSpeed = 0.5f;
 	}
 
 	/// Le film (Echap, ou Espace, le passe), puis la scene suivante.
@@ -200,20 +187,11 @@ public static partial class TableDesScenes
 		GameObject second = Objet("Portail du chemin", null, positionPortail + new Vector3(0f, 0f, 10f));
 		second.transform.parent = portail.transform.parent;
 		second.AddComponent(typeof(MeshRenderer));
-		VagueGenerique vraie = Ajouter<VagueGenerique>(second);
-		vraie.waypoint = tutoriel.waypoint;
-		vraie.unites = new GameObject[0];
-		vraie.tempsAvantApparitionDeLUnite = new float[0];
-		vraie.messages = new string[0];
-		vraie.indiceVagues = new int[0];
+		VagueDeLIle(second, tutoriel.waypoint);
 		Enfant(second, CONSTANTES.CERCLEPORTAIL, Vector3.zero, false);
 		second.SetActive(false);
 
-		MissionIG1 mission = Ajouter<MissionIG1>(Objet(CONSTANTES.MISSION));
-		mission.texturesPopUpFR = Images("texturesPopUpFR", 15);
-		mission.texturesPopUpEN = Images("texturesPopUpEN", 15);
-		mission.imagesQuetesFR = Images("imagesQuetesFR", 11);
-		mission.imagesQuetesEN = Images("imagesQuetesEN", 11);
+		MissionIG1 mission = Tutoriel<MissionIG1>(CONSTANTES.MISSION, 15, 11);
 		mission.deuxiemePortailAActiver = second;
 		mission.cheminAAfficher = Enfant(GameObject.Find("Chemins"), "chemin bleu", new Vector3(0f, 0f, 40f), false);
 		mission.tempsAvantPopUp = 3;
@@ -250,9 +228,7 @@ public static partial class TableDesScenes
 		Object.Destroy(generique);
 		// ChangementDeMusique lit une VagueGenerique sur chaque portail : l'arene n'en a pas, la scene n'a pas sa musique
 		Object.Destroy(GameObject.Find("Musique"));
-		MissionBoss boss = Ajouter<MissionBoss>(GameObject.Find(CONSTANTES.HUD));
-		boss.texturesPopUpFR = Images("texturesPopUpFR", 1);
-		boss.texturesPopUpEN = Images("texturesPopUpEN", 1);
+		Tutoriel<MissionBoss>(GameObject.Find(CONSTANTES.HUD), 1, 0);
 	}
 
 	/// La BD finale (apres la derniere phase, ou la carte une fois la derniere ile conquise), puis le generique.

@@ -69,13 +69,16 @@ public static partial class TableDesScenes
 	}
 
 	/// Un tutoriel sur son objet, avec ses pages (texturesPopUpFR/EN) et ses images de quete (imagesQuetesFR/EN) au nombre qu'il indexe.
-	static void Tutoriel<T>(string nom, int pages, int quetes) where T : Component
+	static T Tutoriel<T>(string nom, int pages, int quetes) where T : Component => Tutoriel<T>(Objet(nom), pages, quetes);
+
+	static T Tutoriel<T>(GameObject objet, int pages, int quetes) where T : Component
 	{
-		T t = Ajouter<T>(Objet(nom));
+		T t = Ajouter<T>(objet);
 		foreach (string langue in new[] { "FR", "EN" })
 		{
 			typeof(T).GetField("texturesPopUp" + langue).SetValue(t, Images("texturesPopUp" + langue, pages));
 			if (quetes > 0) typeof(T).GetField("imagesQuetes" + langue).SetValue(t, Images("imagesQuetes" + langue, quetes));
 		}
+		return t;
 	}
 }

@@ -214,8 +214,7 @@ namespace UnityEngine
 
 		private static Dictionary<string, int> Valeurs()
 		{
-			string d = Environment.GetEnvironmentVariable("JEU_DONNEES");
-			string f = Path.Combine(string.IsNullOrEmpty(d) ? Path.Combine(Directory.GetCurrentDirectory(), "donnees") : d, "PlayerPrefs.txt");
+			string f = Path.Combine(Application.dossierDonnees, "PlayerPrefs.txt");
 			if (f != lu)
 			{
 				lu = f;

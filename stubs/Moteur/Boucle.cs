@@ -52,6 +52,11 @@ namespace UnityEngine
 	public static class Application
 	{
 		internal static SystemLanguage langue = SystemLanguage.French;
+		/// The data folder of the saves and prefs: the environment variable JEU_DONNEES, else ./donnees.
+		internal static string dossierDonnees
+		{
+			get { string d = Environment.GetEnvironmentVariable("JEU_DONNEES"); return string.IsNullOrEmpty(d) ? Path.Combine(Directory.GetCurrentDirectory(), "donnees") : d; }
+		}
 		public static int loadedLevel { get; internal set; } = -1;
 		public static string loadedLevelName { get; internal set; } = "";
 		public static SystemLanguage systemLanguage => langue;

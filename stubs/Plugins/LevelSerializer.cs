@@ -65,7 +65,7 @@ public static class LevelSerializer
 
 	static string Dossier
 	{
-		get { return Path.Combine(Environment.GetEnvironmentVariable("JEU_DONNEES") ?? "donnees", "Sauvegardes"); }
+		get { return Path.Combine(Application.dossierDonnees, "Sauvegardes"); }
 	}
 
 	public static void SaveGame(string name)
