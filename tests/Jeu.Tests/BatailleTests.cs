@@ -9,27 +9,18 @@ public class BatailleTests
 	/// the battle read), then the preparation screen's launch, the mouse resting mid-screen.
 	static Partie Bataille(int attaquee, bool tutoBatailleLu = true)
 	{
-		Partie partie = Moteur.Partie();
-		partie.Executer("attendre 3.1");
-		Moteur.NouveauMonde();
-		Joueurs.tutosLus[CONSTANTES.MISSIONPREPA] = true;
-		Joueurs.tutosLus[CONSTANTES.MISSIONIG2] = tutoBatailleLu;
-		Ile.ileActuelle = new Ile(Ile.mesIles[0]);
-		Ile.ileAttaquee = new Ile(Ile.mesIles[attaquee]);
-		partie.Executer("charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE);
+		Partie partie = Moteur.Preparation(attaquee, () =>
+		{
+			Joueurs.tutosLus[CONSTANTES.MISSIONPREPA] = true;
+			Joueurs.tutosLus[CONSTANTES.MISSIONIG2] = tutoBatailleLu;
+		});
 		Assert.Contains("THE DARK PEAK", partie.Executer("clic LancerAttaque"));
 		partie.Executer("souris 640 450");
 		partie.Executer("attendre 0.5");
 		return partie;
 	}
 
-	/// The player moves to the slot, then clicks it (slots 0-2 above the path, 3-5 below).
-	static readonly string[] emplacements = { "465 241", "640 241", "815 241", "445 354", "640 354", "835 354" };
-	static void Cliquer(Partie partie, int emplacement)
-	{
-		partie.Executer("souris " + emplacements[emplacement]);
-		partie.Executer("clic " + emplacements[emplacement]);
-	}
+	static void Cliquer(Partie partie, int emplacement) => Moteur.CliquerEmplacement(partie, emplacement);
 
 	static GameObject[] Ennemis() => LesListesTransScripts.ListeDesEnnemisGO();
 	static int Infamie() => ((GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle))).GetInfamieActuelle();

@@ -56,6 +56,28 @@ static class Moteur
 		return partie;
 	}
 
+	/// The preparation screen of an attack on island `attaquee` from the home island 0, in a new world as the map
+	/// leaves it; `etat` sets what earlier screens would have (tutorials read, evolutions learnt).
+	public static Partie Preparation(int attaquee, Action etat)
+	{
+		Partie partie = Partie();
+		partie.Executer("attendre 3.1");
+		NouveauMonde();
+		etat();
+		Ile.ileActuelle = new Ile(Ile.mesIles[0]);
+		Ile.ileAttaquee = new Ile(Ile.mesIles[attaquee]);
+		partie.Executer("charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE);
+		return partie;
+	}
+
+	/// The player moves to a free tower slot of the battle, then clicks it (slots 0-2 above the path, 3-5 below).
+	public static void CliquerEmplacement(Partie partie, int emplacement)
+	{
+		string[] emplacements = { "465 241", "640 241", "815 241", "445 354", "640 354", "835 354" };
+		partie.Executer("souris " + emplacements[emplacement]);
+		partie.Executer("clic " + emplacements[emplacement]);
+	}
+
 	/// Runs frames for the given seconds of unscaled time.
 	public static void Attendre(float secondes)
 	{

@@ -13,14 +13,11 @@ public class PouvoirsTests
 	/// order, the launch, the mouse resting mid-screen.
 	static Partie Bataille(Action etat, params string[] pouvoirs)
 	{
-		Partie partie = Moteur.Partie();
-		partie.Executer("attendre 3.1");
-		Moteur.NouveauMonde();
-		for (int i = 0; i < CONSTANTES.NOMBREMISSIONS; i++) Joueurs.LireTuto(i);
-		etat?.Invoke();
-		Ile.ileActuelle = new Ile(Ile.mesIles[0]);
-		Ile.ileAttaquee = new Ile(Ile.mesIles[1]);
-		partie.Executer("charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE);
+		Partie partie = Moteur.Preparation(1, () =>
+		{
+			for (int i = 0; i < CONSTANTES.NOMBREMISSIONS; i++) Joueurs.LireTuto(i);
+			etat?.Invoke();
+		});
 		partie.Executer("clic SelectionPouvoirs");
 		for (int k = 0; k < pouvoirs.Length; k++)
 		{
@@ -182,8 +179,7 @@ public class PouvoirsTests
 		Assert.NotEqual(ecran.Split('\n').First(l => l.Contains("Generique")), partie.Executer("ecran").Split('\n').First(l => l.Contains("Generique")));
 
 		partie.Executer("touche F1");
-		partie.Executer("souris 465 241");
-		partie.Executer("clic 465 241");
+		Moteur.CliquerEmplacement(partie, 0);
 		TourelleGenerique tour = (TourelleGenerique)GameObject.FindGameObjectWithTag(CONSTANTES.TAGTOUR).GetComponent(typeof(TourelleGenerique));
 		Assert.Equal(1.5f * 0.75f, tour.tempsDeConstruction, 4);
 
@@ -214,8 +210,7 @@ public class PouvoirsTests
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Bataille(() => Evolution.evolutionGuerre[4].ApprendreEvo(), CONSTANTES.POUVOIRFRENESIE);
 		partie.Executer("touche F1");
-		partie.Executer("souris 465 241");
-		partie.Executer("clic 465 241");
+		Moteur.CliquerEmplacement(partie, 0);
 		TourelleGenerique tour = (TourelleGenerique)GameObject.FindGameObjectWithTag(CONSTANTES.TAGTOUR).GetComponent(typeof(TourelleGenerique));
 		float delai = tour.tempsEntreDeuxActions;
 		partie.Executer("attendre 2"); // built
@@ -306,8 +301,7 @@ public class PouvoirsTests
 			Evolution.evolutionPeste[6].ApprendreEvo();
 		}, CONSTANTES.POUVOIRSOMPREPASSAGE);
 		partie.Executer("touche F2");
-		partie.Executer("souris 465 241");
-		partie.Executer("clic 465 241");
+		Moteur.CliquerEmplacement(partie, 0);
 		partie.Executer("souris 640 600");
 		partie.Executer("attendre 2"); // built
 		partie.Executer("touche 1");

@@ -10,17 +10,14 @@ public class ToursEtEnnemisTests
 	/// on the preparation screen; the attack on island `attaquee` launched, its opening dialogue skipped.
 	static Partie Bataille(int attaquee, params string[] tours)
 	{
-		Partie partie = Moteur.Partie();
-		partie.Executer("attendre 3.1");
-		Moteur.NouveauMonde();
-		Joueurs.tutosLus[CONSTANTES.MISSIONPREPA] = true;
-		Joueurs.tutosLus[CONSTANTES.MISSIONIG2] = true;
-		foreach (string nom in tours)
-			new[] { Evolution.evolutionMort, Evolution.evolutionPeste, Evolution.evolutionFamine, Evolution.evolutionGuerre }.SelectMany(e => e)
-				.First(e => e != null && e.GetNom() == nom).ApprendreEvo();
-		Ile.ileActuelle = new Ile(Ile.mesIles[0]);
-		Ile.ileAttaquee = new Ile(Ile.mesIles[attaquee]);
-		partie.Executer("charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE);
+		Partie partie = Moteur.Preparation(attaquee, () =>
+		{
+			Joueurs.tutosLus[CONSTANTES.MISSIONPREPA] = true;
+			Joueurs.tutosLus[CONSTANTES.MISSIONIG2] = true;
+			foreach (string nom in tours)
+				new[] { Evolution.evolutionMort, Evolution.evolutionPeste, Evolution.evolutionFamine, Evolution.evolutionGuerre }.SelectMany(e => e)
+					.First(e => e != null && e.GetNom() == nom).ApprendreEvo();
+		});
 		string[] dock = new[] { CONSTANTES.TOURPORTEDESAMES }.Concat(tours).ToArray();
 		for (int i = 0; i < dock.Length; i++) Tours.toursDock[i] = Tours.GetTour(dock[i], 1);
 		partie.Executer("clic LancerAttaque");
@@ -31,7 +28,6 @@ public class ToursEtEnnemisTests
 	}
 
 	/// The tower's dock key (F1..F4), then a click on a free slot (0-2 above the path, 3-5 below).
-	static readonly string[] emplacements = { "465 241", "640 241", "815 241", "445 354", "640 354", "835 354" };
 	static void Construire(Partie partie, string tour, int emplacement)
 	{
 		partie.Executer("touche F" + (Array.FindIndex(Tours.toursDock, t => t != null && t.GetNomTour() == tour) + 1));
@@ -39,8 +35,7 @@ public class ToursEtEnnemisTests
 	}
 	static void Cliquer(Partie partie, int emplacement)
 	{
-		partie.Executer("souris " + emplacements[emplacement]);
-		partie.Executer("clic " + emplacements[emplacement]);
+		Moteur.CliquerEmplacement(partie, emplacement);
 		partie.Executer("souris 640 600");
 	}
 
