@@ -93,8 +93,8 @@ public class ChargerIle : MonoBehaviour
 		else
 		{
 			vagueDuNiveau = Vague.GetVagueWithNom(Ile.ileAttaquee.GetVague());
-			texteAAfficherDebut = vagueDuNiveau.GetDialoguesAvantVagues();
-			texteAAfficherFin = vagueDuNiveau.GetDialoguesApresVagues();
+			texteAAfficherDebut = Traduire(vagueDuNiveau.GetDialoguesAvantVagues());
+			texteAAfficherFin = Traduire(vagueDuNiveau.GetDialoguesApresVagues());
 		}
 		// vagueDuNiveau stays null in the first combat scene, so the opening dialogue never plays
 		// there even if texts were set in the Inspector.
@@ -170,6 +170,12 @@ public class ChargerIle : MonoBehaviour
 			// systems enabled.
 			LancerVagues(true);
 		}
+	}
+
+	// The waves hold LanguageManager keys; the bubble shows the current language's texts.
+	private static string[] Traduire(string[] cles)
+	{
+		return cles == null ? null : System.Array.ConvertAll(cles, LanguageManager.Instance.GetTextValue);
 	}
 
 	private static bool LancerNexus(bool valeur)

@@ -355,12 +355,12 @@ public class CreerTour : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 1280f, Screen.height / 720f, 1f));
 		GUI.Label(new Rect(1070f, 120f, 180f, 30f), tourelle.nom + " " + tourelle.niveau);
 		GUI.enabled = (bool)prefabSuivant && gestionDesRessources.AssezInfamie(coutAmelioration);
-		if (GUI.Button(new Rect(1070f, 150f, 180f, 50f), (!prefabSuivant) ? "Niveau max" : ("Ameliorer : " + coutAmelioration)))
+		if (GUI.Button(new Rect(1070f, 150f, 180f, 50f), (!prefabSuivant) ? LanguageManager.Instance.GetTextValue("LabelTourNiveauMax") : (LanguageManager.Instance.GetTextValue("LabelTourAmeliorer") + " : " + coutAmelioration)))
 		{
 			AmeliorerTour(tour, prefabSuivant, coutAmelioration);
 		}
 		GUI.enabled = true;
-		if (GUI.Button(new Rect(1070f, 210f, 180f, 50f), "Fermer"))
+		if (GUI.Button(new Rect(1070f, 210f, 180f, 50f), LanguageManager.Instance.GetTextValue("LabelTourFermer")))
 		{
 			AfficherGUI = false;
 		}

@@ -8,6 +8,7 @@ public class DesactiverSorts : CompetenceGeneraleTemps
 {
 	private  GameObject objetCompetenceJoueur;
 	public  float dureeDesactivation;
+	private  bool verrouEnCours;
 	public DesactiverSorts()
 	{
 	}
@@ -30,6 +31,12 @@ public class DesactiverSorts : CompetenceGeneraleTemps
 		StartCoroutine_Auto(Desactiver());
 	}
 
+	// Killed during the lock, the coroutine ends with him: the skills come back on.
+	public virtual void OnDestroy()
+	{
+		if (verrouEnCours && objetCompetenceJoueur) objetCompetenceJoueur.SetActive(true);
+	}
+
 	/// <summary>
 	/// Hides the player's skills object for dureeDesactivation seconds, then shows it again. With
 	/// overlapping casts, the first to finish shows it again.
@@ -37,8 +44,10 @@ public class DesactiverSorts : CompetenceGeneraleTemps
 	private IEnumerator Desactiver()
 	{
 		objetCompetenceJoueur.SetActive(false);
+		verrouEnCours = true;
 		Debug.Log("DESACTIVATION");
 		yield return new WaitForSeconds(dureeDesactivation);
+		verrouEnCours = false;
 		objetCompetenceJoueur.SetActive(true);
 		Debug.Log("RE-ACTIVATION");
 	}

@@ -507,7 +507,7 @@ public class HUDStrategieCarte : MonoBehaviour
         else
         {
             GUI.Button(new Rect(173,0,172,71),new GUIContent(textureBoutonEvoGrise,"Evolutions"),skinBoutons.button);
-            GUI.Button(new Rect(173,0,172,71),new GUIContent(textureBoutonOptionGrise,"Evolutions"),skinBoutons.button);
+            GUI.Button(new Rect(527,0,172,71),new GUIContent(textureBoutonOptionGrise,"Options"),skinBoutons.button);
             GUI.Button(new Rect(355,0,172,71),new GUIContent(textureBoutonGraineGrise,"Graines"),skinBoutons.button);
         }
         #endregion
@@ -1711,7 +1711,7 @@ public class HUDStrategieCarte : MonoBehaviour
                 Evolution[] tabAEvolution = mesTableaux[k] as Evolution[];
                 for (int j = 0; j < CONSTANTES.EVOLUTIONSPARARBRE; j++)
                 {
-                    if (tabAEvolution[j].GetCoutApprentissage() < coutMax && tabAEvolution[j].EtatEvolution() != CONSTANTES.ETATEVOLUTIONDEBLOQUE)
+                    if (tabAEvolution[j].GetNom() != string.Empty && tabAEvolution[j].GetCoutApprentissage() < coutMax && tabAEvolution[j].EtatEvolution() != CONSTANTES.ETATEVOLUTIONDEBLOQUE)
                     {
                         coutMax = (int)tabAEvolution[j].GetCoutApprentissage();
                     }

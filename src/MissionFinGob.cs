@@ -88,29 +88,8 @@ public	class	MissionFinGob	:	MonoBehaviour
 		if(etape == -1)
 			etape = 0;
 		
-		if( etape == 0 )
-		{
-			// Update and OnGUI can both advance etape on the same click, so one click may skip a
-			// pop-up; the 0.2 s check in OnGUI only guards against this from step 1 on.
-			if( Input.GetButtonDown(CONSTANTES.CLICGAUCHE) )
-				etape++;
-		}
-		else if( etape == 1 )
-		{
-			if( Input.GetButtonDown(CONSTANTES.CLICGAUCHE) )
-				etape++;
-		}
-		else if( etape == 2 )
-		{
-			if( Input.GetButtonDown(CONSTANTES.CLICGAUCHE) )
-				etape++;
-		}
-		else if( etape == 3 )
-		{
-			if( Input.GetButtonDown(CONSTANTES.CLICGAUCHE) )
-				etape++;
-		}
-		else if( etape == 4 )
+		// The clicks turn the pages in OnGUI.
+		if( etape == 4 )
 		{
 			// This runs on every frame once etape reaches 4, so the buttons are re-enabled and the
 			// tutorial is marked read again on each frame for as long as the object exists.

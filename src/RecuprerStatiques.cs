@@ -233,6 +233,9 @@ public class RecuprerStatiques : MonoBehaviour
 		Joueurs.SetNombreGrainesLibres(SaveNombreGrainesLibres);
 		Joueurs.SetEmplacementGraines(SaveEmplacementGraines);
 		Joueurs.SetEstDialogueStratLance(SaveEstDialogueStratLance);
+		Joueurs.SetNiveauCroisadeGob(SaveNiveauCroisadeGob);
+		Joueurs.SetNiveauCroisadeElfe(SaveNiveauCroisadeElfe);
+		Joueurs.SetNiveauCroisadeElfeGob(SaveNiveauCroisadeElfeGob);
 
 		var savetutos = new bool[CONSTANTES.NOMBREMISSIONS];
 		for (var i = 0; i < CONSTANTES.NOMBREMISSIONS; i++)

@@ -6,11 +6,12 @@ using Xunit;
 public class BatailleTests
 {
 	/// A new world, the map's choice (attack `attaquee` from the home island 0, tutorials before
-	/// the battle read), then the preparation screen's launch, the mouse resting mid-screen.
-	static Partie Bataille(int attaquee, bool tutoBatailleLu = true)
+	/// the battle read, in English or as the menu's France flag leaves it), then the preparation screen's launch, the mouse resting mid-screen.
+	static Partie Bataille(int attaquee, bool tutoBatailleLu = true, bool francais = false)
 	{
 		Partie partie = Moteur.Preparation(attaquee, () =>
 		{
+			if (francais) LanguageManager.Instance.ChangeLanguage("fr");
 			Joueurs.tutosLus[CONSTANTES.MISSIONPREPA] = true;
 			Joueurs.tutosLus[CONSTANTES.MISSIONIG2] = tutoBatailleLu;
 		});
@@ -56,7 +57,7 @@ public class BatailleTests
 
 		partie.Executer("attendre 40");
 		Assert.Equal(18f, LeNexus().vie);
-		Assert.Contains("DialogueIle1Fin", partie.Executer("ecran"));
+		Assert.Contains("Island 1, ending", partie.Executer("ecran"));
 		for (int i = 0; i < 3; i++) { partie.Executer("touche Space"); partie.Executer("attendre 1"); }
 		partie.Executer("attendre 3");
 		string fin = partie.Executer("ecran");
@@ -79,14 +80,14 @@ public class BatailleTests
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag(CONSTANTES.TAGEMPLACEMENTTOUR).Length);
 	}
 
-	/// The attacked island's opening dialogue pauses the game until Space; with no tower the boss
+	/// The attacked island's opening dialogue, in French, pauses the game until Space; with no tower the boss
 	/// reaches the nexus: defeat screen, Continuer, the map, and the home island is lost.
 	[Fact]
 	public void LeDialogueSePasseEtLeNexusDetruitMeneALaDefaite()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
-		Partie partie = Bataille(3);
-		Assert.Contains("DialogueIle3Debut", partie.Executer("ecran"));
+		Partie partie = Bataille(3, francais: true);
+		Assert.Contains("Île 3, début", partie.Executer("ecran"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(((HUDLevel1)GameObject.Find(CONSTANTES.HUD).GetComponent(typeof(HUDLevel1))).enabled);
 		for (int i = 0; i < 10 && Dialogue.EstDialogueAffiche(); i++) { partie.Executer("touche Space"); partie.Executer("attendre 0.5"); }
@@ -133,17 +134,17 @@ public class BatailleTests
 		// The upgrade costs 60: the menu greys it at 10 infamie, then takes it once the souls are in.
 		partie.Executer("attendre 1");
 		Cliquer(partie, 3);
-		Assert.Contains("Ameliorer : 60", partie.Executer("ecran"));
-		partie.Executer("clic Ameliorer : 60");
+		Assert.Contains("Upgrade : 60", partie.Executer("ecran"));
+		partie.Executer("clic Upgrade : 60");
 		Assert.Equal(10, Infamie());
 		((GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle))).GainInfamieParRecuperationDAmes(60f);
-		partie.Executer("clic Ameliorer : 60");
+		partie.Executer("clic Upgrade : 60");
 		Assert.Equal(10, Infamie());
 		Assert.False(tour);
 		GameObject nouvelle = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR).Single(t => t.transform.position == new Vector3(-40f, 0f, 25f));
 		Assert.Equal(2, ((TourelleGenerique)nouvelle.GetComponent(typeof(TourelleGenerique))).niveau);
 		Assert.Equal("Tour_portedesames_niveau2", Ile.ileActuelle.GetToursNom()[0]);
-		Assert.DoesNotContain("Ameliorer", partie.Executer("ecran"));
+		Assert.DoesNotContain("Upgrade", partie.Executer("ecran"));
 	}
 
 	/// Each kill leaves a corpse that lets go of a soul; the mouse over it gives its infamie; the

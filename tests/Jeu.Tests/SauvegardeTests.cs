@@ -34,6 +34,7 @@ public class SauvegardeTests
 		Evolution.evolutionMort[2].LancerEvolution(); // costs 400
 		Joueurs.SetNombreGraines(3);
 		Joueurs.LireTuto(4);
+		Joueurs.SetNiveauCroisadeGob(2); // as a won goblin crusade leaves it
 		partie.Executer("clic Sauvegarder");
 		CliquerLigne(partie, 0);
 		partie.Executer("clic Sauvegarder");
@@ -66,6 +67,7 @@ public class SauvegardeTests
 		Assert.True(Evolution.evolutionMort[2].EstEnTrainDEtreApprise());
 		Assert.Equal(3, Joueurs.GetNombreGraines());
 		Assert.True(Joueurs.tutosLus[4]);
+		Assert.Equal(2, Joueurs.GetNiveauCroisadeGob());
 		Assert.NotEmpty(Ile.mesIles[5].GetIlesAccessibles());
 	}
 

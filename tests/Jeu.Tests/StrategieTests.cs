@@ -87,6 +87,18 @@ public class StrategieTests
 		Assert.False(Hud.passerAuProchainEvennement);
 	}
 
+	/// The cheapest evolution not learnt yet (200) is announced as an event; the turn infamy passes its price, the pop-up says so.
+	[Fact]
+	public void UneEvolutionAbordableSAnnonceEtSaPopUpApparait()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = Carte(() => { Conquerir(1, 2, 3); Infamie(190); });
+		Assert.Contains("\"pour une évolution.\"", partie.Executer("ecran"));
+		partie.Executer("clic PasserTour");
+		partie.Executer("attendre 3");
+		Assert.Contains("PopUpEvoPossible", partie.Executer("ecran"));
+	}
+
 	[Fact]
 	public void UneCibleEtUneIleADefendreMenentALaPreparationEtAnnulerRevientSansTour()
 	{
@@ -115,7 +127,7 @@ public class StrategieTests
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		UnityEngine.Random.seed = 3;
-		Partie partie = Carte(() => { Conquerir(1, 2, 3, 4, 6, 7); Croisade.ALanceCroisade(7); });
+		Partie partie = Carte(() => { Conquerir(1, 2, 3, 4, 6, 7); Croisade.ALanceCroisade(7); Infamie(250); });
 
 		partie.Executer("clic PasserTour");
 		partie.Executer("attendre 3");
@@ -320,7 +332,7 @@ public class StrategieTests
 		Assert.Equal(CONSTANTES.NOMSCENEPREPARATIONATTAQUE, Application.loadedLevelName);
 	}
 
-	/// The crusade tutorials when the goblin crusade shows, then when it arrives; the goblin king's after island 19.
+	/// The crusade tutorials when the goblin crusade shows, then when it arrives; the goblin king's after island 19 (the top bar locked, one page a click).
 	[Fact]
 	public void LesTutorielsDesCroisadesEtDeLaFinDesGobelins()
 	{
@@ -331,6 +343,7 @@ public class StrategieTests
 			Conquerir(1, 2, 3, 4, 6, 7);
 			Croisade.ALanceCroisade(7);
 			Joueurs.tutosLus[CONSTANTES.MISSIONCROISADE1] = Joueurs.tutosLus[CONSTANTES.MISSIONCROISADE2] = false;
+			Infamie(250);
 		});
 		Executer(partie, "clic PasserTour", "attendre 3", "clic OK", "attendre 1.5");
 		Assert.Contains("image=texturesPopUpFR0", partie.Executer("ecran"));
@@ -349,7 +362,12 @@ public class StrategieTests
 		Conquerir(19);
 		Executer(partie, "charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, "attendre 1");
 		Assert.False(Hud.enableIles);
-		Executer(partie, "clic 640 360", "clic 640 360", "clic 640 360", "clic 640 360", "attendre 0.1");
+		Assert.Contains("Button [971,0 172x71] image=textureBoutonOptionGrise bulle=Options", partie.Executer("ecran")); // the locked top bar
+		for (int page = 0; page < 4; page++)
+		{
+			Assert.Contains("image=texturesPopUpFR" + page, partie.Executer("ecran"));
+			Executer(partie, "clic 640 360", "attendre 0.3");
+		}
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONFINGOB]);
 		Assert.True(Hud.enableIles);
 	}

@@ -80,7 +80,7 @@ public class ToursEtEnnemisTests
 		foreach (int prix in new[] { 60, 90 })
 		{
 			Cliquer(partie, 3);
-			partie.Executer("clic Ameliorer : " + prix);
+			partie.Executer("clic Upgrade : " + prix);
 			Ressources().GainInfamieParRecuperationDAmes(80f);
 			partie.Executer("attendre 2");
 		}
@@ -175,7 +175,7 @@ public class ToursEtEnnemisTests
 		Partie partie = UneTour(CONSTANTES.TOURFAUCHEUSE);
 		Ressources().GainInfamieParRecuperationDAmes(150f);
 		partie.Executer("attendre 2");
-		for (int niveau = 2; niveau <= 3; niveau++) { Cliquer(partie, 3); partie.Executer("clic Ameliorer : " + (niveau == 2 ? 60 : 90)); partie.Executer("attendre 1.6"); }
+		for (int niveau = 2; niveau <= 3; niveau++) { Cliquer(partie, 3); partie.Executer("clic Upgrade : " + (niveau == 2 ? 60 : 90)); partie.Executer("attendre 1.6"); }
 		Assert.NotNull(LesTours().Single().GetComponent(typeof(AOE)));
 		// An enemy gone from one frame to the next without a new corpse was disintegrated.
 		GameObject[] avant = new GameObject[0];
@@ -303,14 +303,17 @@ public class ToursEtEnnemisTests
 		Assert.NotNull(roi.transform.Find("AuraRoiDesGobs(Clone)"));
 	}
 
-	/// The exorcist takes the player's powers away for a while; the demonist calls up an imp that burns out.
+	/// The exorcist takes the player's powers away for a while, or until he is killed; the demonist calls up an imp that burns out.
 	[Fact]
 	public void LExorcisteEteintLesPouvoirsEtLeDemonisteInvoque()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
-		Partie partie = UneTour(CONSTANTES.TOURPORTEDESAMES, 8);
+		Partie partie = Bataille(8); // no tower: the exorcist lives to cast twice
 		Assert.True(Jusqua(partie, 15, () => GameObject.Find(CONSTANTES.COMPETENCESJOUEUR) == null));
 		Assert.True(Jusqua(partie, 3.5f, () => GameObject.Find(CONSTANTES.COMPETENCESJOUEUR) != null));
+		Assert.True(Jusqua(partie, 15, () => GameObject.Find(CONSTANTES.COMPETENCESJOUEUR) == null));
+		foreach (GameObject exorciste in Ennemis("Exorciste")) Script(exorciste).DegatsDirect(100000f);
+		Assert.True(Jusqua(partie, 0.5f, () => GameObject.Find(CONSTANTES.COMPETENCESJOUEUR) != null));
 		Assert.True(Jusqua(partie, 25, () => Ennemis("Diablotin").Length + Ennemis("Loup").Length > 0));
 	}
 
