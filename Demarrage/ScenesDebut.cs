@@ -62,6 +62,10 @@ public static partial class TableDesScenes
 		defilement.niveauApres = CONSTANTES.NOMSCENEMENU;
 	}
 
+	/// La variante du build, premier argument de Demarrage : le drapeau de GenerateurDeDebutDePartie qu'elle leve.
+	internal static readonly string[] Variantes = { "jeuComplet", "demo5niveaux", "demo15niveaux" };
+	internal static string variante = Variantes[0];
+
 	/// Nouvelle partie : la BD d'introduction (un clic par page, Espace pour passer) pendant que
 	/// GenerateurDeDebutDePartie cree les iles, vagues, tours, pouvoirs et le joueur.
 	[Scene("BDIntro")]
@@ -73,6 +77,9 @@ public static partial class TableDesScenes
 		bd.imagesBDFR = Images("BDIntroFR", 4);
 		bd.imagesBDEN = Images("BDIntroEN", 4);
 		bd.indiceSonPapier = new[] { false, true, true, true };
-		Ajouter<GenerateurDeDebutDePartie>(Objet("GenerateurDeDebutDePartie")).jeuComplet = true;
+		GenerateurDeDebutDePartie generateur = Ajouter<GenerateurDeDebutDePartie>(Objet("GenerateurDeDebutDePartie"));
+		generateur.jeuComplet = variante == "jeuComplet";
+		generateur.demo5niveaux = variante == "demo5niveaux";
+		generateur.demo15niveaux = variante == "demo15niveaux";
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for Unity's player loop and runtime services: Time, Application, Debug, Resources, coroutines
 // (YieldInstruction, WaitForSeconds, Coroutine), and the internal host API (Hote) the start program drives.
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -51,7 +52,9 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		internal static SystemLanguage langue = SystemLanguage.French;
+		/// The machine's language, as Unity reads it: the current UI culture's language by its English name (Unknown when
+		/// the enumeration has none, as for the invariant culture). A test that needs another sets this field.
+		internal static SystemLanguage langue = Enum.TryParse((CultureInfo.CurrentUICulture.IsNeutralCulture ? CultureInfo.CurrentUICulture : CultureInfo.CurrentUICulture.Parent).EnglishName, out SystemLanguage l) ? l : SystemLanguage.Unknown;
 		/// The data folder of the saves and prefs: the environment variable JEU_DONNEES, else ./donnees.
 		internal static string dossierDonnees
 		{

@@ -49,6 +49,7 @@ public class MenuTests
 		Assert.DoesNotContain("Sauvegarder", partie.Executer("ecran"));
 		partie.Executer("clic Quitter");
 		Assert.Equal(CONSTANTES.NOMSCENEMENU, Application.loadedLevelName);
+		Assert.Equal("en", LanguageManager.Instance.language); // on a French machine the menu turns to English
 
 		partie.Executer("clic Credits");
 		Assert.Equal(CONSTANTES.NOMSCENECREDITS, Application.loadedLevelName);
@@ -58,6 +59,21 @@ public class MenuTests
 		Assert.Contains("OpenURL", partie.Executer("clic imageTwitter") + partie.Journal());
 		partie.Executer("clic Exit");
 		Assert.True(partie.Finie);
+	}
+
+	/// On an English machine the language chosen by its flag holds when the menu comes back.
+	[Fact]
+	public void SurUneMachineAnglaiseLaLangueChoisieResteAuRetourAuMenu()
+	{
+		if (Moteur.NouveauProgramme(this)) return;
+		Partie partie = Moteur.Partie();
+		Application.langue = SystemLanguage.English;
+		partie.Executer("attendre 3.1");
+		partie.Executer("clic France");
+		partie.Executer("clic Options");
+		partie.Executer("clic Quitter");
+		Assert.Equal(CONSTANTES.NOMSCENEMENU, Application.loadedLevelName);
+		Assert.Equal("fr", LanguageManager.Instance.language);
 	}
 
 	/// A key already bound is refused and Escape cancels; the slot then takes a free key, applied on leaving.

@@ -47,10 +47,11 @@ static class Moteur
 		Environment.SetEnvironmentVariable("JEU_DONNEES", Path.Combine(Path.GetTempPath(), "jeu-tests-" + Guid.NewGuid().ToString("N")));
 	}
 
-	/// The game started as Demarrage starts it: scene 0, then the player's commands.
+	/// The game started as Demarrage starts it, on a French machine whatever this one is: scene 0, then the player's commands.
 	public static Partie Partie()
 	{
 		Neuf();
+		Application.langue = SystemLanguage.French;
 		var partie = new Partie();
 		partie.Demarrer();
 		return partie;
