@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Moteur;
 
 /// The battle: from the preparation screen's launch to the end screens and back to the map.
 public class BatailleTests
@@ -23,9 +24,6 @@ public class BatailleTests
 
 	static void Cliquer(Partie partie, int emplacement) => Moteur.CliquerEmplacement(partie, emplacement);
 
-	static GameObject[] Ennemis() => LesListesTransScripts.ListeDesEnnemisGO();
-	static int Infamie() => ((GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle))).GetInfamieActuelle();
-	static Nexus LeNexus() => (Nexus)GameObject.Find(CONSTANTES.NEXUS).GetComponent(typeof(Nexus));
 
 	/// Two towers beside the path, Play: the music changes to the battle's, the wave leaves the portal after its delays and walks to the
 	/// nexus; the towers kill two units, the third hurts the nexus; the closing dialogue, the victory
@@ -90,7 +88,7 @@ public class BatailleTests
 		Assert.Contains("Île 3, début", partie.Executer("ecran"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(((HUDLevel1)GameObject.Find(CONSTANTES.HUD).GetComponent(typeof(HUDLevel1))).enabled);
-		for (int i = 0; i < 10 && Dialogue.EstDialogueAffiche(); i++) { partie.Executer("touche Space"); partie.Executer("attendre 0.5"); }
+		PasserLeDialogue(partie);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Contains("PlayPause", partie.Executer("ecran"));
 
@@ -159,13 +157,8 @@ public class BatailleTests
 		Cliquer(partie, 4);
 		partie.Executer("souris 640 600");
 		partie.Executer("touche Space");
-		GameObject ame = null;
-		for (int i = 0; i < 40 && !ame; i++)
-		{
-			partie.Executer("attendre 0.5");
-			ame = GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE);
-		}
-		Assert.NotNull(ame);
+		Assert.True(Jusqua(partie, 20, () => GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE), 0.5f));
+		GameObject ame = GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE);
 		Assert.Equal(6f, ((EnvolDeRessources)ame.GetComponent(typeof(EnvolDeRessources))).infamie);
 		int avant = Infamie();
 		Vector3 p = Camera.main.WorldToScreenPoint(ame.transform.position);

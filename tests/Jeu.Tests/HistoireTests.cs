@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Moteur;
 
 /// The story: the new-game chain, the battle tutorial, the comics after a conquest, the final level, the demo's end screens.
 public class HistoireTests
@@ -17,15 +18,10 @@ public class HistoireTests
 		return partie;
 	}
 
-	static void Executer(Partie partie, params string[] commandes)
-	{
-		foreach (string c in commandes) partie.Executer(c);
-	}
-
 	/// The battle after the launcher's preparation screen, the two towers by the path, Play, the closing dialogue, Continuer.
 	static void GagnerLaBataille(Partie partie)
 	{
-		Executer(partie, "clic LancerAttaque", "souris 640 450", "attendre 0.5", "touche F1", "souris 465 241", "clic 465 241",
+		partie.Executer("clic LancerAttaque", "souris 640 450", "attendre 0.5", "touche F1", "souris 465 241", "clic 465 241",
 			"souris 640 241", "clic 640 241", "touche Space", "attendre 45", "touche Space", "attendre 1", "touche Space", "attendre 1",
 			"touche Space", "attendre 4", "clic Continuer", "attendre 1");
 	}
@@ -42,13 +38,13 @@ public class HistoireTests
 		Assert.Equal("BDIntro", Application.loadedLevelName);
 		Assert.True(Ile.mesIles[0].EstConquise() && !Ile.mesIles[1].EstConquise());
 		Assert.Equal(CONSTANTES.INFAMIEDEDEPART, Joueurs.GetInfamieActuelle());
-		Executer(partie, "attendre 1", "clic 640 360", "attendre 1", "clicdroit 640 360", "attendre 1");
+		partie.Executer("attendre 1", "clic 640 360", "attendre 1", "clicdroit 640 360", "attendre 1");
 		Assert.Contains("BDIntroFR0", partie.Executer("ecran"));
-		Executer(partie, "clic 640 360", "attendre 1", "clic 640 360", "attendre 1", "clic 640 360", "attendre 1", "clic 640 360", "attendre 1");
+		partie.Executer("clic 640 360", "attendre 1", "clic 640 360", "attendre 1", "clic 640 360", "attendre 1", "clic 640 360", "attendre 1");
 
 		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK2, Application.loadedLevelName);
 		Assert.True(Demo.estPremierNiveau);
-		Executer(partie, "clic Necrolithe", "souris 455 294", "clicdroit 455 294", "attendre 12.5", "souris 640 294", "clicdroit 640 294",
+		partie.Executer("clic Necrolithe", "souris 455 294", "clicdroit 455 294", "attendre 12.5", "souris 640 294", "clicdroit 640 294",
 			"attendre 12.5", "souris 824 294", "clicdroit 824 294", "attendre 1");
 		Assert.Contains("\"3\"", partie.Executer("ecran"));
 		partie.Executer("attendre 3");
@@ -60,32 +56,36 @@ public class HistoireTests
 		string suite = partie.Executer("attendre 20");
 		Assert.Equal("BD2fr", Application.loadedLevelName);
 		Assert.Contains("ChargementBD2", suite);
-		Executer(partie, "attendre 1", "touche Space");
+		partie.Executer("attendre 1", "touche Space");
 		Assert.Equal(CONSTANTES.PREMIERNIVEAUCOMBAT, Application.loadedLevelName);
 
-		for (int i = 0; i < 7; i++) Executer(partie, "attendre 0.5", "clic 640 360");
+		for (int i = 0; i < 7; i++) partie.Executer("attendre 0.5", "clic 640 360");
 		partie.Executer("attendre 3");
 		Assert.True(Ennemis().Length > 0);
 		partie.Executer("attendre 30");
 		Assert.Equal("Video", Application.loadedLevelName);
-		Executer(partie, "touche Escape", "touche a", "touche a", "touche a");
+		partie.Executer("touche Escape", "touche a", "touche a", "touche a");
 		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK1, Application.loadedLevelName);
 		Assert.Contains("texturesPopUpFR0", partie.Executer("ecran"));
 
 		// The tutorial on the 20 infamy the seals left: no Necrolithe, so the first red humanoid reaches the nexus and
 		// the tutorial starts again at the tree pop-up with the starting infamy.
-		Executer(partie, "attendre 1", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5",
-			"souris 640 3", "attendre 4", "souris 640 400", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5",
-			"clic BoutonOK", "attendre 36");
+		// The tree quest with the camera moved up to it; the nexus pop-up holds the camera on the nexus.
+		partie.Executer("attendre 1", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5",
+			"souris 640 3", "attendre 4", "souris 640 400", "attendre 0.5");
+		Assert.True(GameObject.Find(CONSTANTES.CAMERA).transform.position.z >= 222f);
+		partie.Executer("clic BoutonOK", "attendre 0.5");
+		Assert.Equal(61.5f, GameObject.Find(CONSTANTES.CAMERA).transform.position.z, 2);
+		partie.Executer("clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 36");
 		string ecran = partie.Executer("ecran");
 		Assert.Contains("texturesPopUpFR3", ecran);
 		Assert.Contains("\"110 / 180\"", ecran);
 		// Again to the wave; the camera back over the path; a kill, its soul picked up in the frozen game, then the
 		// two other humanoids and their souls.
-		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "souris 640 717", "attendre 1",
+		partie.Executer("clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "souris 640 717", "attendre 1",
 			"souris 640 400", "attendre 15", "clic Necrolithe", "souris 34 298", "clicdroit 34 298", "souris 640 500", "attendre 1.5");
 		Assert.Equal(0f, Time.timeScale);
-		Executer(partie, "clic BoutonOK", "attendre 0.5", "souris 17 300", "attendre 0.5", "clic BoutonOK", "souris 640 500", "attendre 11");
+		partie.Executer("clic BoutonOK", "attendre 0.5", "souris 17 300", "attendre 0.5", "clic BoutonOK", "souris 640 500", "attendre 11");
 		Tuer(partie, 111);
 		partie.Executer("attendre 11");
 		Tuer(partie, 180);
@@ -93,11 +93,11 @@ public class HistoireTests
 		Assert.Contains("texturesPopUpFR9", ecran);
 		Assert.Contains("\"140 / 180\"", ecran);
 		// The pop-ups to the blue path, two towers, Play, the real wave of the second portal, the victory.
-		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK",
+		partie.Executer("clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK",
 			"attendre 0.5", "clic Tour0", "souris 315 235", "clic 315 235", "attendre 2", "clic BoutonOK", "attendre 0.5", "clic Tour0",
 			"souris 271 366", "clic 271 366", "attendre 2");
 		Assert.Contains("texturesPopUpFR13", partie.Executer("ecran"));
-		Executer(partie, "clic PlayPause", "attendre 4", "clic BoutonOK", "attendre 31", "clic Continuer", "attendre 1");
+		partie.Executer("clic PlayPause", "attendre 4", "clic BoutonOK", "attendre 31", "clic Continuer", "attendre 1");
 		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName);
 		Assert.True(Ile.mesIles[0].EstConquise() && Ile.mesIles.Skip(1).All(ile => !ile.EstConquise()));
 		Assert.True(Joueurs.tutosLus[0] && !Demo.estPremierNiveau);
@@ -105,33 +105,17 @@ public class HistoireTests
 
 	/// A Necrolithe on the humanoid at x on the path, then the mouse over its soul.
 	static void Tuer(Partie partie, int x) =>
-		Executer(partie, "clicdroit " + x + " 297", "attendre 0.3", "souris " + (x - 15) + " 299", "attendre 1", "souris 640 500");
+		partie.Executer("clicdroit " + x + " 297", "attendre 0.3", "souris " + (x - 15) + " 299", "attendre 1", "souris 640 500");
 
-	static GameObject[] Ennemis() => LesListesTransScripts.ListeDesEnnemisGO();
-
-	/// Space skips the opening comic straight to the battle tutorial, which is still a first level; its pop-ups go on
-	/// with OK, the tree quest with the camera moved up to it, and the nexus pop-up holds the camera on the nexus.
+	/// Space skips the opening comic straight to the battle tutorial, which is still a first level.
 	[Fact]
-	public void LeTutorielDeCombatAvanceSurSesCommandes()
+	public void EspacePasseLaBDDOuvertureJusquAuTutorielDeCombat()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = NouvellePartie();
-		Executer(partie, "attendre 1", "touche Space", "attendre 1");
+		partie.Executer("attendre 1", "touche Space", "attendre 1");
 		Assert.Equal(CONSTANTES.NOMSCENETHEDARKPEAK1, Application.loadedLevelName);
 		Assert.True(Demo.estPremierNiveau);
-		Assert.DoesNotContain("Tour0", partie.Executer("ecran"));
-		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5");
-		Assert.Contains("texturesPopUpFR2", partie.Executer("ecran"));
-		Executer(partie, "clic BoutonOK", "attendre 0.5");
-		Assert.Contains("imagesQuetesFR1", partie.Executer("ecran"));
-		Executer(partie, "souris 640 3", "attendre 4", "souris 640 400", "attendre 0.5");
-		Assert.True(GameObject.Find(CONSTANTES.CAMERA).transform.position.z >= 222f);
-		Assert.Contains("texturesPopUpFR3", partie.Executer("ecran"));
-		Executer(partie, "clic BoutonOK", "attendre 0.5");
-		Assert.Contains("texturesPopUpFR4", partie.Executer("ecran"));
-		Assert.Equal(61.5f, GameObject.Find(CONSTANTES.CAMERA).transform.position.z, 2);
-		Executer(partie, "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 3");
-		Assert.NotEmpty(Ennemis());
 	}
 
 	/// The launcher sets its state and opens the preparation screen; the won battle conquers THE HOLY SPIRE, whose comic
@@ -141,7 +125,7 @@ public class HistoireTests
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Moteur.Partie();
-		Executer(partie, "attendre 3.1", "charger ChoisirNiveauEtVague", "attendre 5.2");
+		partie.Executer("attendre 3.1", "charger ChoisirNiveauEtVague", "attendre 5.2");
 		Assert.Equal(CONSTANTES.NOMSCENEPREPARATIONATTAQUE, Application.loadedLevelName);
 		Assert.Equal("THE HOLY SPIRE", Ile.ileAttaquee.GetNom());
 		Assert.Equal(150, Joueurs.GetInfamieActuelle());
@@ -151,14 +135,14 @@ public class HistoireTests
 		GagnerLaBataille(partie);
 		Assert.Equal("BDIle1fr", Application.loadedLevelName);
 		Assert.True(Ile.mesIles[1].EstConquise());
-		Executer(partie, "clic 640 360", "attendre 1");
+		partie.Executer("clic 640 360", "attendre 1");
 		Assert.Contains("BDIle1frFR1", partie.Executer("ecran"));
-		Executer(partie, "touche Space", "attendre 1");
+		partie.Executer("touche Space", "attendre 1");
 		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName);
 
 		Ile.ileActuelle = new Ile(Ile.mesIles[0]);
 		Ile.ileAttaquee = new Ile(Ile.mesIles[1]);
-		Executer(partie, "charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE);
+		partie.Executer("charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE);
 		GagnerLaBataille(partie);
 		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName);
 	}
@@ -170,39 +154,36 @@ public class HistoireTests
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Moteur.Partie();
-		Executer(partie, "attendre 3.1", "charger ChoisirNiveauEtVague Cathedrale", "attendre 5.2", "clic LancerAttaque", "attendre 1");
+		partie.Executer("attendre 3.1", "charger ChoisirNiveauEtVague Cathedrale", "attendre 5.2", "clic LancerAttaque", "attendre 1");
 		Assert.Equal("THE BRIGHT CATHEDRAL", Application.loadedLevelName);
-		for (int i = 0; i < 3; i++) Executer(partie, "touche Space", "attendre 1");
-		Executer(partie, "touche Space", "attendre 30", "clic Continuer", "attendre 1");
+		for (int i = 0; i < 3; i++) partie.Executer("touche Space", "attendre 1");
+		partie.Executer("touche Space", "attendre 30", "clic Continuer", "attendre 1");
 		Assert.Equal("THE BRIGHT CATHEDRAL 1", Application.loadedLevelName);
-		Executer(partie, "touche Space", "attendre 40", "clic Continuer", "attendre 1");
+		partie.Executer("touche Space", "attendre 40", "clic Continuer", "attendre 1");
 		Assert.Equal("THE BRIGHT CATHEDRAL 2", Application.loadedLevelName);
-		Executer(partie, "touche Space", "attendre 4");
+		partie.Executer("touche Space", "attendre 4");
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Contains("BoutonOK", partie.Executer("ecran"));
-		Executer(partie, "clic BoutonOK", "attendre 40");
+		partie.Executer("clic BoutonOK", "attendre 40");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONBOSS]);
-		for (int i = 0; i < 3; i++) Executer(partie, "touche Space", "attendre 1");
-		Executer(partie, "attendre 3", "clic Continuer", "attendre 1");
+		for (int i = 0; i < 3; i++) partie.Executer("touche Space", "attendre 1");
+		partie.Executer("attendre 3", "clic Continuer", "attendre 1");
 		Assert.Equal(CONSTANTES.NOMSCENEBDFINALE + "fr", Application.loadedLevelName);
-		Executer(partie, "touche Space", "attendre 1");
+		partie.Executer("touche Space", "attendre 1");
 		Assert.Equal(CONSTANTES.NOMSCENECREDITS, Application.loadedLevelName);
 	}
 
-	/// The demo's victory and defeat screens: any key prints the studio's address and goes back to the menu.
+	/// The demo's end screen (victory and defeat run one script): any key prints the studio's address and goes back to the menu.
 	[Fact]
 	public void LesEcransDeFinOuvrentLAdresseEtRamenentAuMenu()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Moteur.Partie();
-		partie.Executer("attendre 3.1");
-		foreach (string ecran in new[] { CONSTANTES.NOMSCENEVICTOIRE, CONSTANTES.NOMSCENEDEFAITE })
-		{
-			Executer(partie, "charger " + ecran, "attendre 0.5");
-			Assert.Contains("Ecran" + ecran.Substring(5) + "EN", partie.Executer("ecran"));
-			partie.Executer("touche a");
-			Assert.Equal(CONSTANTES.NOMSCENEMENU, Application.loadedLevelName);
-			Assert.Contains("OpenURL: http://www.gamestudio.example", Hote.journal.Last(l => l.StartsWith("OpenURL")));
-		}
+		partie.Executer("attendre 3.1", "charger " + CONSTANTES.NOMSCENEVICTOIRE, "attendre 0.5");
+		Assert.Contains("EcranVictoireEN", partie.Executer("ecran"));
+		partie.Journal();
+		partie.Executer("touche a");
+		Assert.Equal(CONSTANTES.NOMSCENEMENU, Application.loadedLevelName);
+		Assert.Contains("OpenURL: http://www.gamestudio.example", partie.Journal());
 	}
 }

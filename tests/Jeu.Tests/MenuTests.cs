@@ -11,7 +11,7 @@ public class MenuTests
 		Partie partie = Moteur.Partie();
 		string sortie = partie.Executer("attendre 3.1");
 		Assert.Contains("\"Main menu 2\"", sortie);
-		Assert.True(sortie.IndexOf("EcranStrategiqueOptions") < sortie.LastIndexOf("Main menu 2"));
+		Assert.InRange(sortie.IndexOf("\"EcranStrategiqueOptions\""), 0, sortie.LastIndexOf("\"Main menu 2\""));
 		Assert.NotNull(GameObject.Find(CONSTANTES.SAUVEGARDE));
 
 		partie.Executer("clic Angleterre");

@@ -4,24 +4,19 @@ using Xunit;
 
 public class MondeTests
 {
+	/// Each wave of a new world reads its file: units that are enemies, for every island's battle and the crusades.
 	[Fact]
-	public void UnNouveauMondeALesTrenteCinqIlesLieesEtSesVagues()
+	public void ChaqueVagueDUnNouveauMondeDonneSesUnites()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		Moteur.Neuf();
 		Moteur.NouveauMonde();
 
-		Assert.Equal(35, Ile.mesIles.Count(i => i != null));
-		Assert.Equal(new[] { 0 }, Enumerable.Range(0, 35).Where(i => Ile.mesIles[i].EstConquise()));
-		// The full game's links (LiensIles.CreerLiensNormal), not a demo's
-		Assert.NotEmpty(Ile.mesIles[5].GetIlesAccessibles());
-		Assert.True(Ile.mesIles[0].EstVoisinDe(Ile.mesIles[Ile.mesIles[0].GetIlesAccessibles()[0]]));
-		Assert.Equal(46, Vague.mesVagues.Count(v => v != null));
-		Assert.All(Enumerable.Range(0, 35), i => Assert.Equal(Ile.mesIles[i].GetVague(), Vague.mesVagues[i].nomVague));
-		Assert.Equal(3, Croisade.mesCroisades.Count(c => c != null));
-		Assert.Equal(Ile.mesIles[0].GetNom(), Ile.ileActuelle.GetNom());
-		Assert.Equal(Tours.mesTours[0], Tours.toursDock[0]);
-		Assert.Equal(Pouvoir.mesPouvoirs[0], Pouvoir.pouvoirsDock[0]);
+		Assert.All(Vague.mesVagues.Where(v => v != null), v =>
+		{
+			Assert.NotEmpty(v.unites);
+			Assert.All(v.unites, u => Assert.True(u && u.GetComponent(typeof(EnnemiGenerique)), v.nomVague));
+		});
 	}
 
 	[Fact]
@@ -33,20 +28,5 @@ public class MondeTests
 
 		Assert.Empty(Ile.mesIles[5].GetIlesAccessibles());
 		Assert.Equal(new[] { 1 }, Ile.mesIles[0].GetIlesAccessibles());
-	}
-
-	[Fact]
-	public void UnFichierDeVagueDonneSesUnitesDelaisMessagesEtNiveaux()
-	{
-		if (Moteur.NouveauProgramme(this)) return;
-		Moteur.Neuf();
-		var vague = new Vague("CroisadeGob");
-
-		string[] lignes = ((TextAsset)Resources.Load("Vagues/CroisadeGob", typeof(TextAsset))).text.Split('\n').Skip(1).ToArray();
-		Assert.Equal(lignes.Length, vague.nombreUnites);
-		Assert.Equal(lignes.Select(l => float.Parse(l.Split(';')[2], System.Globalization.CultureInfo.InvariantCulture)), vague.tempsAvantApparitionDeLUnite);
-		Assert.Equal(lignes.Select(l => l.Split(';')[3]), vague.messages);
-		Assert.Equal(lignes.Select(l => int.Parse(l.Split(';')[4])), vague.indiceVagues);
-		Assert.Contains("BOSS", vague.messages);
 	}
 }

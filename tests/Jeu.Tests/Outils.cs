@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
@@ -79,11 +80,45 @@ static class Moteur
 		partie.Executer("clic " + emplacements[emplacement]);
 	}
 
-	/// Runs frames for the given seconds of unscaled time.
-	public static void Attendre(float secondes)
+	/// The commands one after the other.
+	public static void Executer(this Partie partie, params string[] commandes)
 	{
-		for (int i = 0; i < (int)Math.Round(secondes / 0.02f); i++) Hote.Image();
+		foreach (string c in commandes) partie.Executer(c);
 	}
+
+	/// A drag with the left button, as a player's: the pointer rests on `de`, the button goes down, the pointer moves
+	/// (through `par` if given) to `vers`, where the button comes up.
+	public static void Glisser(Partie partie, string de, string vers, string par = null)
+	{
+		partie.Executer("souris " + de, "appuyer " + de);
+		if (par != null) partie.Executer("souris " + par);
+		partie.Executer("souris " + vers, "relacher " + vers, "attendre 0.04");
+	}
+
+	/// Frames, `pas` seconds at a time, until the condition holds (false after `secondes`).
+	public static bool Jusqua(Partie partie, float secondes, Func<bool> condition, float pas = 0.1f)
+	{
+		for (float t = 0f; t < secondes; t += pas)
+		{
+			if (condition()) return true;
+			partie.Executer("attendre " + pas.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
+		return condition();
+	}
+
+	/// Space until the battle's opening dialogue is gone.
+	public static void PasserLeDialogue(Partie partie)
+	{
+		for (int i = 0; i < 10 && Dialogue.EstDialogueAffiche(); i++) partie.Executer("touche Space", "attendre 0.5");
+	}
+
+	/// The enemies of the battle, or those of one prefab.
+	public static GameObject[] Ennemis(string nom = null) => LesListesTransScripts.ListeDesEnnemisGO().Where(e => nom == null || e.name == nom + "(Clone)").ToArray();
+	public static EnnemiGenerique Script(GameObject ennemi) => (EnnemiGenerique)ennemi.GetComponent(typeof(EnnemiGenerique));
+	public static GestionDesRessourcesIle Ressources() => (GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle));
+	/// The battle's infamy.
+	public static int Infamie() => Ressources().GetInfamieActuelle();
+	public static Nexus LeNexus() => (Nexus)GameObject.Find(CONSTANTES.NEXUS).GetComponent(typeof(Nexus));
 
 	/// A new world, made as a new game makes it: GenerateurDeDebutDePartie in a scene, one frame.
 	public static void NouveauMonde(bool demo5 = false)

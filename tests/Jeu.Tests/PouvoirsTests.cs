@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Moteur;
 
 /// The powers in battle: put in the dock on the preparation screen, chosen with the HUD's keys 1-4,
 /// cast with a right click on what they aim at (or anywhere when they aim at nothing).
@@ -23,12 +24,8 @@ public class PouvoirsTests
 		{
 			// The grid of the preparation screen: 8 columns, 2 rows, in the order of Pouvoir.mesPouvoirs.
 			int i = Pouvoir.GetIndicePouvoirParNom(pouvoirs[k]);
-			partie.Executer($"souris {new[] { 195, 285, 439, 529, 678, 768, 912, 1002 }[i % 8] + 35} {328 + 90 * (i / 8) + 35}");
-			Input.AppuyerBouton(0);
-			partie.Executer("souris 640 500");
-			partie.Executer($"souris {455 + 100 * k} 675");
-			Input.RelacherBouton(0);
-			partie.Executer("attendre 0.04");
+			partie.Executer("attendre 0.5"); // after the last click's double-click window (0.4 s)
+			Glisser(partie, $"{new[] { 195, 285, 439, 529, 678, 768, 912, 1002 }[i % 8] + 35} {328 + 90 * (i / 8) + 35}", $"{455 + 100 * k} 675", "640 500");
 		}
 		partie.Executer("clic LancerAttaque");
 		partie.Executer("souris 640 450");
@@ -36,10 +33,6 @@ public class PouvoirsTests
 		return partie;
 	}
 
-	static EnnemiGenerique[] Ennemis() => LesListesTransScripts.ListeDesEnnemisGO().Select(e => (EnnemiGenerique)e.GetComponent(typeof(EnnemiGenerique))).ToArray();
-	static GestionDesRessourcesIle Ressources() => (GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle));
-	static int Infamie() => Ressources().GetInfamieActuelle();
-	static Nexus LeNexus() => (Nexus)GameObject.Find(CONSTANTES.NEXUS).GetComponent(typeof(Nexus));
 	static T Sort<T>() where T : Component => (T)GameObject.Find(CONSTANTES.COMPETENCESJOUEUR).GetComponent(typeof(T));
 
 	/// A right click where the point is on screen (the mouse gets there a frame before).
@@ -61,7 +54,7 @@ public class PouvoirsTests
 		partie.Executer("touche 2");
 		partie.Executer("touche Space");
 		partie.Executer("attendre 5");
-		EnnemiGenerique[] ennemis = Ennemis();
+		EnnemiGenerique[] ennemis = Ennemis().Select(Script).ToArray();
 		Vector3 sol = ennemis[0].transform.position + new Vector3(3f, 0f, 5f);
 		float[] avant = ennemis.Select(e => e.vie).ToArray();
 		ClicDroit(partie, sol);
@@ -71,7 +64,7 @@ public class PouvoirsTests
 		Assert.Contains(ennemis, e => Vector3.Distance(e.transform.position, sol) > 15f);
 		Assert.Contains("DrawTexture [896,621 100x100] image=imagesEtapesCD0", partie.Executer("ecran"));
 
-		ennemis = Ennemis();
+		ennemis = Ennemis().Select(Script).ToArray();
 		avant = ennemis.Select(e => e.vie).ToArray();
 		int infamie = Infamie();
 		ClicDroit(partie, ennemis[0].transform.position);
@@ -96,7 +89,7 @@ public class PouvoirsTests
 		}, CONSTANTES.POUVOIRCIPLEPRIO, CONSTANTES.POUVOIRNARGUER, CONSTANTES.POUVOIRSCEAU);
 		partie.Executer("touche Space");
 		partie.Executer("attendre 2.1");
-		EnnemiGenerique unite = Ennemis().Single();
+		EnnemiGenerique unite = Script(Ennemis().Single());
 		partie.Executer("touche 1");
 		ClicDroit(partie, unite.transform.position);
 		Assert.Equal(CONSTANTES.AGGROMAX, unite.agressivite);
@@ -186,14 +179,10 @@ public class PouvoirsTests
 		partie.Executer("souris 640 600");
 		partie.Executer("touche Space");
 		partie.Executer("attendre 2.1");
-		EnnemiGenerique unite = Ennemis().Single();
+		EnnemiGenerique unite = Script(Ennemis().Single());
 		Assert.Equal((unite.armureDepart - 10f, unite.resMagieDepart - 10f), (unite.armure, unite.resMagie));
-		GameObject ame = null;
-		for (int i = 0; i < 2000 && !ame; i++)
-		{
-			partie.Executer("attendre 0.02");
-			ame = GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE);
-		}
+		Assert.True(Jusqua(partie, 40, () => GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE), 0.02f));
+		GameObject ame = GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE);
 		partie.Executer("attendre 0.02");
 		Assert.Equal(new Vector3(6f, 6f, 6f), ((BoxCollider)ame.GetComponent(typeof(BoxCollider))).size);
 		partie.Executer("attendre 40");
@@ -242,13 +231,8 @@ public class PouvoirsTests
 		Assert.Equal(123, Infamie()); // (180 - 117) / 10
 
 		List<float> vies = new List<float>();
-		for (int i = 0; i < 2500 && !vies.Contains(LeNexus().vie - 1f); i++)
-		{
-			vies.Add(LeNexus().vie);
-			partie.Executer("attendre 0.02");
-		}
+		Assert.True(Jusqua(partie, 50, () => { vies.Add(LeNexus().vie); return vies.Contains(LeNexus().vie - 1f); }, 0.02f));
 		Assert.True(vies.Min() < 20f);
-		Assert.Contains(LeNexus().vie - 1f, vies);
 	}
 
 	/// A seed placed in the family of death raises its powers a level: Necrolithe, chosen with its
@@ -262,7 +246,7 @@ public class PouvoirsTests
 		partie.Executer("clic Necrolithe");
 		partie.Executer("touche Space");
 		partie.Executer("attendre 2.1");
-		EnnemiGenerique unite = Ennemis().Single();
+		EnnemiGenerique unite = Script(Ennemis().Single());
 		float vie = unite.vie;
 		ClicDroit(partie, unite.transform.position);
 		Assert.Equal(vie - 80f * (100f - unite.resMagie) / 100f, unite.vie, 3);
@@ -306,18 +290,16 @@ public class PouvoirsTests
 		partie.Executer("attendre 2"); // built
 		partie.Executer("touche 1");
 		partie.Executer("touche Space");
-		EnnemiGenerique[] empoisonnees = new EnnemiGenerique[0];
-		for (int i = 0; i < 1000 && empoisonnees.Length == 0; i++)
-		{
-			partie.Executer("attendre 0.02");
-			empoisonnees = Ennemis().Where(e => e.GetComponent(typeof(ContagionCoup))).ToArray();
-		}
-		EnnemiGenerique saine = Ennemis().First(e => !e.GetComponent(typeof(ContagionCoup)) && !e.GetComponent(typeof(StickyDotCoup)));
+		Assert.True(Jusqua(partie, 20, () => Ennemis().Select(Script).Any(e => e.GetComponent(typeof(ContagionCoup))), 0.02f));
+		EnnemiGenerique[] empoisonnees = Ennemis().Select(Script).Where(e => e.GetComponent(typeof(ContagionCoup))).ToArray();
+		EnnemiGenerique saine = Ennemis().Select(Script).First(e => !e.GetComponent(typeof(ContagionCoup)) && !e.GetComponent(typeof(StickyDotCoup)));
 		ClicDroit(partie, saine.transform.position);
 		Assert.All(empoisonnees, e => Assert.True(e.EstSilence()));
 		Assert.False(saine.EstSilence());
 		Assert.Equal(0, Infamie());
 		partie.Executer("attendre 5.1");
-		Assert.All(empoisonnees.Where(e => e), e => Assert.False(e.EstSilence()));
+		EnnemiGenerique[] survivantes = empoisonnees.Where(e => e).ToArray();
+		Assert.NotEmpty(survivantes);
+		Assert.All(survivantes, e => Assert.False(e.EstSilence()));
 	}
 }

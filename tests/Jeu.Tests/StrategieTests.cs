@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Moteur;
 
 /// The strategy screens: the map, the evolutions, the seeds, the attack preparation and their tutorials.
 public class StrategieTests
@@ -34,7 +35,7 @@ public class StrategieTests
 	static HUDStrategieCarte Hud => (HUDStrategieCarte)GameObject.Find(CONSTANTES.OBJETHUDCARTE).GetComponent(typeof(HUDStrategieCarte));
 
 	/// Infamy as after spending it: the player's and the copy the strategy screens show.
-	static void Infamie(int valeur)
+	static void FixerInfamie(int valeur)
 	{
 		Joueurs.SetInfamieActuelle(valeur);
 		Joueurs.EgaliserInfamies();
@@ -49,7 +50,7 @@ public class StrategieTests
 	public void LaCarteMontreUneIleSonPanneauSeFermeEtSousCentInfamieLaPopUpBloque()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
-		Partie partie = Carte(() => Infamie(50));
+		Partie partie = Carte(() => FixerInfamie(50));
 
 		partie.Executer(Ile1);
 		string ecran = partie.Executer("ecran");
@@ -76,7 +77,7 @@ public class StrategieTests
 	public void EvenementSuivantPasseLesToursJusquAUnEvenement()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
-		Partie partie = Carte(() => Infamie(50));
+		Partie partie = Carte(() => FixerInfamie(50));
 		int tour = Joueurs.GetTemps();
 		Assert.Contains("\"Assez d'infamie\"", partie.Executer("ecran"));
 
@@ -92,7 +93,7 @@ public class StrategieTests
 	public void UneEvolutionAbordableSAnnonceEtSaPopUpApparait()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
-		Partie partie = Carte(() => { Conquerir(1, 2, 3); Infamie(190); });
+		Partie partie = Carte(() => { Conquerir(1, 2, 3); FixerInfamie(190); });
 		Assert.Contains("\"pour une évolution.\"", partie.Executer("ecran"));
 		partie.Executer("clic PasserTour");
 		partie.Executer("attendre 3");
@@ -127,7 +128,7 @@ public class StrategieTests
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		UnityEngine.Random.seed = 3;
-		Partie partie = Carte(() => { Conquerir(1, 2, 3, 4, 6, 7); Croisade.ALanceCroisade(7); Infamie(250); });
+		Partie partie = Carte(() => { Conquerir(1, 2, 3, 4, 6, 7); Croisade.ALanceCroisade(7); FixerInfamie(250); });
 
 		partie.Executer("clic PasserTour");
 		partie.Executer("attendre 3");
@@ -196,7 +197,7 @@ public class StrategieTests
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Carte(() => Conquerir(1, 2, 3), demo5: true);
-		Assert.DoesNotContain(CONSTANTES.NOMSCENEVICTOIRE, partie.Journal());
+		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, Application.loadedLevelName); // three islands are not enough
 		Conquerir(4);
 		partie.Executer("charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE);
 		Assert.Contains("\"" + CONSTANTES.NOMSCENEVICTOIRE + "\"", partie.Executer("attendre 2") + partie.Journal());
@@ -240,7 +241,7 @@ public class StrategieTests
 	public void ApprendreUneEvolutionDepenseLInfamieEtDonneSaTourApresSesTours()
 	{
 		if (Moteur.NouveauProgramme(this)) return;
-		Partie partie = Carte(() => { Conquerir(1, 2, 3, 4, 5, 6, 7, 8); Infamie(440); });
+		Partie partie = Carte(() => { Conquerir(1, 2, 3, 4, 5, 6, 7, 8); FixerInfamie(440); });
 		partie.Executer("clic Evolutions");
 		string ecran = partie.Executer("ecran");
 		Assert.Contains("image=Evolution/Disponible/Epidemie bulle=Epidemie", ecran);
@@ -285,20 +286,6 @@ public class StrategieTests
 		Assert.Contains("image=iconeGraine bulle=1", partie.Executer("ecran"));
 	}
 
-	static void Glisser(Partie partie, string de, string vers)
-	{
-		partie.Executer("souris " + de);
-		Input.AppuyerBouton(0);
-		partie.Executer("souris " + vers);
-		Input.RelacherBouton(0);
-		partie.Executer("attendre 0.04");
-	}
-
-	static void Executer(Partie partie, params string[] commandes)
-	{
-		foreach (string c in commandes) partie.Executer(c);
-	}
-
 	/// A new game's map: the opening dialogue, then the map tutorial up to the first evolution, the evolutions tutorial,
 	/// and the second map tutorial up to the first attack; each marked read.
 	[Fact]
@@ -308,25 +295,25 @@ public class StrategieTests
 		Partie partie = Carte(tutoriels: true);
 		Assert.Contains("\"Ecran strategique, replique 1\"", partie.Executer("ecran"));
 		Assert.True(EnsembleDesDialogues.EstDialogueJoue(CONSTANTES.DIALOGUEDEBUT));
-		Executer(partie, "touche space", "attendre 5");
+		partie.Executer("touche space", "attendre 5");
 		Assert.Contains("image=texturesPopUpFR0 bulle=BoutonOK", partie.Executer("ecran"));
 		Assert.False(Hud.enableBoutonsHaut);
-		Executer(partie, "clic 640 360", "clic 640 360", "clic 640 360", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
-		Executer(partie, "clic PasserTour", "attendre 3");
+		partie.Executer("clic 640 360", "clic 640 360", "clic 640 360", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
+		partie.Executer("clic PasserTour", "attendre 3");
 		Assert.Equal(200, Joueurs.GetInfamieActuelle());
 		partie.Executer("clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONIECRANSTRAT1]);
 		Assert.True(Hud.enableBoutonsHaut);
 
 		partie.Executer("clic Evolutions");
-		Executer(partie, "clic 640 360", "clic 640 360", "clic 640 360", "clic 640 360", "clic 640 360", "clic 640 360", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
+		partie.Executer("clic 640 360", "clic 640 360", "clic 640 360", "clic 640 360", "clic 640 360", "clic 640 360", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONEVO]);
-		Executer(partie, "clic Chatiment", "clic Bouton200");
+		partie.Executer("clic Chatiment", "clic Bouton200");
 
-		Executer(partie, "attendre 1", "clic BoutonOK", "clic PasserTour", "attendre 3", "clic OK", "attendre 0.5", "clic BoutonOK");
+		partie.Executer("attendre 1", "clic BoutonOK", "clic PasserTour", "attendre 3", "clic OK", "attendre 0.5", "clic BoutonOK");
 		Assert.True(Evolution.evolutionGuerre[0].EstApprise());
-		for (int i = 0; i < 3; i++) Executer(partie, "clic PasserTour", "attendre 3");
-		Executer(partie, "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", Ile1, "clic BoutonOK", Action, Ile0, "clic BoutonOK");
+		for (int i = 0; i < 3; i++) partie.Executer("clic PasserTour", "attendre 3");
+		partie.Executer("clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", Ile1, "clic BoutonOK", Action, Ile0, "clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONIECRANSTRAT2]);
 		partie.Executer(Action);
 		Assert.Equal(CONSTANTES.NOMSCENEPREPARATIONATTAQUE, Application.loadedLevelName);
@@ -343,30 +330,30 @@ public class StrategieTests
 			Conquerir(1, 2, 3, 4, 6, 7);
 			Croisade.ALanceCroisade(7);
 			Joueurs.tutosLus[CONSTANTES.MISSIONCROISADE1] = Joueurs.tutosLus[CONSTANTES.MISSIONCROISADE2] = false;
-			Infamie(250);
+			FixerInfamie(250);
 		});
-		Executer(partie, "clic PasserTour", "attendre 3", "clic OK", "attendre 1.5");
+		partie.Executer("clic PasserTour", "attendre 3", "clic OK", "attendre 1.5");
 		Assert.Contains("image=texturesPopUpFR0", partie.Executer("ecran"));
 		Assert.False(Hud.enableBoutonPasser);
-		Executer(partie, "clic 640 360", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
+		partie.Executer("clic 640 360", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONCROISADE1]);
 		Assert.True(Hud.enableBoutonPasser);
 
-		Executer(partie, "clic PasserTour", "attendre 3", "clic OK", "attendre 1.5");
+		partie.Executer("clic PasserTour", "attendre 3", "clic OK", "attendre 1.5");
 		Assert.Contains("image=texturesPopUpFR0", partie.Executer("ecran"));
-		Executer(partie, "clic 640 360", "clic BoutonOK");
+		partie.Executer("clic 640 360", "clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONCROISADE2]);
 
 		Joueurs.tutosLus[CONSTANTES.MISSIONFINGOB] = false;
 		Ile.defaiteActivee = false;
 		Conquerir(19);
-		Executer(partie, "charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, "attendre 1");
+		partie.Executer("charger " + CONSTANTES.NOMSCENEECRANSTRATEGIQUECARTE, "attendre 1");
 		Assert.False(Hud.enableIles);
 		Assert.Contains("Button [971,0 172x71] image=textureBoutonOptionGrise bulle=Options", partie.Executer("ecran")); // the locked top bar
 		for (int page = 0; page < 4; page++)
 		{
 			Assert.Contains("image=texturesPopUpFR" + page, partie.Executer("ecran"));
-			Executer(partie, "clic 640 360", "attendre 0.3");
+			partie.Executer("clic 640 360", "attendre 0.3");
 		}
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONFINGOB]);
 		Assert.True(Hud.enableIles);
@@ -383,7 +370,7 @@ public class StrategieTests
 		partie.Executer("clic Graines");
 		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUEGRAINES, Application.loadedLevelName);
 
-		Executer(partie, "attendre 0.1", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
+		partie.Executer("attendre 0.1", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONGRAINE2]);
 		partie.Executer("clic Carte");
 		Assert.Equal(CONSTANTES.NOMSCENEECRANSTRATEGIQUEGRAINES, Application.loadedLevelName);
@@ -400,7 +387,7 @@ public class StrategieTests
 	{
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Carte(() => { Joueurs.GagnerGraine(); Joueurs.PoserGraine(0); Joueurs.tutosLus[CONSTANTES.MISSIONGRAINE3] = false; });
-		Executer(partie, Ile1, Action, Ile0, Action, "attendre 1.5");
+		partie.Executer(Ile1, Action, Ile0, Action, "attendre 1.5");
 		string ecran = partie.Executer("ecran");
 		Assert.Contains("\"THE DARK PEAK\"", ecran);
 		Assert.Contains("\"THE HOLY SPIRE\"", ecran);
@@ -409,19 +396,16 @@ public class StrategieTests
 
 		partie.Executer("clic SelectionTours");
 		Assert.Contains("image=imagesGraines1", partie.Executer("ecran")); // war: one seed
-		Executer(partie, "attendre 0.1", "clic BoutonOK", "clic BoutonOK");
+		partie.Executer("attendre 0.1", "clic BoutonOK", "clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONGRAINE3]);
-		Executer(partie, "clic 269 363", "clic 269 363", "attendre 0.5");
+		partie.Executer("clic 269 363", "clic 269 363", "attendre 0.5");
 		Assert.Equal(CONSTANTES.TOURPORTEDESAMES, Tours.toursDock[0].GetNomTour());
-		Executer(partie, "clic 455 675", "clic 455 675", "attendre 0.5");
+		partie.Executer("clic 455 675", "clic 455 675", "attendre 0.5");
 		Assert.Null(Tours.toursDock[0]);
-		partie.Executer("souris 498 363");
-		Input.AppuyerBouton(0);
-		Executer(partie, "souris 520 400", "souris 555 675");
-		Input.RelacherBouton(0);
-		Executer(partie, "attendre 0.5");
+		Glisser(partie, "498 363", "555 675", "520 400");
+		partie.Executer("attendre 0.5");
 		Assert.Equal(CONSTANTES.TOURCHATIMENT, Tours.toursDock[1].GetNomTour());
-		Executer(partie, "clic 645 675", "attendre 0.5");
+		partie.Executer("clic 645 675", "attendre 0.5");
 		Assert.Null(Tours.toursDock[1]);
 		partie.Executer("clic Preparation");
 		Assert.Equal(2, Tours.toursDock.Count(t => t != null));
