@@ -52,9 +52,16 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		/// The machine's language, as Unity reads it: the current UI culture's language by its English name (Unknown when
-		/// the enumeration has none, as for the invariant culture). A test that needs another sets this field.
-		internal static SystemLanguage langue = Enum.TryParse((CultureInfo.CurrentUICulture.IsNeutralCulture ? CultureInfo.CurrentUICulture : CultureInfo.CurrentUICulture.Parent).EnglishName, out SystemLanguage l) ? l : SystemLanguage.Unknown;
+		/// The machine's language, as Unity reads it. A test that needs another sets this field.
+		internal static SystemLanguage langue = LangueDeLaMachine();
+		/// The current UI culture's language by its English name; Unknown when the enumeration has none, as for the
+		/// invariant culture.
+		static SystemLanguage LangueDeLaMachine()
+		{
+			CultureInfo culture = CultureInfo.CurrentUICulture;
+			if (!culture.IsNeutralCulture) culture = culture.Parent;
+			return Enum.TryParse(culture.EnglishName, out SystemLanguage langue) ? langue : SystemLanguage.Unknown;
+		}
 		/// The data folder of the saves and prefs: the environment variable JEU_DONNEES, else ./donnees.
 		internal static string dossierDonnees
 		{

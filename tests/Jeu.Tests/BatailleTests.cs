@@ -22,8 +22,6 @@ public class BatailleTests
 		return partie;
 	}
 
-	static void Cliquer(Partie partie, int emplacement) => Moteur.CliquerEmplacement(partie, emplacement);
-
 
 	/// Two towers beside the path, Play: the music changes to the battle's, the wave leaves the portal after its delays and walks to the
 	/// nexus; the towers kill two units, the third hurts the nexus; the closing dialogue, the victory
@@ -35,8 +33,8 @@ public class BatailleTests
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Bataille(1);
 		partie.Executer("touche F1");
-		Cliquer(partie, 0);
-		Cliquer(partie, 1);
+		CliquerEmplacement(partie, 0);
+		CliquerEmplacement(partie, 1);
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR).Length);
 
 		AudioSource musique = (AudioSource)GameObject.Find("Musique").GetComponent(typeof(AudioSource));
@@ -117,21 +115,21 @@ public class BatailleTests
 		Partie partie = Bataille(1);
 		Assert.Equal(110, Infamie());
 		partie.Executer("clic Tour0");
-		Cliquer(partie, 3);
+		CliquerEmplacement(partie, 3);
 		Assert.Equal(60, Infamie());
 		GameObject tour = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR).Single();
 		Assert.Equal(new Vector3(-40f, 0f, 25f), tour.transform.position);
 		Assert.Equal(CONSTANTES.TAGEMPLACEMENTTOURPRIS, GameObject.Find("EmplacementTour 3").tag);
-		Cliquer(partie, 4);
+		CliquerEmplacement(partie, 4);
 		Assert.Equal(10, Infamie());
-		Cliquer(partie, 5);
+		CliquerEmplacement(partie, 5);
 		Assert.Equal(10, Infamie());
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR).Length);
 		Assert.Equal(CONSTANTES.TAGEMPLACEMENTTOUR, GameObject.Find("EmplacementTour 5").tag);
 
 		// The upgrade costs 60: the menu greys it at 10 infamie, then takes it once the souls are in.
 		partie.Executer("attendre 1");
-		Cliquer(partie, 3);
+		CliquerEmplacement(partie, 3);
 		Assert.Contains("Upgrade : 60", partie.Executer("ecran"));
 		partie.Executer("clic Upgrade : 60");
 		Assert.Equal(10, Infamie());
@@ -153,8 +151,8 @@ public class BatailleTests
 		if (Moteur.NouveauProgramme(this)) return;
 		Partie partie = Bataille(0);
 		partie.Executer("touche F1");
-		Cliquer(partie, 3);
-		Cliquer(partie, 4);
+		CliquerEmplacement(partie, 3);
+		CliquerEmplacement(partie, 4);
 		partie.Executer("souris 640 600");
 		partie.Executer("touche Space");
 		Assert.True(Jusqua(partie, 20, () => GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE), 0.5f));
@@ -219,10 +217,10 @@ public class BatailleTests
 		Partie partie = Bataille(1, false);
 		Assert.Contains("\"/ 1\"", partie.Executer("ecran"));
 		partie.Executer("touche F1");
-		Cliquer(partie, 0);
+		CliquerEmplacement(partie, 0);
 		partie.Executer("clic BoutonOK");
 		partie.Executer("attendre 0.5");
-		Cliquer(partie, 0);
+		CliquerEmplacement(partie, 0);
 		Assert.Equal(0f, Time.timeScale);
 		partie.Executer("clic BoutonOK");
 		partie.Executer("clic PlayPause");

@@ -32,11 +32,7 @@ public class ToursEtEnnemisTests
 	static void Construire(Partie partie, string tour, int emplacement)
 	{
 		partie.Executer("touche F" + (Array.FindIndex(Tours.toursDock, t => t != null && t.GetNomTour() == tour) + 1));
-		Cliquer(partie, emplacement);
-	}
-	static void Cliquer(Partie partie, int emplacement)
-	{
-		Moteur.CliquerEmplacement(partie, emplacement);
+		CliquerEmplacement(partie, emplacement);
 		partie.Executer("souris 640 600");
 	}
 
