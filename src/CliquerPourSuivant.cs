@@ -56,7 +56,10 @@ public class CliquerPourSuivant : UnityEngine.MonoBehaviour
 		this.monRenderer = (UnityEngine.MeshRenderer)this.gameObject.GetComponent(typeof(UnityEngine.MeshRenderer));
 		// Shows image 0 and moves imageActuelle to 1, so the index always points at the next
 		// slide.
-		moi.ChangerImage();
+		if (UnityScript.Lang.Extensions.get_length(this.images) != 0)
+		{
+			moi.ChangerImage();
+		}
 		this.ceNiveau = UnityEngine.Application.loadedLevel;
 		this.niveauACharger = this.ceNiveau + 1;
 		if (UnityScript.Lang.Extensions.get_length(this.images) != 0)
