@@ -96,7 +96,7 @@ public class CreerTour : MonoBehaviour
 			while (num2 < Extensions.get_length(array))
 			{
 				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(array[num2], array2[num2], Quaternion.identity);
-				float angle = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle;
+				float angle = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle + creerTour.AngleEmplacement(array2[num2]);
 				float num3 = angle;
 				Quaternion rotation = gameObject.transform.rotation;
 				Vector3 eulerAngles = rotation.eulerAngles;
@@ -168,6 +168,20 @@ public class CreerTour : MonoBehaviour
 				break;
 			}
 		}
+	}
+
+	private float AngleEmplacement(Vector3 position)
+	{
+		GameObject[] array = GameObject.FindGameObjectsWithTag(tagEmplacementVide);
+		for (int num = 0; num < array.Length; num++)
+		{
+			GameObject gameObject = array[num];
+			if (gameObject.transform.position.x == position.x && gameObject.transform.position.z == position.z)
+			{
+				return ((PositionnementTour)gameObject.GetComponent(typeof(PositionnementTour))).angle;
+			}
+		}
+		return 0f;
 	}
 
 	private void DetruireObjet(Vector3 emplacementAVirer)
