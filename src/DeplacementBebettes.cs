@@ -85,6 +85,8 @@ public class DeplacementBebettes : MonoBehaviour
 	{
 		// Special case: at the first waypoint this object plays an animation, waits 4 s, then
 		// loads the next level once dialogue ends.
+		pause = true;
+		@velocity = new Vector3(0f, 0f, 0f);
 		if (this.gameObject.name == "Orcara" && currentWaypoint == 0)
 		{
 			vitesse = 0f;
