@@ -92,6 +92,7 @@ objetEffetSolTour =(GameObject) Instantiate(effetDesactiver, tours[i].transform.
 				}
 				else
 				{
+					ennemiGenerique.stopLancementComp = false;
 					break;
 				}
 			}
