@@ -427,8 +427,7 @@ public class EnnemiGenerique : MonoBehaviour
 	public virtual void Desintegre()
 	{
 		gameObject.SendMessage("CompALaMort");
-		if(Debug.isDebugBuild)
-			((GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle))).PerteInfamieParDesintegration(infamieALaMort);
+		((GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle))).PerteInfamieParDesintegration(infamieALaMort);
 		if(Application.loadedLevelName == CONSTANTES.NOMSCENETHEDARKPEAK1)
 			((MissionIG1)GameObject.Find(CONSTANTES.MISSION).GetComponent(typeof(MissionIG1))).EnnemiDesintegre();
 		Destroy(gameObject);
