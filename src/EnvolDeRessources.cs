@@ -48,16 +48,13 @@ public class EnvolDeRessources : MonoBehaviour
 
 		if (moissonActivee && !estDejaRecuperee)
 		{
-			// tempsCreation is set only when the Moisson passive is active, so this is true from
-			// the first frame on; siMoissonTempsRecup is never added to it here.
-			if (Time.fixedTime >= tempsCreation)
+			// tempsCreation is set only when the Moisson passive is active; the pickup waits
+			// siMoissonTempsRecup after it.
+			if (Time.fixedTime >= tempsCreation + siMoissonTempsRecup)
 			{
 				RecuperationInfamie();
 			}
 		}
-		// Runs every frame, so it loads and instantiates a new Moisson effect each frame while the
-		// envelope exists, whether or not the passive is equipped.
-		AnimMoisson();
 	}
 
 	/// <summary>
@@ -173,6 +170,8 @@ public class EnvolDeRessources : MonoBehaviour
 					//On ajoute au compteur d'infamie de l'ile
 					GestionDesRessourcesIle gestionChiffresIle = (GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle));
 					gestionChiffresIle.GainInfamieParRecuperationDAmes(infamie);
+
+					AnimMoisson();
 
 					// Destruction waits a frame before destroying, so the envelope is still
 					// visible in that frame. The flag above stops a second payout.
