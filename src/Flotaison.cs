@@ -19,6 +19,6 @@
 	    public virtual void Update() 
 	    {
 	    	//si le jeu n'est pas en pause
-	    	if (Time.timeScale != 0) transform.Translate(amplitude * Vector3.up * Mathf.Cos (Time.time));                                                                       
+	    	if (Time.timeScale != 0) transform.Translate(amplitude * Vector3.up * Mathf.Cos (Time.time) * Time.deltaTime);                                                                       
 	    }
 	}
