@@ -31,10 +31,12 @@ public class Frenesie : SortGeneriqueGeneral {
 	public override void FaireAction(RaycastHit hit) {
 		base.FaireAction(hit);
 		
+		if(frenesieLancee)
+			FinFrenesie();
 		// The clicked collider is a child of the tower, so the script is found on its parent.
 		scriptTour = hit.collider.gameObject.transform.parent.gameObject.GetComponent(typeof(TourelleGenerique)) as TourelleGenerique;
-		// The delay is read before being scaled; a second cast during frenzy stores the already
-		// reduced value, and the end then restores that.
+		// The delay is read before being scaled; any frenzy still running was ended above,
+		// so the stored value is the unreduced one.
 		ancienDelais = scriptTour.tempsEntreDeuxActions;
 		frenesieLancee = true;
 		tempsFinFrenesie = Time.fixedTime + tempsDeFrenesie;
