@@ -85,6 +85,7 @@
 		public virtual void ActiverDialogue()
 		{
 			//reinitalisation des variables pour nouveau texte
+			StopAllCoroutines();
 			dialogueLance=false;				
 			// Everything is reset before timeScale is set to 0, so a dialogue started while
 			// another is running begins again cleanly.

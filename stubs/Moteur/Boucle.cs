@@ -367,5 +367,10 @@ namespace UnityEngine
 			var dedans = new HashSet<GameObject>(g.tr.Descendants().Select(t => t.go));
 			foreach (Coroutine c in coroutines) if (dedans.Contains(c.proprio.go)) c.fini = true;
 		}
+
+		internal static void ArreterCoroutines(MonoBehaviour mb)
+		{
+			foreach (Coroutine c in coroutines) if (c.proprio == mb) c.fini = true;
+		}
 	}
 }

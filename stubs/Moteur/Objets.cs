@@ -274,6 +274,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) => Hote.LancerCoroutine(this, routine);
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) => Hote.LancerCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
+		public void StopAllCoroutines() => Hote.ArreterCoroutines(this);
 		internal Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = Messages.Methode(GetType(), methodName, value != null ? 1 : 0);
