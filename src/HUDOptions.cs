@@ -217,6 +217,7 @@ public class HUDOptions : MonoBehaviour
 
 	public void Start()
 	{
+		audioSlide = AudioListener.volume;
 		// When the direct-pass flag is set, control goes straight back to the menu and none of the
 		// setup below runs.
 		if (StatiquesSaves.passageDirect)
@@ -300,7 +301,7 @@ public class HUDOptions : MonoBehaviour
 			int indiceRes = 0;
 			for (int k = resolutions.Length - 5; k < resolutions.Length; k++)
 			{
-				string texteRes = resolutions[indiceRes].width + "X" + resolutions[indiceRes].height;
+				string texteRes = resolutions[k].width + "X" + resolutions[k].height;
 				listRes[indiceRes + 1] = new GUIContent(texteRes);
 				indiceRes++;
 			}
@@ -630,11 +631,15 @@ public class HUDOptions : MonoBehaviour
 		int indiceImage = (int)(Time.time * (float)framesPerSecond % (float)imagesQuiTournent.Length);
 		imagesQuiTourneActuelle = imagesQuiTournent[indiceImage];
 		// Index 0 of every combo list is its header label, so 0 means "no choice" and entry n maps
-		// to array element n - 1. Each setting is applied only when it differs from the current
-		// one, so it is not reapplied every frame.
-		if (selectedItemIndexRes != 0 && !Screen.currentResolution.Equals(resolutions[selectedItemIndexRes - 1]))
+		// to array element n - 1, shifted for resolutions to the highest modes listed. Each setting
+		// is applied only when it differs from the current one, so it is not reapplied every frame.
+		if (selectedItemIndexRes != 0)
 		{
-			Screen.SetResolution(resolutions[selectedItemIndexRes - 1].width, resolutions[selectedItemIndexRes - 1].height, true);
+			int indiceResChoisi = selectedItemIndexRes - 1 + resolutions.Length - (listRes.Length - 1);
+			if (!Screen.currentResolution.Equals(resolutions[indiceResChoisi]))
+			{
+				Screen.SetResolution(resolutions[indiceResChoisi].width, resolutions[indiceResChoisi].height, true);
+			}
 		}
 		if (selectedItemIndexQualite != 0 && QualitySettings.GetQualityLevel() != selectedItemIndexQualite - 1)
 		{

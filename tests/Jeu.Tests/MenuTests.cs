@@ -91,8 +91,8 @@ public class MenuTests
 		partie.Executer("clic Fantastic");
 		Assert.Equal(System.Array.IndexOf(QualitySettings.names, "Fantastic"), QualitySettings.GetQualityLevel());
 		partie.Executer("clic Resolution");
-		partie.Executer("clic 1024X768");
-		Assert.Equal(1024, Screen.width);
+		partie.Executer("clic 1600X900");
+		Assert.Equal(1600, Screen.width);
 		partie.Executer("clic Language");
 		partie.Executer("clic Français");
 		Assert.Equal("fr", LanguageManager.Instance.language);
