@@ -430,10 +430,10 @@ public class HUDPreparation : MonoBehaviour
 		}
 
 		// GUI.tooltip holds the tooltip of the control under the mouse during this OnGUI pass.
-		// Only a non-empty value overwrites tooltipActuel, so it keeps the name of the last
-		// control hovered. Update reads it to know what was pressed and where something was
+		// It is copied into tooltipActuel on each repaint, so it is empty when no control is
+		// under the mouse. Update reads it to know what was pressed and where something was
 		// dropped.
-		if ( GUI.tooltip != (string.Empty) )
+		if ( Event.current.type == EventType.Repaint )
 		{
 			tooltipActuel = GUI.tooltip;
 		}
