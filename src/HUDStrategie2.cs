@@ -401,10 +401,12 @@ public class HUDStrategie2 : MonoBehaviour {
 				tailleHauteurActuelle[i] = textureIle[i].height;
 			}
 			
-			// The first map position is taken from the stored attacked island. X comes from its
+			// The first map position is taken from the stored attacked island, or from the
+			// threatened island while a crusade or ambush is pending. X comes from its
 			// left edge, and Y from its top minus its own height, so the view opens just above it.
-			positionScrollHaute = positionLargeurActuelle[Ile.GetIndiceIle(Ile.ileAttaquee)];
-			positionScrollDroite = (positionHauteurActuelle[Ile.GetIndiceIle(Ile.ileAttaquee)]-tailleHauteurActuelle[Ile.GetIndiceIle(Ile.ileAttaquee)]);
+			int indiceIleVue = attaqueDeCroisade ? indiceIleArriveeCroisade : (embuscade ? indiceIleAttaqueeEmbuscade : Ile.GetIndiceIle(Ile.ileAttaquee));
+			positionScrollHaute = positionLargeurActuelle[indiceIleVue];
+			positionScrollDroite = (positionHauteurActuelle[indiceIleVue]-tailleHauteurActuelle[indiceIleVue]);
 			#endregion
 			
 			#region Valeurs_Scrolling
