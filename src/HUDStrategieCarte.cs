@@ -1484,14 +1484,16 @@ public class HUDStrategieCarte : MonoBehaviour
         return (Texture2D)Resources.Load("ImagesIlesChemins/" + cheminIle);
     }
     /// <summary>
-    /// Queues a message and opens the pop-up. Adding while a message is open also moves the shown
-    /// index forward by one.
+    /// Queues a message and opens the pop-up. Adding while a message is open leaves the shown
+    /// message in place until it is acknowledged; the shown message itself is not queued again
+    /// (the crusade pop-up asks for itself on every GUI pass, through Croisade.EstCroisadeArrivee).
     /// </summary>
     public virtual void AfficherMessage(string type)
     {
+        if (indiceMessageAAfficher >= 0 && (string)messagesAAfficher[indiceMessageAAfficher] == type) return;
         messagesAAfficher.Add(type);
         afficherMessage = true;
-        GestionDesMessages();
+        if (indiceMessageAAfficher < 0) GestionDesMessages();
     }
     /// <summary>
     /// Each call shows the next queued message. Past the last one it resets the index to -1 and
