@@ -21,7 +21,7 @@ public class Kaboum : MonoBehaviour {
 		if(scriptEnnemi.PeutLancerUnSort()){
 			
 			/***********************************OND DE CHOC********************************/
-			GameObject[] ondeDeChoc = LesListesTransScripts.CalculCiblesAPorteeGO(gameObject,distanceDeLOndeDeChoc,listeTagsEnnemisIgnores);
+			GameObject[] ondeDeChoc = LesListesTransScripts.CalculCiblesAPorteeGO(gameObject,distanceDeLOndeDeChoc,listeTagsEnnemisIgnores) ?? new GameObject[0];
 			
 			GameObject effetParticulaireMarquePosition;
 			effetParticulaireMarquePosition = (GameObject) Instantiate(
