@@ -13,9 +13,10 @@ public class KillSteal : MonoBehaviour {
 	
 	public void Start()
 	{
-		// Start replaces any list set in the Inspector with an empty one, so no tag is ever
-		// ignored.
-		listeTagsEnnemisIgnores = new string[0]; //On initialise cette liste avec un tableau vide
+		// Start keeps any list set in the Inspector and only creates an empty one when none
+		// is set.
+		if(listeTagsEnnemisIgnores == null)
+			listeTagsEnnemisIgnores = new string[0]; //On initialise cette liste avec un tableau vide
  	}
 	/// <summary>
 	/// Kills at most one enemy per call: the first one in range whose life is below the threshold.
