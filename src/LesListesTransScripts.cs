@@ -79,9 +79,8 @@ public abstract class  LesListesTransScripts  : MonoBehaviour
 		}
 		ListeDesEnnemis = ArrayToGameObjectArray(listeDEnnemisATester);
 		GameObject GOReturn = null;
-		// With one or zero found objects no target is picked, so a lone candidate is never
-		// returned.
-		if (ListeDesEnnemis.Length > 1) //Si pas de risque d'erreur, setter la GOReturn à l'ennemi le plus proche dans le portée , s'il est dans la liste et si ce n'est pas moi
+		// With zero found objects no target is picked.
+		if (ListeDesEnnemis.Length > 0) //Si pas de risque d'erreur, setter la GOReturn à l'ennemi le plus proche dans le portée , s'il est dans la liste et si ce n'est pas moi
 		{
 			foreach (GameObject ennemisIterator in ListeDesEnnemis)
 			{
@@ -184,18 +183,19 @@ public abstract class  LesListesTransScripts  : MonoBehaviour
 		Array listeDEnnemisATester =  new Array();
 		foreach (string tagIterator in LaListeDesEnnemisParTags) // Pour tous les tag possible
 		{
+			bool rejeter = false;
 			foreach (string tagIgnoreIterator in listeTagsEnnemisIgnores) // Pour tous les tags à ignorer
 			{
-				// Adds a tag's objects once for every ignored tag that differs from it, so
-				// duplicates are possible. With an empty ignore list nothing is added.
-				if (tagIterator != tagIgnoreIterator) // Si le tag à ignorer est différend du tag de catégorie d'ennemis
+				if (tagIterator == tagIgnoreIterator) { rejeter = true; }
+			}
+			// Adds a tag's objects once when the tag is not in the ignore list.
+			if (!rejeter) // Si le tag de catégorie d'ennemis n'est pas à ignorer
+			{
+				GameObject[] listeEnnemiIterator = GameObject.FindGameObjectsWithTag (tagIterator); // On cherche des instances avec ce tag
+				foreach (GameObject instance in listeEnnemiIterator) // Pour toutes les instances trouvés
 				{
-					GameObject[] listeEnnemiIterator = GameObject.FindGameObjectsWithTag (tagIterator); // On cherche des instances avec ce tag
-					foreach (GameObject instance in listeEnnemiIterator) // Pour toutes les instances trouvés
-					{
-						listeDEnnemisATester.Add(instance); // On les ajoute dans notre liste
-					}
-				} 
+					listeDEnnemisATester.Add(instance); // On les ajoute dans notre liste
+				}
 			}
 		}
 		return listeDEnnemisATester; 
