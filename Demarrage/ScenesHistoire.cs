@@ -165,9 +165,9 @@ public static partial class TableDesScenes
 
 	/// Le tutoriel de combat (MissionIG1 mene HUDLevel1), toujours joue comme premier niveau (RepasserPremierNiveau,
 	/// avant ChargerIle) : ChargerIle ne lance donc aucun portail et le Play du HUD les lance tous. Le portail du tutoriel
-	/// (PortailTDP3, que le tutoriel relance si un ennemi passe) fait sortir les trois humanoides rouges (tag Humanoide :
-	/// ResetTuto desintegre ceux-la), espaces pour la recharge du Necrolithe qui tue chacun ; leur infamie et leurs ames
-	/// paient les deux tours. Un second portail, allume a l'etape 16 avec son chemin, fait sortir la vraie vague de l'ile,
+	/// (PortailTDP3, que le tutoriel relance si un ennemi passe) fait sortir quatre humanoides rouges, le premier tue puis
+	/// les trois de l'etape 12 (tag Humanoide : ResetTuto desintegre ceux-la), espaces pour la recharge du Necrolithe qui
+	/// tue chacun ; leur infamie et leurs ames paient les deux tours. Un second portail, allume a l'etape 16 avec son chemin, fait sortir la vraie vague de l'ile,
 	/// dont la victoire conquiert l'ile et mene a la carte.
 	[Scene("THE DARK PEAK 1")]
 	static void TheDarkPeak1()
@@ -177,10 +177,10 @@ public static partial class TableDesScenes
 		GameObject portail = PortailDeBataille();
 		portail.tag = "PortailTDP3";
 		VagueGenerique tutoriel = portail.GetComponent<VagueGenerique>();
-		tutoriel.unites = Enumerable.Repeat(Ennemi("Humains/HumanoideRouge"), 3).ToArray();
-		tutoriel.tempsAvantApparitionDeLUnite = new[] { 1f, 10f, 10f };
-		tutoriel.messages = new[] { "", "", "" };
-		tutoriel.indiceVagues = new int[3];
+		tutoriel.unites = Enumerable.Repeat(Ennemi("Humains/HumanoideRouge"), 4).ToArray();
+		tutoriel.tempsAvantApparitionDeLUnite = new[] { 1f, 10f, 10f, 10f };
+		tutoriel.messages = new[] { "", "", "", "" };
+		tutoriel.indiceVagues = new int[4];
 		tutoriel.cheminAFaireClignotter = null;
 		tutoriel.enabled = true;
 

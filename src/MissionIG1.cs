@@ -225,10 +225,10 @@ public class MissionIG1 : MonoBehaviour{
 		}else if(etape == 22){ /*le jeu va lancer une vague pour montrer les tower qui passe en rouge, une coroutine pour activer l'UI des tours*/
 			tours = GameObject.FindGameObjectsWithTag(CONSTANTES.TOUR);
 			nombreTours = tours.Length;
-			// Advances only once both towers still exist and tempsAvantPopUp real seconds have
+			// Advances only once at least two towers exist and tempsAvantPopUp real seconds have
 			// passed since the wave was launched; realtime is used because timeScale may be
 			// changed by the HUD.
-			if(nombreTours == 2 && Time.realtimeSinceStartup > tempsDeDepart + tempsAvantPopUp){
+			if(nombreTours >= 2 && Time.realtimeSinceStartup > tempsDeDepart + tempsAvantPopUp){
 				scriptHUDLvl1.AppuyerPlayPause();
 				etape++;
 			}
@@ -348,6 +348,7 @@ public class MissionIG1 : MonoBehaviour{
 			if(GUI.Button(new Rect(545,531,200,100),new GUIContent(textureOkActuel,"BoutonOK"), skinBoutons.button)) { 
 					scriptSon.JouerSonPierre();
 					scriptHUDLvl1.PlayExterieur();
+					nombreEnnemisTues = 0;
 					etape++;
 			}
 			

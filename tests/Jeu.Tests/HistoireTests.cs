@@ -81,7 +81,7 @@ public class HistoireTests
 		Assert.Contains("texturesPopUpFR3", ecran);
 		Assert.Contains("\"110 / 180\"", ecran);
 		// Again to the wave; the camera back over the path; a kill, its soul picked up in the frozen game, then the
-		// two other humanoids and their souls.
+		// three humanoids of the next quest and their souls.
 		partie.Executer("clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "souris 640 717", "attendre 1",
 			"souris 640 400", "attendre 15", "clic Necrolithe", "souris 34 298", "clicdroit 34 298", "souris 640 500", "attendre 1.5");
 		Assert.Equal(0f, Time.timeScale);
@@ -89,9 +89,12 @@ public class HistoireTests
 		Tuer(partie, 111);
 		partie.Executer("attendre 11");
 		Tuer(partie, 180);
+		Assert.DoesNotContain("texturesPopUpFR9", partie.Executer("ecran")); // the quest counts its own three kills
+		partie.Executer("attendre 11");
+		Tuer(partie, 266);
 		ecran = partie.Executer("ecran");
 		Assert.Contains("texturesPopUpFR9", ecran);
-		Assert.Contains("\"140 / 180\"", ecran);
+		Assert.Contains("\"150 / 180\"", ecran);
 		// The pop-ups to the blue path, two towers, Play, the real wave of the second portal, the victory.
 		partie.Executer("clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK", "attendre 0.5", "clic BoutonOK",
 			"attendre 0.5", "clic Tour0", "souris 315 235", "clic 315 235", "attendre 2", "clic BoutonOK", "attendre 0.5", "clic Tour0",
