@@ -125,6 +125,8 @@ public class Nexus : MonoBehaviour
 	
 	private GUIDialogue scriptDialogue;
 	private bool dejaLanceVictoire;
+	//Booléan permettant de savoir si la suite de la victoire a déjà été lancée
+	private bool victoireContinuee;
 	
 	
 	//Script permettant les effectuer les soins apres la competence alcool
@@ -590,7 +592,8 @@ public class Nexus : MonoBehaviour
 			}
 			
          	//Bouton Continuer
-         	if(GUI.Button(new Rect(517, 625, 246, 86), new GUIContent(boutonContinuerActuel, "Continuer"), skinBoutons.button)){
+         	if(GUI.Button(new Rect(517, 625, 246, 86), new GUIContent(boutonContinuerActuel, "Continuer"), skinBoutons.button) && !victoireContinuee){
+				victoireContinuee = true;
 				scriptSon.JouerSonPapier();
 				StartCoroutine(ActiverVictoire());
 			}
