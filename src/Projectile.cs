@@ -245,9 +245,7 @@ public class Projectile : MonoBehaviour
     private void ACtiverProjectileRicochet()
     {
         // Index 1 marks this as the first bounce; RicochetCoup carries the chain on from here.
-        ennemiAToucher.AddComponent(typeof(RicochetCoup));
-
-        var ricochetCoup = (RicochetCoup)ennemiAToucher.GetComponent(typeof(RicochetCoup));
+        var ricochetCoup = (RicochetCoup)ennemiAToucher.AddComponent(typeof(RicochetCoup));
 
         ricochetCoup.degatMin = ricochetDegatsMinMagique;
         ricochetCoup.degatMax = ricochetDegatsMaxMagique;
