@@ -46,8 +46,10 @@ public class RalentissementDuTemps : SortGeneriqueGeneral {
 		base.FaireActionSansLayer();
 		
 		// The previous timeScale is saved so FinRalentissement can restore it; a second cast
-		// during a slow overwrites it with the already slowed value.
-		valeurTimeScale = Time.timeScale ;
+		// during a slow keeps the value saved before the first cast.
+		if (!ralentissemntLance){
+			valeurTimeScale = Time.timeScale ;
+		}
 		tempsArretRalentissement = Time.realtimeSinceStartup + dureeDuRalentissement ;
 		ralentissemntLance = true ;
 		Debug.Log (valeurTimeScale - valeurTimeScale * valeurDuRalentissementEnPourcentage / 100 ) ;
