@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 using System;
 
 [Serializable]
@@ -100,11 +101,19 @@ public class RoiDesGobs : MonoBehaviour {
 		}
 			
 		if(armeeGobs.Length > 0) {
-			// The int overload of Random.Range excludes the upper bound, so the index stays within
-			// the array; the dying king can still be picked.
-			random = (int)Mathf.Round(UnityEngine.Random.Range(0,armeeGobs.Length));
-			armeeGobEleveEnRoi = armeeGobs[random];
-			transformerGob(armeeGobEleveEnRoi);
+			// Only goblins that are not already kings can be promoted.
+			List<GameObject> candidats = new List<GameObject>();
+			foreach(GameObject gob in armeeGobs) {
+				if(!(gob.GetComponent(typeof(RoiDesGobs)) as RoiDesGobs))
+					candidats.Add(gob);
+			}
+			if(candidats.Count > 0) {
+				// The int overload of Random.Range excludes the upper bound, so the index stays within
+				// the list.
+				random = (int)Mathf.Round(UnityEngine.Random.Range(0,candidats.Count));
+				armeeGobEleveEnRoi = candidats[random];
+				transformerGob(armeeGobEleveEnRoi);
+			}
 		}
 	}
 	
