@@ -41,7 +41,7 @@ public class SombrePresageObjet : MonoBehaviour {
 
 		// Each enemy entering the trigger rolls once. Example: 25 percent sends back about one in
 		// four enemies.
-		if(scriptSombrePassageCompetence.estSortActif){
+		if(scriptSombrePassageCompetence != null && scriptSombrePassageCompetence.estSortActif){
 			scriptEnnemiGenerique = (EnnemiGenerique) col.gameObject.GetComponent(typeof(EnnemiGenerique)) ;
 		
 			if (scriptEnnemiGenerique != null){
