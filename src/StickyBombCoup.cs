@@ -76,6 +76,10 @@ public class StickyBombCoup : MonoBehaviour
 
     public virtual void CompALaMort()
     {
+        if (aBoom)
+        {
+            return;
+        }
         aBoom = true;
         Boom();
         EnleverStickyBombCoup();
