@@ -40,6 +40,7 @@ public class TortureTourCoup : MonoBehaviour
 			// Percentages are multiplicative per stack: with 10, regen goes 1 to 0.9 to 0.81 over
 			// two stacks.
 			scriptEnnemiGenerique.ModifCaracs("Regen", "mult", 1 - perteRegenPourcentageStack/100, 0);
+			scriptEnnemiGenerique.ModifCaracs("Vitesse", "mult", 1 - perteVitessePourcentageStack/100, 0);
 			scriptEnnemiGenerique.ModifCaracs("Armure", "add", -perteArmureStack, 0);
 			scriptEnnemiGenerique.ModifCaracs("InfamieALaMort", "mult", 1 + gainDInfamiePourcentageStack/100, 0);
 			
