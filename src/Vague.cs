@@ -72,13 +72,14 @@ public class Vague
 		UnityScript.Lang.Array split = new UnityScript.Lang.Array();//équivaut au List car on n'est pas sûr d'avoir le nombre final d'ennemis
 		TextAsset fichier = Resources.Load(chemin + nomFichierVague, typeof(TextAsset)) as TextAsset;
 		// A trailing newline yields an empty last line, whose Split has fewer fields, so
-		// eltSplit[1] would throw.
+		// blank lines are skipped.
 		string[] temp = fichier.text.Split("\n"[0]);
 		if (UnityScript.Lang.Extensions.get_length(temp) > 1)
 		{
 			//On ajoute chaque ligne contenant des information sur les ennemis à générer
 		    for(int i=1 ; i < UnityScript.Lang.Extensions.get_length(temp) ; i++)
-		        split.Add(temp[i]); //Ajoute à la fin du tableau
+		        if (temp[i].Trim().Length > 0)
+		            split.Add(temp[i]); //Ajoute à la fin du tableau
 		}
 		
 		//On spécifie le nombre d'unités créées à partir du nombre de chaînes dans le tableau split
