@@ -36,8 +36,8 @@ public class lanceurDeGob : MonoBehaviour {
 	//lancer de gobs
 	public virtual IEnumerator LancerGob() {
 		
-		// Nothing happens while a throw is running or when no landing points are set.
-		if(estEnTrainDeLancer || pointDArriveeGO.Length==0){
+		// Nothing happens while a throw is running or when no landing point or waypoint entry is left.
+		if(estEnTrainDeLancer || pointDArriveeGO.Length==0 || indiceLancement>=pointDArriveeGO.Length || indiceLancement>=waypointASuivre.Length){
 			
 		}else{
 			//son de compétence
@@ -65,8 +65,8 @@ public class lanceurDeGob : MonoBehaviour {
 			for(i=0;i<3;i++){
 			gobEnAttente = (GameObject) Instantiate(projectileGob,transform.position,Quaternion.identity);
 			scriptGobLance = (GobLance) gobEnAttente.AddComponent(typeof(GobLance));
-			// indiceLancement goes up by one per call and is never wrapped, so once it reaches
-			// pointDArriveeGO.Length or waypointASuivre.Length the indexing throws.
+			// indiceLancement goes up by one per call and is never wrapped; the check above stops
+			// throws once it reaches pointDArriveeGO.Length or waypointASuivre.Length.
 			scriptGobLance.positionAAtteindre = pointDArriveeGO[indiceLancement].transform.position;
 			scriptGobLance.gobACreer = gobLance;
 			scriptGobLance.currentWaypoint= waypointASuivre[indiceLancement] ;
