@@ -817,7 +817,8 @@ public class HUDPreparation2 : MonoBehaviour
 		//on remet la matrice d'origine
 		GUI.matrix = oldMatrix;
 		//si rien n'est pris, il n'y a pas d'images à afficher, c'est null
-		if(GUI.tooltip!=string.Empty)
+		// Copied on each repaint, so it is empty when no control is under the mouse.
+		if(Event.current.type == EventType.Repaint)
 			tooltipActuel = GUI.tooltip;
 		
 		// The dragged icon follows the mouse in screen pixels, centred by the 40 px offset on an

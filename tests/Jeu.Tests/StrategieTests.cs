@@ -402,6 +402,9 @@ public class StrategieTests
 		Assert.Equal(CONSTANTES.TOURPORTEDESAMES, Tours.toursDock[0].GetNomTour());
 		partie.Executer("clic 455 675", "clic 455 675", "attendre 0.5");
 		Assert.Null(Tours.toursDock[0]);
+		Glisser(partie, "498 363", "640 500", "555 675"); // over a slot, dropped beside the docks: nothing docked
+		partie.Executer("attendre 0.5");
+		Assert.Null(Tours.toursDock[1]);
 		Glisser(partie, "498 363", "555 675", "520 400");
 		partie.Executer("attendre 0.5");
 		Assert.Equal(CONSTANTES.TOURCHATIMENT, Tours.toursDock[1].GetNomTour());
