@@ -17,9 +17,9 @@ public class Replenish : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		scriptEnnemiGenerique = gameObject.GetComponent(typeof(EnnemiGenerique)) as EnnemiGenerique;
-		// This overwrites any tags set in the inspector, so no tag is ever ignored and the heal
-		// reaches every unit in range.
-		listeTagsEnnemisIgnores = new string[0];
+		// Keeps the tags set in the inspector; only a missing list becomes empty.
+		if(listeTagsEnnemisIgnores == null)
+			listeTagsEnnemisIgnores = new string[0];
 	}
 	
 	public virtual void CompALaMort(){

@@ -38,8 +38,9 @@ public class StickyBombCoup : MonoBehaviour
 
     public virtual void Start()
     {
-        // Overwrites any ignore list given by the creator, so the blast ignores no tag.
-        listeTagsEnnemisIgnores = new string[0]{};
+        // Keeps the ignore list given by the creator; only a missing one becomes empty.
+        if (listeTagsEnnemisIgnores == null)
+            listeTagsEnnemisIgnores = new string[0]{};
         tempsDuBoom = Time.fixedTime + tempsAvantBoom;
         scriptEnnemiGenerique = (EnnemiGenerique)gameObject.GetComponent(typeof(EnnemiGenerique));
         aBoom = false;

@@ -30,9 +30,10 @@ public class StickyDotCoup : MonoBehaviour
 
     public virtual void Start()
     {
-        // Overwrites the assigned ignore list with an empty one, both here and on every copy it
-        // spreads to.
-        listeTagsEnnemisIgnores = new string[0]{};
+        // Keeps the assigned ignore list, here and on every copy it spreads to; only a missing
+        // one becomes empty.
+        if (listeTagsEnnemisIgnores == null)
+            listeTagsEnnemisIgnores = new string[0]{};
         // Expects the parasite icon to be a child already; spread copies get it from CompALaMort
         // before Start runs.
         effetParasite = transform.FindChild("EffetParasite(Clone)").gameObject;
