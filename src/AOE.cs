@@ -47,13 +47,12 @@ private TourelleGenerique scriptTourelleGenerique ;
 
 	public virtual void  Fire (GameObject ennemi ){
 		
-		AOE self = this ;
 		
 		GameObject[] cibles   = LesListesTransScripts.CalculCiblesAPorteeGO(gameObject, rayonDAction, listeTagsEnnemisIgnores) ;	
 		
 		if (cibles != null){
 			foreach (GameObject cible  in cibles){
-				self.Action(cible);
+				Action(cible);
 			}
 			
 		}

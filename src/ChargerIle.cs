@@ -355,12 +355,11 @@ public class ChargerIle : MonoBehaviour
 
 	public virtual void Update()
 	{
-		ChargerIle chargerIle = this;
 		// estLance makes Lancement start only once, on the first frame with no dialogue shown.
 		if (!Dialogue.EstDialogueAffiche() && !estLance)
 		{
 			estLance = true;
-			StartCoroutine(chargerIle.Lancement());
+			StartCoroutine(Lancement());
 		}
 		if (estEnModeTest)
 		{

@@ -165,12 +165,11 @@ public class ChargerIleDemo : MonoBehaviour
     public virtual void Update()
     {
 		//Affichage FPS
-        ChargerIleDemo thisLevel = this;
 		// estLance makes Lancement run only once, on the first frame with no dialogue shown.
 		if (!Dialogue.EstDialogueAffiche() && !estLance)
 		{
 			estLance = true;
-			thisLevel.Lancement();
+			Lancement();
 		}
 		if(estEnModeTest)
 		{

@@ -29,7 +29,6 @@ public class CliquerPourSuivant : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		CliquerPourSuivant moi = this;
 		// In automatic mode, key presses are ignored and fixedTime counts from game start, not
 		// from scene load.
 		if (this.chargementAutomatique == true && !(this.tempsAvantChangementDeScene <= 0))
@@ -45,20 +44,19 @@ public class CliquerPourSuivant : UnityEngine.MonoBehaviour
 		}
 		else if (UnityEngine.Input.anyKeyDown == true)
 		{
-			moi.ChangerImage();
+			ChangerImage();
 		}
 	}
 
 	public virtual void Start()
 	{
-		CliquerPourSuivant moi = this;
 		this.imageActuelle = 0;
 		this.monRenderer = (UnityEngine.MeshRenderer)this.gameObject.GetComponent(typeof(UnityEngine.MeshRenderer));
 		// Shows image 0 and moves imageActuelle to 1, so the index always points at the next
 		// slide.
 		if (UnityScript.Lang.Extensions.get_length(this.images) != 0)
 		{
-			moi.ChangerImage();
+			ChangerImage();
 		}
 		this.ceNiveau = UnityEngine.Application.loadedLevel;
 		this.niveauACharger = this.ceNiveau + 1;

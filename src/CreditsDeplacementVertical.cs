@@ -24,18 +24,17 @@ public class CreditsDeplacementVertical : UnityEngine.MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		CreditsDeplacementVertical moi = this;
 		this.transform.Translate(-UnityEngine.Vector3.up*UnityEngine.Time.deltaTime*this.vitesse);
 		if (!(this.transform.position.y >= -224) && this.finLancee == false)
 		{
-			moi.LancerFin();
+			LancerFin();
 		}
 
 		// Skipping does not check finLancee, so it can request the load in the same frame as the
 		// automatic end.
 		if (UnityEngine.Input.GetButtonDown(CONSTANTES.CLICGAUCHE) || UnityEngine.Input.GetKey(CONSTANTES.TOUCHEECHAP) || UnityEngine.Input.GetKey(CONSTANTES.STOPPERBDDIALOGUE))
 		{
-			moi.LancerFin();
+			LancerFin();
 		}
 	}
 

@@ -53,7 +53,6 @@ public class CreerTour : MonoBehaviour
 
 	public virtual void Start()
 	{
-		CreerTour creerTour = this;
 		scriptHUDLvl1 = (HUDLevel1)GameObject.Find(CONSTANTES.HUD).GetComponent(typeof(HUDLevel1));
 		estJeuLance = false;
 		tempsAvantAutreConstructionOuUpgrade = 0.2f;
@@ -70,15 +69,14 @@ public class CreerTour : MonoBehaviour
 		gestionDesRessources = (GestionDesRessourcesIle)GameObject.Find(CONSTANTES.GESTIONDESRESSOURCES).GetComponent(typeof(GestionDesRessourcesIle));
 		ile = ((Nexus)GameObject.Find(CONSTANTES.NEXUS).GetComponent(typeof(Nexus))).ile;
 		// Saved towers must be placed before play so their slots are retagged as taken.
-		creerTour.ToursDejaPosees();
-		creerTour.ObjetsDejaDetruits();
+		ToursDejaPosees();
+		ObjetsDejaDetruits();
 	}
 
 	private void ToursDejaPosees()
 	{
-		CreerTour creerTour = this;
 		string[] toursNom = Ile.ileActuelle.GetToursNom();
-		GameObject[] array = creerTour.RecupererToursParLeurNom(toursNom);
+		GameObject[] array = RecupererToursParLeurNom(toursNom);
 		// Positions are read by tower-name index; the three coordinate lists must be at least as
 		// long as the name list.
 		Vector3[] array2 = new Vector3[Extensions.get_length(array)];
@@ -96,14 +94,14 @@ public class CreerTour : MonoBehaviour
 			while (num2 < Extensions.get_length(array))
 			{
 				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(array[num2], array2[num2], Quaternion.identity);
-				float angle = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle + creerTour.AngleEmplacement(array2[num2]);
+				float angle = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle + AngleEmplacement(array2[num2]);
 				float num3 = angle;
 				Quaternion rotation = gameObject.transform.rotation;
 				Vector3 eulerAngles = rotation.eulerAngles;
 				eulerAngles.y = num3;
 				rotation.eulerAngles = eulerAngles;
 				gameObject.transform.rotation = rotation;
-				creerTour.VirerEmplacement(array2[num2]);
+				VirerEmplacement(array2[num2]);
 				StartCoroutine(((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).ActiverTourDirectement());
 				num2++;
 			}
@@ -133,7 +131,6 @@ public class CreerTour : MonoBehaviour
 
 	private void ObjetsDejaDetruits()
 	{
-		CreerTour creerTour = this;
 		Vector3[] array = new Vector3[Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX())];
 		int num = 0;
 		while (num < Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX()))
@@ -148,7 +145,7 @@ public class CreerTour : MonoBehaviour
 			int num2 = 0;
 			while (num2 < Extensions.get_length(array))
 			{
-				creerTour.DetruireObjet(array[num2]);
+				DetruireObjet(array[num2]);
 				num2++;
 			}
 		}
@@ -201,7 +198,6 @@ public class CreerTour : MonoBehaviour
 
 	public virtual void Update()
 	{
-		CreerTour creerTour = this;
 		if (!estJeuLance)
 		{
 			estJeuLance = scriptHUDLvl1.EstJeuLance();
@@ -247,13 +243,13 @@ public class CreerTour : MonoBehaviour
 					{
 						if ((bool)objetCible)
 						{
-							creerTour.ViderObjetCible();
+							ViderObjetCible();
 						}
 					}
 				}
 				if (Input.GetButtonDown(CONSTANTES.CLICGAUCHE) && bonEmplacement)
 				{
-					creerTour.PoserTour(objetCible);
+					PoserTour(objetCible);
 				}
 			}
 		}
@@ -268,12 +264,11 @@ public class CreerTour : MonoBehaviour
 
 	private void PoserTour(GameObject cible)
 	{
-		CreerTour creerTour = this;
 		// A zero price means ModifierTourACreer wasn't used; the price is read from the prefab's
 		// cost instead.
 		if (prixDeLAction == 0f)
 		{
-			creerTour.ModifierTourACreer(tourACreer);
+			ModifierTourACreer(tourACreer);
 		}
 		if (gestionDesRessources.AssezInfamie(prixDeLAction))
 		{
@@ -286,7 +281,7 @@ public class CreerTour : MonoBehaviour
 				// Tells every tower the amount spent; towers without a receiver are ignored.
 				array[i].BroadcastMessage("RendreInfamieCout", (int)prixDeLAction, SendMessageOptions.DontRequireReceiver);
 			}
-			creerTour.ViderObjetCible();
+			ViderObjetCible();
 			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(tourACreer, cible.transform.position, Quaternion.identity);
 			// The final yaw is the tower's own angle plus the slot's angle.
 			float num3 = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle + ((PositionnementTour)cible.GetComponent(typeof(PositionnementTour))).angle;
@@ -298,7 +293,7 @@ public class CreerTour : MonoBehaviour
 			gameObject.transform.rotation = rotation;
 			Ile.ileActuelle.RajouterTour(tourACreer, cible.transform.position);
 			DateTime now = DateTime.Now;
-			creerTour.EcrireDansFichierConstruction(tourACreer.name, now.ToString(), cible.transform.position.ToString(), string.Empty);
+			EcrireDansFichierConstruction(tourACreer.name, now.ToString(), cible.transform.position.ToString(), string.Empty);
 		}
 	}
 
@@ -308,14 +303,13 @@ public class CreerTour : MonoBehaviour
 	/// </summary>
 	public virtual void CreerTourExt(GameObject nouvelleCible, GameObject nouvelleTour, int nouveauPrix)
 	{
-		CreerTour creerTour = this;
 		GameObject gameObject = tourACreer;
 		int num = (int)prixDeLAction;
 		GameObject gameObject2 = nouvelleCible;
 		objetCible = nouvelleCible;
 		tourACreer = nouvelleTour;
 		prixDeLAction = nouveauPrix;
-		creerTour.PoserTour(nouvelleCible);
+		PoserTour(nouvelleCible);
 		objetCible = gameObject2;
 		tourACreer = gameObject;
 		prixDeLAction = num;

@@ -49,7 +49,6 @@ public class DeplacementBebettes : MonoBehaviour
 
 	public virtual void Update()
 	{
-		DeplacementBebettes deplacementBebettes = this;
 		if (currentWaypoint < waypointVecteur.Length && !pause)
 		{
 			Vector3 vector = waypointVecteur[currentWaypoint];
@@ -70,7 +69,7 @@ public class DeplacementBebettes : MonoBehaviour
 			// it runs once per waypoint.
 			if (!(magnitude >= 0.3f))
 			{
-				StartCoroutine(deplacementBebettes.WaypointSuivant());
+				StartCoroutine(WaypointSuivant());
 			}
 			else
 			{

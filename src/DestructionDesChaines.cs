@@ -45,16 +45,15 @@ public class DestructionDesChaines : MonoBehaviour
 
 	public virtual void Update()
 	{
-		DestructionDesChaines destructionDesChaines = this;
 		// Unity's null check is true once the seal objects are destroyed; premiereFois keeps the
 		// level change from starting again.
 		if (!sceau1 && !sceau2 && !sceau3 && premiereFois)
 		{
 			premiereFois = false;
-			StartCoroutine(destructionDesChaines.PasserNiveauSuivant());
+			StartCoroutine(PasserNiveauSuivant());
 		}
 
-		destructionDesChaines.CalculNombreSceaux();
+		CalculNombreSceaux();
 	}
 
 	private IEnumerator PasserNiveauSuivant()

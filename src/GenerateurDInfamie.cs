@@ -25,13 +25,12 @@ public class GenerateurDInfamie : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GenerateurDInfamie generateurDInfamie = this;
 		if (!(Time.fixedTime < tempsProchainLancement))
 		{
 			// The next spawn counts from when this one is seen, so frame delay adds to the gap
 			// rather than catching up.
 			tempsProchainLancement = Time.fixedTime + tempsEntre2Infamie;
-			generateurDInfamie.LancerInfamie();
+			LancerInfamie();
 		}
 	}
 

@@ -65,7 +65,6 @@ public class HUDPreparation : MonoBehaviour
 	public HUDPreparation () {}
 	public virtual void Start ()
 	{
-		HUDPreparation _ = this;
 		// The dock is emptied before the slot textures are reset, so both start out empty
 		// together.
 		Tours.ViderToursDock ();
@@ -104,7 +103,7 @@ public class HUDPreparation : MonoBehaviour
 		texturesBoutonsActuellesEtape3 = new Texture2D[4];
 		// Must run after the texture arrays are created, and before OnGUI first reads them.
 		ResetTexturesTours ();
-		_.ModifierValeursEnFonctionTailleEcran ();
+		ModifierValeursEnFonctionTailleEcran ();
 	}
 
 	/// <summary>
@@ -447,8 +446,7 @@ public class HUDPreparation : MonoBehaviour
 
 	public virtual void Update()
 	{
-		HUDPreparation _ = this;
-		_.ModifierValeursEnFonctionTailleEcran ();
+		ModifierValeursEnFonctionTailleEcran ();
 		if ( Input.GetMouseButtonDown ( 0 ) )
 		{
 			PrendreSort ();

@@ -45,8 +45,7 @@ public class HauteurChapeau : MonoBehaviour
 	
     public virtual void Update()
     {
-		HauteurChapeau thisNexus = this;
-		thisNexus.HauteurNexus();
+		HauteurNexus();
 	}
 	
 	private void HauteurNexus()

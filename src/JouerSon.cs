@@ -18,10 +18,9 @@ public class JouerSon : MonoBehaviour
 
 	public virtual void Update()
 	{
-		JouerSon jouerSon = this;
 		if (estSonLance && !this.audio.isPlaying)
 		{
-			jouerSon.Destruction();
+			Destruction();
 		}
 	}
 

@@ -42,7 +42,6 @@ public class Necrolithe : SortGeneriqueGeneral {
 	
 	public override void  FaireAction ( RaycastHit hit  ){
 
-		Necrolithe self = this;
 		gestionDesRessources.DepenseInfamieParSort(cout);
 		AudioSource son   = (AudioSource)gameObject.GetComponent(typeof(AudioSource)) ;
 
@@ -74,7 +73,7 @@ public class Necrolithe : SortGeneriqueGeneral {
 			
 			
 			scriptEnnemi.DegatsMagique(degats, type);
-			self.JouerSonNecro(sonAuToucher, hit.collider.gameObject);
+			JouerSonNecro(sonAuToucher, hit.collider.gameObject);
 		}
 		
 		

@@ -27,9 +27,8 @@ public class NouveauSortPeste : SortGeneriqueGeneral {
 	
 	public override void  FaireAction ( RaycastHit hit  ){
 		base.FaireAction(hit);
-		NouveauSortPeste self = this ;
 		Debug.Log ("ici");
-		Array ensemble = self.TrouverEnsembleDesEnnemisEmpoisonnes();
+		Array ensemble = TrouverEnsembleDesEnnemisEmpoisonnes();
 		
 		
 		foreach (object graine  in ensemble){

@@ -31,11 +31,10 @@ public class RalentissementDuTemps : SortGeneriqueGeneral {
 	/// dureeDuRalentissement real seconds no matter how far timeScale has dropped.
 	/// </summary>
 	public override void  Update (){
-		RalentissementDuTemps self = this ;
 		base.Update();
 		
 		if (ralentissemntLance && ( Time.realtimeSinceStartup >= tempsArretRalentissement ) ){
-			self.FinRalentissement() ;
+			FinRalentissement() ;
 		}
 	}
 	

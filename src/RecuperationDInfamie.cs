@@ -44,7 +44,6 @@ public class RecuperationDInfamie : MonoBehaviour {
 
 	}
 	public virtual void Update (){
-		RecuperationDInfamie self =  this ;
 
 		if (!scriptNexus.EstJeuStoppe() && peuxRecupererInfamie){
 			// estCasParticulierTuto allows pick-up while time is frozen at timeScale 0.
@@ -56,7 +55,7 @@ public class RecuperationDInfamie : MonoBehaviour {
 					// If the hit object has no EnvolDeRessources, RecupererInfamie receives null.
 					EnvolDeRessources  scriptEnvolDeRessources  = (EnvolDeRessources)hit.collider.gameObject.GetComponent(typeof(EnvolDeRessources)) ;
 					
-					self.RecupererInfamie(scriptEnvolDeRessources);
+					RecupererInfamie(scriptEnvolDeRessources);
 				}
 			}
 		}

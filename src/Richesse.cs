@@ -48,10 +48,9 @@ public class Richesse : SortGeneriqueGeneral {
 	
 	
 	public override void Update (){
-		Richesse self = this ;
 		
 		if (estSortActif && scriptHUD.EstJeuLance()){
-			self.LancerParticules();
+			LancerParticules();
 			
 			if(!(Time.fixedTime < tempsProchaineRegen ) ){
 				// chaque delaisEntreDeuxRegens secondes, on lance la richesse

@@ -37,7 +37,6 @@ public class SombrePresageObjet : MonoBehaviour {
 	
 	
 	public virtual void OnTriggerEnter ( Collider col  ){
-		SombrePresageObjet self = this;
 
 		// Each enemy entering the trigger rolls once. Example: 25 percent sends back about one in
 		// four enemies.
@@ -48,7 +47,7 @@ public class SombrePresageObjet : MonoBehaviour {
 				float nbAleatoire = Random.Range(0f, 100f);
 				
 				if (nbAleatoire < pourcentageDeChanceDePouyout){
-					self.Pouyout();
+					Pouyout();
 				}
 			}
 					

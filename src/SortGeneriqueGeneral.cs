@@ -84,7 +84,6 @@ public class SortGeneriqueGeneral : MonoBehaviour {
 	
 	public virtual void Start (){
 		 
-		SortGeneriqueGeneral self = this;
 		
 		prochainLancementPossible = 0;
 		aBesoinLayer = true ;
@@ -120,7 +119,7 @@ public class SortGeneriqueGeneral : MonoBehaviour {
 		
 		
 		
-		self.RecupererImages();
+		RecupererImages();
 		nombreEtapesCD = etapesCD.Length ;
 	
 	
@@ -155,7 +154,6 @@ public class SortGeneriqueGeneral : MonoBehaviour {
 	
 	public virtual void  Update (){
 		
-		SortGeneriqueGeneral self = this ;
 		
 		////////////////////  Mise à jour fin du temps de recharge  ////////////////////
 		
@@ -175,7 +173,7 @@ public class SortGeneriqueGeneral : MonoBehaviour {
 				if (Physics.Raycast(ray, out hit, Mathf.Infinity , maskTerrain ) ){
 					
 					// Targets with an immune tag neither show the cursor nor can be cast on.
-					if(! self.EstTagImunise(hit.collider.gameObject.tag)){
+					if(! EstTagImunise(hit.collider.gameObject.tag)){
 					
 					
 						
@@ -225,7 +223,7 @@ public class SortGeneriqueGeneral : MonoBehaviour {
 				
 		}
 		
-		self.CalculImageCD();
+		CalculImageCD();
 
 		
 		

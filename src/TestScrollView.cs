@@ -59,7 +59,6 @@ public class TestScrollView : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		TestScrollView testScrollView = this;
 		Matrix4x4 matrix = GUI.matrix;
 		// Maps 1280x720 GUI coordinates onto the actual screen; e.g. at 1920x1080 both axes scale
 		// by 1.5.
@@ -72,7 +71,7 @@ public class TestScrollView : MonoBehaviour
 		GUI.DrawTexture(new Rect((float)0, (float)0, (float)3555, (float)2700), textureFond);
 		// Rectangles are in map coordinates; the label only shows whether DansChampDeVision passes
 		// for each zone.
-		if (testScrollView.DansChampDeVision(new Rect((float)156, (float)303, (float)254, (float)284)))
+		if (DansChampDeVision(new Rect((float)156, (float)303, (float)254, (float)284)))
 		{
 			GUI.Button(new Rect((float)156, (float)303, (float)254, (float)284), "hap");
 		}
@@ -81,7 +80,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)156, (float)303, (float)254, (float)284), "haaap");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)208, (float)630, (float)310, (float)160)))
+		if (DansChampDeVision(new Rect((float)208, (float)630, (float)310, (float)160)))
 		{
 			GUI.Button(new Rect((float)208, (float)630, (float)310, (float)160), "hep");
 		}
@@ -90,7 +89,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)208, (float)630, (float)310, (float)160), "heeep");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)543, (float)585, (float)246, (float)157)))
+		if (DansChampDeVision(new Rect((float)543, (float)585, (float)246, (float)157)))
 		{
 			GUI.Button(new Rect((float)543, (float)585, (float)246, (float)157), "hip");
 		}
@@ -99,7 +98,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)543, (float)585, (float)246, (float)157), "hiiip");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)747, (float)338, (float)255, (float)266)))
+		if (DansChampDeVision(new Rect((float)747, (float)338, (float)255, (float)266)))
 		{
 			GUI.Button(new Rect((float)747, (float)338, (float)255, (float)266), "hop");
 		}
@@ -108,7 +107,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)747, (float)338, (float)255, (float)266), "hooop");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)1063, (float)193, (float)228, (float)203)))
+		if (DansChampDeVision(new Rect((float)1063, (float)193, (float)228, (float)203)))
 		{
 			GUI.Button(new Rect((float)1063, (float)193, (float)228, (float)203), "hup");
 		}
@@ -117,7 +116,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)1063, (float)193, (float)228, (float)203), "huuup");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)1470, (float)179, (float)298, (float)235)))
+		if (DansChampDeVision(new Rect((float)1470, (float)179, (float)298, (float)235)))
 		{
 			GUI.Button(new Rect((float)1470, (float)179, (float)298, (float)235), "hyp");
 		}
@@ -126,7 +125,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)1470, (float)179, (float)298, (float)235), "hyyyp");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)1288, (float)418, (float)228, (float)188)))
+		if (DansChampDeVision(new Rect((float)1288, (float)418, (float)228, (float)188)))
 		{
 			GUI.Button(new Rect((float)1288, (float)418, (float)228, (float)188), "hrp");
 		}
@@ -135,7 +134,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)1288, (float)418, (float)228, (float)188), "hrrrp");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)1698, (float)468, (float)402, (float)153)))
+		if (DansChampDeVision(new Rect((float)1698, (float)468, (float)402, (float)153)))
 		{
 			GUI.Button(new Rect((float)1698, (float)468, (float)402, (float)153), "htp");
 		}
@@ -144,7 +143,7 @@ public class TestScrollView : MonoBehaviour
 			GUI.Button(new Rect((float)1698, (float)468, (float)402, (float)153), "htttp");
 		}
 
-		if (testScrollView.DansChampDeVision(new Rect((float)1883, (float)72, (float)408, (float)356)))
+		if (DansChampDeVision(new Rect((float)1883, (float)72, (float)408, (float)356)))
 		{
 			GUI.Button(new Rect((float)1883, (float)72, (float)408, (float)356), "hzp");
 		}

@@ -43,7 +43,6 @@ public class TextureAnimee : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		TextureAnimee moi = this;
 		// The frame comes from global time, so the animation can start at any frame, not at frame
 		// 0.
 		this.index = (int)(UnityEngine.Time.time*this.framesPerSecond);
@@ -57,7 +56,7 @@ public class TextureAnimee : UnityEngine.MonoBehaviour
 			}
 			else if (this.index == this.premierIndex && this.index != this.dernierIndex)
 			{
-				moi.Destruction();
+				Destruction();
 			}
 		}
 

@@ -124,14 +124,13 @@ public class Vague
 	//Fonctions
 	public virtual string[] GetEnnemisVague()
 	{
-		Vague thisVague = this;
 		
 		UnityScript.Lang.Array ennemis = new UnityScript.Lang.Array();
 		int i ;
 		
 		for (i = 0; i < nombreUnites; i++)
 		{
-			ennemis = thisVague.RajouterUnites(ennemis, unites[i].name);
+			ennemis = RajouterUnites(ennemis, unites[i].name);
 		}
 		
 		string [] ennemisString = new string[ennemis.length];
