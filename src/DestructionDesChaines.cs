@@ -73,13 +73,13 @@ public class DestructionDesChaines : MonoBehaviour
 			// Same 1280x720 virtual-screen scaling; the matrix is restored afterwards so other GUI
 			// is not affected.
 			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 1280f, (float)Screen.height / 720f, 1f));
-			GUI.BeginGroup(new Rect((float)0, (float)0, (float)594, (float)194));
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)300, (float)100), texturePopUp, ScaleMode.ScaleToFit);
-			GUI.Label(new Rect((float)70, (float)24, (float)500, (float)80), scriptTrad.GetTextValue("MessageTutoDP2"), texteStyle);
-			GUI.Label(new Rect((float)130, (float)43, (float)10, (float)10), nombreSceauxDetruits.ToString(), texteStyle);
-			GUI.Label(new Rect((float)140, (float)43, (float)10, (float)10), "/", texteStyle);
-			GUI.Label(new Rect((float)150, (float)43, (float)10, (float)10), nombreSceauxADetruire.ToString(), texteStyle);
-			GUI.DrawTexture(new Rect((float)10, (float)20, (float)60, (float)60), imageSceau, ScaleMode.ScaleToFit);
+			GUI.BeginGroup(new Rect(0, 0, 594, 194));
+			GUI.DrawTexture(new Rect(0, 0, 300, 100), texturePopUp, ScaleMode.ScaleToFit);
+			GUI.Label(new Rect(70, 24, 500, 80), scriptTrad.GetTextValue("MessageTutoDP2"), texteStyle);
+			GUI.Label(new Rect(130, 43, 10, 10), nombreSceauxDetruits.ToString(), texteStyle);
+			GUI.Label(new Rect(140, 43, 10, 10), "/", texteStyle);
+			GUI.Label(new Rect(150, 43, 10, 10), nombreSceauxADetruire.ToString(), texteStyle);
+			GUI.DrawTexture(new Rect(10, 20, 60, 60), imageSceau, ScaleMode.ScaleToFit);
 			GUI.EndGroup();
 			GUI.matrix = matrix;
 		}

@@ -33,7 +33,7 @@ public class EffetDeZoneProjectile : MonoBehaviour {
 	public virtual void FixedUpdate() {
 		this.moveDirection = (positionAAtteindre - transform.position);
 		// Arrival is within 1.5 units, since a step may pass the exact point.
-		if(((float)(moveDirection.magnitude) <= (float)1.5f)) {
+		if(moveDirection.magnitude <= 1.5f) {
 			this.Exploser();
 		}
 		else if(((string)(typeAction) == "Nuke")) {

@@ -97,7 +97,7 @@ public class MissionBoss : MonoBehaviour
 		Matrix4x4 matrice = GUI.matrix;
 		// Scales a 1280x720 virtual layout to the screen, e.g. 1920x1080 gives a scale of 1.5 on
 		// both axes.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0 ,0, 0), Quaternion.identity, new Vector3((float)Screen.width/(float)1280, (float)Screen.height/(float)720, 1));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0 ,0, 0), Quaternion.identity, new Vector3((float)Screen.width/1280, (float)Screen.height/720, 1));
 		
 		if(etape == 1)
 		{

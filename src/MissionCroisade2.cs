@@ -125,7 +125,7 @@ public class MissionCroisade2 : MonoBehaviour
 	{		
 		GUI.depth = 0;
 		Matrix4x4 matrice = GUI.matrix;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0 ,0, 0), Quaternion.identity, new Vector3((float)Screen.width/(float)1280, (float)Screen.height/(float)720, 1));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0 ,0, 0), Quaternion.identity, new Vector3((float)Screen.width/1280, (float)Screen.height/720, 1));
 		
 		if(etape == 0)
 		{

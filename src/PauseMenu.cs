@@ -195,7 +195,7 @@ public class PauseMenu : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3(UnityEngine.Screen.width / 1280F, UnityEngine.Screen.height / 720F, 1));
 				UnityEngine.GUIStyle test1;
 				test1 = skin.box;
-				UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(((float)441), ((float)218), ((float)385), ((float)287)), test1);
+				UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(441, 218, 385, 287), test1);
 				UnityEngine.GUILayout.BeginVertical();
 				UnityEngine.GUILayout.FlexibleSpace();
 				// The save list shows only when no confirmation is pending. Confirmation takes

@@ -8,7 +8,7 @@ public class TestScrollView : MonoBehaviour
 
 	private Vector2 scrollPosition = Vector2.zero;
 
-	private Rect windowRect = new Rect((float)20, (float)20, (float)120, (float)50);
+	private Rect windowRect = new Rect(20, 20, 120, 50);
 
 	public float vitesseScrolling;
 
@@ -64,92 +64,92 @@ public class TestScrollView : MonoBehaviour
 		// by 1.5.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 1280f, (float)Screen.height / 720f, 1f));
 		GUI.skin = guiSkin;
-		GUI.BeginGroup(new Rect((float)0, (float)0, largeurEcran, 720f));
+		GUI.BeginGroup(new Rect(0, 0, largeurEcran, 720f));
 		// BeginScrollView clamps the returned position to the content, so edge scrolling cannot
 		// drift past the map borders.
-		scrollPosition = GUI.BeginScrollView(new Rect((float)0, (float)0, largeurEcran, 720f), scrollPosition, new Rect((float)0, (float)0, (float)3555, (float)2700));
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)3555, (float)2700), textureFond);
+		scrollPosition = GUI.BeginScrollView(new Rect(0, 0, largeurEcran, 720f), scrollPosition, new Rect(0, 0, 3555, 2700));
+		GUI.DrawTexture(new Rect(0, 0, 3555, 2700), textureFond);
 		// Rectangles are in map coordinates; the label only shows whether DansChampDeVision passes
 		// for each zone.
-		if (DansChampDeVision(new Rect((float)156, (float)303, (float)254, (float)284)))
+		if (DansChampDeVision(new Rect(156, 303, 254, 284)))
 		{
-			GUI.Button(new Rect((float)156, (float)303, (float)254, (float)284), "hap");
+			GUI.Button(new Rect(156, 303, 254, 284), "hap");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)156, (float)303, (float)254, (float)284), "haaap");
+			GUI.Button(new Rect(156, 303, 254, 284), "haaap");
 		}
 
-		if (DansChampDeVision(new Rect((float)208, (float)630, (float)310, (float)160)))
+		if (DansChampDeVision(new Rect(208, 630, 310, 160)))
 		{
-			GUI.Button(new Rect((float)208, (float)630, (float)310, (float)160), "hep");
+			GUI.Button(new Rect(208, 630, 310, 160), "hep");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)208, (float)630, (float)310, (float)160), "heeep");
+			GUI.Button(new Rect(208, 630, 310, 160), "heeep");
 		}
 
-		if (DansChampDeVision(new Rect((float)543, (float)585, (float)246, (float)157)))
+		if (DansChampDeVision(new Rect(543, 585, 246, 157)))
 		{
-			GUI.Button(new Rect((float)543, (float)585, (float)246, (float)157), "hip");
+			GUI.Button(new Rect(543, 585, 246, 157), "hip");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)543, (float)585, (float)246, (float)157), "hiiip");
+			GUI.Button(new Rect(543, 585, 246, 157), "hiiip");
 		}
 
-		if (DansChampDeVision(new Rect((float)747, (float)338, (float)255, (float)266)))
+		if (DansChampDeVision(new Rect(747, 338, 255, 266)))
 		{
-			GUI.Button(new Rect((float)747, (float)338, (float)255, (float)266), "hop");
+			GUI.Button(new Rect(747, 338, 255, 266), "hop");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)747, (float)338, (float)255, (float)266), "hooop");
+			GUI.Button(new Rect(747, 338, 255, 266), "hooop");
 		}
 
-		if (DansChampDeVision(new Rect((float)1063, (float)193, (float)228, (float)203)))
+		if (DansChampDeVision(new Rect(1063, 193, 228, 203)))
 		{
-			GUI.Button(new Rect((float)1063, (float)193, (float)228, (float)203), "hup");
+			GUI.Button(new Rect(1063, 193, 228, 203), "hup");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)1063, (float)193, (float)228, (float)203), "huuup");
+			GUI.Button(new Rect(1063, 193, 228, 203), "huuup");
 		}
 
-		if (DansChampDeVision(new Rect((float)1470, (float)179, (float)298, (float)235)))
+		if (DansChampDeVision(new Rect(1470, 179, 298, 235)))
 		{
-			GUI.Button(new Rect((float)1470, (float)179, (float)298, (float)235), "hyp");
+			GUI.Button(new Rect(1470, 179, 298, 235), "hyp");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)1470, (float)179, (float)298, (float)235), "hyyyp");
+			GUI.Button(new Rect(1470, 179, 298, 235), "hyyyp");
 		}
 
-		if (DansChampDeVision(new Rect((float)1288, (float)418, (float)228, (float)188)))
+		if (DansChampDeVision(new Rect(1288, 418, 228, 188)))
 		{
-			GUI.Button(new Rect((float)1288, (float)418, (float)228, (float)188), "hrp");
+			GUI.Button(new Rect(1288, 418, 228, 188), "hrp");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)1288, (float)418, (float)228, (float)188), "hrrrp");
+			GUI.Button(new Rect(1288, 418, 228, 188), "hrrrp");
 		}
 
-		if (DansChampDeVision(new Rect((float)1698, (float)468, (float)402, (float)153)))
+		if (DansChampDeVision(new Rect(1698, 468, 402, 153)))
 		{
-			GUI.Button(new Rect((float)1698, (float)468, (float)402, (float)153), "htp");
+			GUI.Button(new Rect(1698, 468, 402, 153), "htp");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)1698, (float)468, (float)402, (float)153), "htttp");
+			GUI.Button(new Rect(1698, 468, 402, 153), "htttp");
 		}
 
-		if (DansChampDeVision(new Rect((float)1883, (float)72, (float)408, (float)356)))
+		if (DansChampDeVision(new Rect(1883, 72, 408, 356)))
 		{
-			GUI.Button(new Rect((float)1883, (float)72, (float)408, (float)356), "hzp");
+			GUI.Button(new Rect(1883, 72, 408, 356), "hzp");
 		}
 		else
 		{
-			GUI.Button(new Rect((float)1883, (float)72, (float)408, (float)356), "hzzzp");
+			GUI.Button(new Rect(1883, 72, 408, 356), "hzzzp");
 		}
 
 		GUI.EndScrollView();
