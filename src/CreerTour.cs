@@ -76,34 +76,33 @@ public class CreerTour : MonoBehaviour
 	private void ToursDejaPosees()
 	{
 		string[] toursNom = Ile.ileActuelle.GetToursNom();
-		GameObject[] array = RecupererToursParLeurNom(toursNom);
+		GameObject[] prefabsTours = RecupererToursParLeurNom(toursNom);
 		// Positions are read by tower-name index; the three coordinate lists must be at least as
 		// long as the name list.
-		Vector3[] array2 = new Vector3[Extensions.get_length(array)];
-		int num = 0;
-		while (num < Extensions.get_length(toursNom))
+		Vector3[] positions = new Vector3[Extensions.get_length(prefabsTours)];
+		int indice = 0;
+		while (indice < Extensions.get_length(toursNom))
 		{
-			array2[num].x = Ile.ileActuelle.GetToursEmplacementsX()[num];
-			array2[num].y = Ile.ileActuelle.GetToursEmplacementsY()[num];
-			array2[num].z = Ile.ileActuelle.GetToursEmplacementsZ()[num];
-			num++;
+			positions[indice].x = Ile.ileActuelle.GetToursEmplacementsX()[indice];
+			positions[indice].y = Ile.ileActuelle.GetToursEmplacementsY()[indice];
+			positions[indice].z = Ile.ileActuelle.GetToursEmplacementsZ()[indice];
+			indice++;
 		}
-		if (array.Length != 0)
+		if (prefabsTours.Length != 0)
 		{
-			int num2 = 0;
-			while (num2 < Extensions.get_length(array))
+			int indiceTour = 0;
+			while (indiceTour < Extensions.get_length(prefabsTours))
 			{
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(array[num2], array2[num2], Quaternion.identity);
-				float angle = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle + AngleEmplacement(array2[num2]);
-				float num3 = angle;
-				Quaternion rotation = gameObject.transform.rotation;
+				GameObject tour = (GameObject)UnityEngine.Object.Instantiate(prefabsTours[indiceTour], positions[indiceTour], Quaternion.identity);
+				float angle = ((TourelleGenerique)tour.GetComponent(typeof(TourelleGenerique))).angle + AngleEmplacement(positions[indiceTour]);
+				Quaternion rotation = tour.transform.rotation;
 				Vector3 eulerAngles = rotation.eulerAngles;
-				eulerAngles.y = num3;
+				eulerAngles.y = angle;
 				rotation.eulerAngles = eulerAngles;
-				gameObject.transform.rotation = rotation;
-				VirerEmplacement(array2[num2]);
-				StartCoroutine(((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).ActiverTourDirectement());
-				num2++;
+				tour.transform.rotation = rotation;
+				VirerEmplacement(positions[indiceTour]);
+				StartCoroutine(((TourelleGenerique)tour.GetComponent(typeof(TourelleGenerique))).ActiverTourDirectement());
+				indiceTour++;
 			}
 		}
 	}
@@ -112,56 +111,56 @@ public class CreerTour : MonoBehaviour
 	{
 		// Names with no matching prefab leave a null entry, which makes Instantiate fail during
 		// the restore.
-		GameObject[] array = new GameObject[Extensions.get_length(toursNom)];
-		int num = 0;
-		while (num < Extensions.get_length(toursNom))
+		GameObject[] prefabs = new GameObject[Extensions.get_length(toursNom)];
+		int indice = 0;
+		while (indice < Extensions.get_length(toursNom))
 		{
 			for (int i = 0; i < Extensions.get_length(Tours.mesTours); i++)
 			{
-				if (Tours.mesTours[i].GetNomTour() != CONSTANTES.NOMTOURVIDE && toursNom[num] == Tours.mesTours[i].GetPrefab().name)
+				if (Tours.mesTours[i].GetNomTour() != CONSTANTES.NOMTOURVIDE && toursNom[indice] == Tours.mesTours[i].GetPrefab().name)
 				{
-					array[num] = Tours.mesTours[i].GetPrefab();
+					prefabs[indice] = Tours.mesTours[i].GetPrefab();
 					break;
 				}
 			}
-			num++;
+			indice++;
 		}
-		return array;
+		return prefabs;
 	}
 
 	private void ObjetsDejaDetruits()
 	{
-		Vector3[] array = new Vector3[Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX())];
-		int num = 0;
-		while (num < Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX()))
+		Vector3[] positions = new Vector3[Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX())];
+		int indice = 0;
+		while (indice < Extensions.get_length(Ile.ileActuelle.GetObjetsDetruitsX()))
 		{
-			array[num].x = Ile.ileActuelle.GetObjetsDetruitsX()[num];
-			array[num].y = Ile.ileActuelle.GetObjetsDetruitsY()[num];
-			array[num].z = Ile.ileActuelle.GetObjetsDetruitsZ()[num];
-			num++;
+			positions[indice].x = Ile.ileActuelle.GetObjetsDetruitsX()[indice];
+			positions[indice].y = Ile.ileActuelle.GetObjetsDetruitsY()[indice];
+			positions[indice].z = Ile.ileActuelle.GetObjetsDetruitsZ()[indice];
+			indice++;
 		}
-		if (array != null)
+		if (positions != null)
 		{
-			int num2 = 0;
-			while (num2 < Extensions.get_length(array))
+			int indiceObjet = 0;
+			while (indiceObjet < Extensions.get_length(positions))
 			{
-				DetruireObjet(array[num2]);
-				num2++;
+				DetruireObjet(positions[indiceObjet]);
+				indiceObjet++;
 			}
 		}
 	}
 
 	private void VirerEmplacement(Vector3 emplacementAVirer)
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag(tagEmplacementVide);
-		for (int num = 0; num < array.Length; num++)
+		GameObject[] emplacements = GameObject.FindGameObjectsWithTag(tagEmplacementVide);
+		for (int i = 0; i < emplacements.Length; i++)
 		{
-			GameObject gameObject = array[num];
+			GameObject emplacement = emplacements[i];
 			// Slots match on X and Z only, with exact float equality, so saved positions must
 			// equal slot positions bit for bit.
-			if (gameObject.transform.position.x == emplacementAVirer.x && gameObject.transform.position.z == emplacementAVirer.z)
+			if (emplacement.transform.position.x == emplacementAVirer.x && emplacement.transform.position.z == emplacementAVirer.z)
 			{
-				gameObject.tag = tagEmplacementTourPris;
+				emplacement.tag = tagEmplacementTourPris;
 				break;
 			}
 		}
@@ -169,13 +168,13 @@ public class CreerTour : MonoBehaviour
 
 	private float AngleEmplacement(Vector3 position)
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag(tagEmplacementVide);
-		for (int num = 0; num < array.Length; num++)
+		GameObject[] emplacements = GameObject.FindGameObjectsWithTag(tagEmplacementVide);
+		for (int i = 0; i < emplacements.Length; i++)
 		{
-			GameObject gameObject = array[num];
-			if (gameObject.transform.position.x == position.x && gameObject.transform.position.z == position.z)
+			GameObject emplacement = emplacements[i];
+			if (emplacement.transform.position.x == position.x && emplacement.transform.position.z == position.z)
 			{
-				return ((PositionnementTour)gameObject.GetComponent(typeof(PositionnementTour))).angle;
+				return ((PositionnementTour)emplacement.GetComponent(typeof(PositionnementTour))).angle;
 			}
 		}
 		return 0f;
@@ -183,14 +182,14 @@ public class CreerTour : MonoBehaviour
 
 	private void DetruireObjet(Vector3 emplacementAVirer)
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGOBJET);
-		for (int num = 0; num < array.Length; num++)
+		GameObject[] objets = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGOBJET);
+		for (int i = 0; i < objets.Length; i++)
 		{
-			GameObject gameObject = array[num];
+			GameObject objet = objets[i];
 			// Exact Vector3 comparison; only the first object at that position is destroyed.
-			if (gameObject.transform.position == emplacementAVirer)
+			if (objet.transform.position == emplacementAVirer)
 			{
-				UnityEngine.Object.Destroy(gameObject);
+				UnityEngine.Object.Destroy(objet);
 				break;
 			}
 		}
@@ -275,22 +274,21 @@ public class CreerTour : MonoBehaviour
 			tempsPosageTour = Time.realtimeSinceStartup;
 			cible.tag = tagEmplacementTourPris;
 			gestionDesRessources.DepenseInfamieParAchatDeTour(prixDeLAction);
-			GameObject[] array = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR);
-			for (int i = 0; i < Extensions.get_length(array); i++)
+			GameObject[] tours = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR);
+			for (int i = 0; i < Extensions.get_length(tours); i++)
 			{
 				// Tells every tower the amount spent; towers without a receiver are ignored.
-				array[i].BroadcastMessage("RendreInfamieCout", (int)prixDeLAction, SendMessageOptions.DontRequireReceiver);
+				tours[i].BroadcastMessage("RendreInfamieCout", (int)prixDeLAction, SendMessageOptions.DontRequireReceiver);
 			}
 			ViderObjetCible();
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(tourACreer, cible.transform.position, Quaternion.identity);
+			GameObject tour = (GameObject)UnityEngine.Object.Instantiate(tourACreer, cible.transform.position, Quaternion.identity);
 			// The final yaw is the tower's own angle plus the slot's angle.
-			float num3 = ((TourelleGenerique)gameObject.GetComponent(typeof(TourelleGenerique))).angle + ((PositionnementTour)cible.GetComponent(typeof(PositionnementTour))).angle;
-			float num4 = num3;
-			Quaternion rotation = gameObject.transform.rotation;
+			float angle = ((TourelleGenerique)tour.GetComponent(typeof(TourelleGenerique))).angle + ((PositionnementTour)cible.GetComponent(typeof(PositionnementTour))).angle;
+			Quaternion rotation = tour.transform.rotation;
 			Vector3 eulerAngles = rotation.eulerAngles;
-			eulerAngles.y = num4;
+			eulerAngles.y = angle;
 			rotation.eulerAngles = eulerAngles;
-			gameObject.transform.rotation = rotation;
+			tour.transform.rotation = rotation;
 			Ile.ileActuelle.RajouterTour(tourACreer, cible.transform.position);
 			DateTime now = DateTime.Now;
 			EcrireDansFichierConstruction(tourACreer.name, now.ToString(), cible.transform.position.ToString(), string.Empty);
@@ -303,16 +301,15 @@ public class CreerTour : MonoBehaviour
 	/// </summary>
 	public virtual void CreerTourExt(GameObject nouvelleCible, GameObject nouvelleTour, int nouveauPrix)
 	{
-		GameObject gameObject = tourACreer;
-		int num = (int)prixDeLAction;
-		GameObject gameObject2 = nouvelleCible;
+		GameObject tourPrecedente = tourACreer;
+		int prixPrecedent = (int)prixDeLAction;
 		objetCible = nouvelleCible;
 		tourACreer = nouvelleTour;
 		prixDeLAction = nouveauPrix;
 		PoserTour(nouvelleCible);
-		objetCible = gameObject2;
-		tourACreer = gameObject;
-		prixDeLAction = num;
+		objetCible = nouvelleCible;
+		tourACreer = tourPrecedente;
+		prixDeLAction = prixPrecedent;
 	}
 
 	public virtual void ModifierTourACreer(GameObject nouvelleTour)
@@ -382,12 +379,12 @@ public class CreerTour : MonoBehaviour
 		{
 			return null;
 		}
-		GameObject[] array = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR);
-		for (int i = 0; i < array.Length; i++)
+		GameObject[] tours = GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR);
+		for (int i = 0; i < tours.Length; i++)
 		{
-			if (array[i].transform.position.x == emplacement.transform.position.x && array[i].transform.position.z == emplacement.transform.position.z)
+			if (tours[i].transform.position.x == emplacement.transform.position.x && tours[i].transform.position.z == emplacement.transform.position.z)
 			{
-				return array[i];
+				return tours[i];
 			}
 		}
 		return null;
