@@ -73,12 +73,12 @@ public class ChargerIle : MonoBehaviour
 		portailDeLancement = null;
 		// Counts as the first level only when the demo flag is set and the current island is the
 		// attacked one.
-		bool flag = Demo.estPremierNiveau;
-		if (flag)
+		bool estPremier = Demo.estPremierNiveau;
+		if (estPremier)
 		{
-			flag = Ile.ileActuelle.GetNom() == Ile.ileAttaquee.GetNom();
+			estPremier = Ile.ileActuelle.GetNom() == Ile.ileAttaquee.GetNom();
 		}
-		estPremierNiveau = flag;
+		estPremierNiveau = estPremier;
 		estEnModeTestBool = estEnModeTest;
 		accum = 0f;
 		frames = 0;
@@ -105,8 +105,8 @@ public class ChargerIle : MonoBehaviour
 			// Sized by the text count, not the image count; more image names than texts would
 			// overrun this array.
 			iconeParleurDebut = new Texture2D[Extensions.get_length(texteAAfficherDebut)];
-			int num = 0;
-			while (num < Extensions.get_length(imagesDialoguesAvantVagues))
+			int indice = 0;
+			while (indice < Extensions.get_length(imagesDialoguesAvantVagues))
 			{
 				string obj;
 				// Non-French languages load portraits from an "En/" subfolder of
@@ -119,8 +119,8 @@ public class ChargerIle : MonoBehaviour
 				{
 					obj = "En/";
 				}
-				iconeParleurDebut[num] = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("imagesDialogues/", obj), imagesDialoguesAvantVagues[num]), typeof(Texture2D));
-				num++;
+				iconeParleurDebut[indice] = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("imagesDialogues/", obj), imagesDialoguesAvantVagues[indice]), typeof(Texture2D));
+				indice++;
 			}
 			Dialogue.SetDialogues(texteAAfficherDebut);
 			Dialogue.SetIconesParleurs(iconeParleurDebut);
@@ -207,9 +207,8 @@ public class ChargerIle : MonoBehaviour
 	{
 		VagueGenerique vagueGenerique = null;
 		VaguesGeneriqueColoseum vaguesGeneriqueColoseum = null;
-		GameObject gameObject = null;
-		bool flag = estEnModeTestBool;
-		if (!flag)
+		GameObject cerclePortail = null;
+		if (!estEnModeTestBool)
 		{
 			// This condition is always true, so the portal lookup always runs outside test mode.
 			if (!Ile.ileAttaquee.EstConquise() || estPremierNiveau || (Ile.ileAttaquee.EstConquise() && !estPremierNiveau))
@@ -241,13 +240,12 @@ public class ChargerIle : MonoBehaviour
 					}
 					// Requires a child named CERCLEPORTAIL on the portal; the effect child is
 					// optional.
-					gameObject = portailDeLancement.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
-					gameObject.SetActive(valeur);
-					Transform transform = portailDeLancement.transform.Find(CONSTANTES.EFFETPORTAIL);
-					if (transform != null)
+					cerclePortail = portailDeLancement.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
+					cerclePortail.SetActive(valeur);
+					Transform effetPortail = portailDeLancement.transform.Find(CONSTANTES.EFFETPORTAIL);
+					if (effetPortail != null)
 					{
-						GameObject gameObject2 = transform.gameObject;
-						gameObject2.SetActive(valeur);
+						effetPortail.gameObject.SetActive(valeur);
 					}
 				}
 			}
@@ -266,14 +264,14 @@ public class ChargerIle : MonoBehaviour
 			Debug.Log("ici3");
 			// Test mode takes the first VagueGenerique in the scene and starts a fixed "B1" wave
 			// immediately; at least one must exist.
-			VagueGenerique[] array = (VagueGenerique[])UnityEngine.Object.FindObjectsOfType(typeof(VagueGenerique));
-			vagueGenerique = array[0];
+			VagueGenerique[] vagues = (VagueGenerique[])UnityEngine.Object.FindObjectsOfType(typeof(VagueGenerique));
+			vagueGenerique = vagues[0];
 			vagueGenerique.enabled = valeur;
 			Vague vague = new Vague("B1");
 			vagueGenerique.RecupererVagueExterieur(vague);
 			vagueGenerique.LancerVague();
-			gameObject = vagueGenerique.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
-			gameObject.SetActive(valeur);
+			cerclePortail = vagueGenerique.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
+			cerclePortail.SetActive(valeur);
 		}
 		return true;
 	}
@@ -323,8 +321,8 @@ public class ChargerIle : MonoBehaviour
 				// Portraits stay unset when vagueDuNiveau is null, as in the first combat scene.
 				iconeParleurFin = new Texture2D[Extensions.get_length(texteAAfficherFin)];
 				string[] imagesDialoguesApresVagues = vagueDuNiveau.GetImagesDialoguesApresVagues();
-				int num = 0;
-				while (num < Extensions.get_length(imagesDialoguesApresVagues))
+				int indice = 0;
+				while (indice < Extensions.get_length(imagesDialoguesApresVagues))
 				{
 					string obj;
 					if (LanguageManager.Instance.language == "fr")
@@ -335,8 +333,8 @@ public class ChargerIle : MonoBehaviour
 					{
 						obj = "En/";
 					}
-					iconeParleurFin[num] = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("imagesDialogues/", obj), imagesDialoguesApresVagues[num]), typeof(Texture2D));
-					num++;
+					iconeParleurFin[indice] = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("imagesDialogues/", obj), imagesDialoguesApresVagues[indice]), typeof(Texture2D));
+					indice++;
 				}
 			}
 			Dialogue.SetDialogues(texteAAfficherFin);
@@ -439,20 +437,19 @@ public class ChargerIle : MonoBehaviour
 	private bool LancerVaguesDernierNiveauPhase2(bool valeur)
 	{
 		VaguesGeneriqueColoseum vaguesGeneriqueColoseum = null;
-		GameObject gameObject = null;
+		GameObject cerclePortail = null;
 		// Phases 2 and 3 use fixed portal names and require a VaguesGeneriqueColoseum on them.
 		portailDeLancement = GameObject.Find("Portail2");
 		if ((bool)portailDeLancement)
 		{
 			vaguesGeneriqueColoseum = (VaguesGeneriqueColoseum)portailDeLancement.GetComponent(typeof(VaguesGeneriqueColoseum));
 			vaguesGeneriqueColoseum.enabled = valeur;
-			gameObject = portailDeLancement.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
-			gameObject.SetActive(valeur);
-			Transform transform = portailDeLancement.transform.Find(CONSTANTES.EFFETPORTAIL);
-			if (transform != null)
+			cerclePortail = portailDeLancement.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
+			cerclePortail.SetActive(valeur);
+			Transform effetPortail = portailDeLancement.transform.Find(CONSTANTES.EFFETPORTAIL);
+			if (effetPortail != null)
 			{
-				GameObject gameObject2 = transform.gameObject;
-				gameObject2.SetActive(valeur);
+				effetPortail.gameObject.SetActive(valeur);
 			}
 		}
 		return true;
@@ -462,19 +459,18 @@ public class ChargerIle : MonoBehaviour
 	{
 		Debug.Log("Dans LancerVaguesDernierNiveauPhase3");
 		VaguesGeneriqueColoseum vaguesGeneriqueColoseum = null;
-		GameObject gameObject = null;
+		GameObject cerclePortail = null;
 		portailDeLancement = GameObject.Find("Portail3");
 		if ((bool)portailDeLancement)
 		{
 			vaguesGeneriqueColoseum = (VaguesGeneriqueColoseum)portailDeLancement.GetComponent(typeof(VaguesGeneriqueColoseum));
 			vaguesGeneriqueColoseum.enabled = valeur;
-			gameObject = portailDeLancement.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
-			gameObject.SetActive(valeur);
-			Transform transform = portailDeLancement.transform.Find(CONSTANTES.EFFETPORTAIL);
-			if (transform != null)
+			cerclePortail = portailDeLancement.transform.Find(CONSTANTES.CERCLEPORTAIL).gameObject;
+			cerclePortail.SetActive(valeur);
+			Transform effetPortail = portailDeLancement.transform.Find(CONSTANTES.EFFETPORTAIL);
+			if (effetPortail != null)
 			{
-				GameObject gameObject2 = transform.gameObject;
-				gameObject2.SetActive(valeur);
+				effetPortail.gameObject.SetActive(valeur);
 			}
 		}
 		return true;
