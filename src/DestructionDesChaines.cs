@@ -87,22 +87,22 @@ public class DestructionDesChaines : MonoBehaviour
 
 	private void CalculNombreSceaux()
 	{
-		int num = 3;
+		int sceauxDetruits = 3;
 		if (sceau1)
 		{
-			num--;
+			sceauxDetruits--;
 		}
 
 		if (sceau2)
 		{
-			num--;
+			sceauxDetruits--;
 		}
 
 		if (sceau3)
 		{
-			num--;
+			sceauxDetruits--;
 		}
 
-		nombreSceauxDetruits = num;
+		nombreSceauxDetruits = sceauxDetruits;
 	}
 }
