@@ -158,6 +158,7 @@ public class BatailleTests
 		Assert.True(Jusqua(partie, 20, () => GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE), 0.5f));
 		GameObject ame = GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE);
 		Assert.Equal(6f, ((EnvolDeRessources)ame.GetComponent(typeof(EnvolDeRessources))).infamie);
+		Assert.Null(GameObject.Find("EffetMoisson(Clone)")); // no Moisson in the dock: no harvest effect
 		int avant = Infamie();
 		Vector3 p = Camera.main.WorldToScreenPoint(ame.transform.position);
 		partie.Executer($"souris {p.x} {Screen.height - p.y}");

@@ -185,6 +185,9 @@ public class PouvoirsTests
 		GameObject ame = GameObject.FindGameObjectWithTag(CONSTANTES.TAGINFAMIE);
 		partie.Executer("attendre 0.02");
 		Assert.Equal(new Vector3(6f, 6f, 6f), ((BoxCollider)ame.GetComponent(typeof(BoxCollider))).size);
+		partie.Executer("attendre 1.5");
+		Assert.True(ame); // Moisson waits its 2 s before it harvests
+		Assert.True(Jusqua(partie, 1, () => !ame));
 		partie.Executer("attendre 40");
 		for (int i = 0; i < 5; i++) { partie.Executer("touche Space"); partie.Executer("attendre 1"); }
 		partie.Executer("attendre 3");

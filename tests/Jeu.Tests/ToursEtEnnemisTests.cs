@@ -143,7 +143,7 @@ public class ToursEtEnnemisTests
 		Assert.Empty(GameObject.FindObjectsOfType(typeof(Projectile)));
 	}
 
-	/// Suplice: the hit hurts, shrinks the target and strips its armour and resistance stack after stack.
+	/// Suplice: the hit hurts, shrinks the target and strips its armour, resistance and speed stack after stack.
 	[Fact]
 	public void LeSupliceAffaiblitSaCible()
 	{
@@ -152,7 +152,8 @@ public class ToursEtEnnemisTests
 		Assert.True(JouerJusqua(partie, 15, () => Ennemis().Any(e => Porte(e, typeof(TortureTourCoup)))));
 		GameObject cible = Ennemis().First(e => Porte(e, typeof(TortureTourCoup)));
 		Assert.True(Blesse(cible) && cible.transform.localScale.x < 1f);
-		Assert.True(JouerJusqua(partie, 1.5f, () => Script(cible).armure < Script(cible).armureDepart && Script(cible).resMagie < 0));
+		Assert.True(JouerJusqua(partie, 1.5f, () => Script(cible).armure < Script(cible).armureDepart && Script(cible).resMagie < 0
+			&& Script(cible).vitesse < Script(cible).vitesseDepart));
 	}
 
 	/// Faucheuse: a shot may disintegrate its target (no corpse, no soul), and the reaper finishes off a weak
