@@ -51,20 +51,20 @@ public class DeplacementBebettes : MonoBehaviour
 	{
 		if (currentWaypoint < waypointVecteur.Length && !pause)
 		{
-			Vector3 vector = waypointVecteur[currentWaypoint];
-			Vector3 vector2 = vector - this.transform.position;
+			Vector3 waypointCourant = waypointVecteur[currentWaypoint];
+			Vector3 distance = waypointCourant - this.transform.position;
 			// Only horizontal distance counts, so waypoints at a different height are still
 			// reached.
-			vector2.y = 0f;
-			Quaternion quaternion = Quaternion.LookRotation(vector - this.transform.position);
-			quaternion.x = 0f;
-			quaternion.z = 0f;
-			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion, Time.deltaTime * 8f);
+			distance.y = 0f;
+			Quaternion lookRota = Quaternion.LookRotation(waypointCourant - this.transform.position);
+			lookRota.x = 0f;
+			lookRota.z = 0f;
+			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, lookRota, Time.deltaTime * 8f);
 			// Keeps the current velocity when no target applies, so the assignment below does not
 			// zero it.
 			@velocity = this.rigidbody.velocity;
-			Vector2 vector3 = new Vector2(vector2.x, vector2.z);
-			float magnitude = vector3.magnitude;
+			Vector2 distanceAuSol = new Vector2(distance.x, distance.z);
+			float magnitude = distanceAuSol.magnitude;
 			// Within 0.3 units of the target the coroutine is started; pause is set inside it so
 			// it runs once per waypoint.
 			if (!(magnitude >= 0.3f))
@@ -73,7 +73,7 @@ public class DeplacementBebettes : MonoBehaviour
 			}
 			else
 			{
-				@velocity = vector2.normalized * vitesse;
+				@velocity = distance.normalized * vitesse;
 			}
 		}
 

@@ -36,14 +36,14 @@ public class GenerateurDInfamie : MonoBehaviour
 
 	private void LancerInfamie()
 	{
-		Quaternion quaternion = default(Quaternion);
-		quaternion.x = 0f;
-		quaternion.y = 180f;
-		quaternion.z = 0f;
-		quaternion.w = 0f;
+		Quaternion rotation = default(Quaternion);
+		rotation.x = 0f;
+		rotation.y = 180f;
+		rotation.z = 0f;
+		rotation.w = 0f;
 		// The pickup appears 2 units up and 2 units back on Z from the generator.
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(pieceAInvoquer, transform.position + new Vector3(0f, 2f, -2f), quaternion);
-		((EnvolDeRessources)gameObject.GetComponent(typeof(EnvolDeRessources))).SetInfamie(valeurDInfamie);
+		GameObject piece = (GameObject)UnityEngine.Object.Instantiate(pieceAInvoquer, transform.position + new Vector3(0f, 2f, -2f), rotation);
+		((EnvolDeRessources)piece.GetComponent(typeof(EnvolDeRessources))).SetInfamie(valeurDInfamie);
 	}
 
 	public virtual void Main()
