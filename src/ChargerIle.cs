@@ -108,18 +108,18 @@ public class ChargerIle : MonoBehaviour
 			int indice = 0;
 			while (indice < Extensions.get_length(imagesDialoguesAvantVagues))
 			{
-				string obj;
+				string dossierLangue;
 				// Non-French languages load portraits from an "En/" subfolder of
 				// Resources/imagesDialogues.
 				if (LanguageManager.Instance.language == "fr")
 				{
-					obj = string.Empty;
+					dossierLangue = string.Empty;
 				}
 				else
 				{
-					obj = "En/";
+					dossierLangue = "En/";
 				}
-				iconeParleurDebut[indice] = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("imagesDialogues/", obj), imagesDialoguesAvantVagues[indice]), typeof(Texture2D));
+				iconeParleurDebut[indice] = (Texture2D)Resources.Load("imagesDialogues/" + dossierLangue + imagesDialoguesAvantVagues[indice], typeof(Texture2D));
 				indice++;
 			}
 			Dialogue.SetDialogues(texteAAfficherDebut);
@@ -324,16 +324,16 @@ public class ChargerIle : MonoBehaviour
 				int indice = 0;
 				while (indice < Extensions.get_length(imagesDialoguesApresVagues))
 				{
-					string obj;
+					string dossierLangue;
 					if (LanguageManager.Instance.language == "fr")
 					{
-						obj = string.Empty;
+						dossierLangue = string.Empty;
 					}
 					else
 					{
-						obj = "En/";
+						dossierLangue = "En/";
 					}
-					iconeParleurFin[indice] = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("imagesDialogues/", obj), imagesDialoguesApresVagues[indice]), typeof(Texture2D));
+					iconeParleurFin[indice] = (Texture2D)Resources.Load("imagesDialogues/" + dossierLangue + imagesDialoguesApresVagues[indice], typeof(Texture2D));
 					indice++;
 				}
 			}
@@ -368,7 +368,7 @@ public class ChargerIle : MonoBehaviour
 			frames++;
 			if (!(timeleft > 0f))
 			{
-				texteFPS = RuntimeServices.op_Addition(string.Empty, (accum / (float)frames).ToString("f2"));
+				texteFPS = (accum / (float)frames).ToString("f2");
 				timeleft = updateInterval;
 				accum = 0f;
 				frames = 0;

@@ -340,12 +340,12 @@ public class MissionTDPblue : UnityEngine.MonoBehaviour
 		{
 			if (this.lastTooltip != string.Empty)
 			{
-				this.SendMessage(Boo.Lang.Runtime.RuntimeServices.op_Addition(this.lastTooltip, "OnMouseOut"), UnityEngine.SendMessageOptions.DontRequireReceiver);
+				this.SendMessage(this.lastTooltip + "OnMouseOut", UnityEngine.SendMessageOptions.DontRequireReceiver);
 			}
 
 			if (UnityEngine.GUI.tooltip != string.Empty)
 			{
-				this.SendMessage(Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.GUI.tooltip, "OnMouseOver"), UnityEngine.SendMessageOptions.DontRequireReceiver);
+				this.SendMessage(UnityEngine.GUI.tooltip + "OnMouseOver", UnityEngine.SendMessageOptions.DontRequireReceiver);
 			}
 
 			this.lastTooltip = UnityEngine.GUI.tooltip;

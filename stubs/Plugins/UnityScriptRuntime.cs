@@ -10,12 +10,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		// Boo "+" on two strings.
-		public static string op_Addition(string lhs, string rhs)
-		{
-			return string.Concat(lhs, rhs);
-		}
-
 		// Boo "==": same object, both null, numbers compared by value whatever their types, else Equals.
 		public static bool EqualityOperator(object lhs, object rhs)
 		{
