@@ -167,8 +167,8 @@ public static partial class TableDesScenes
 	/// avant ChargerIle) : ChargerIle ne lance donc aucun portail et le Play du HUD les lance tous. Le portail du tutoriel
 	/// (PortailTDP3, que le tutoriel relance si un ennemi passe) fait sortir quatre humanoides rouges, le premier tue puis
 	/// les trois de l'etape 12 (tag Humanoide : ResetTuto desintegre ceux-la), espaces pour la recharge du Necrolithe qui
-	/// tue chacun ; leur infamie et leurs ames paient les deux tours. Un second portail, allume a l'etape 16 avec son chemin, fait sortir la vraie vague de l'ile,
-	/// dont la victoire conquiert l'ile et mene a la carte.
+	/// tue chacun ; leur infamie et leurs ames paient les deux tours. Un second portail, allume a l'etape 16 avec son
+	/// chemin, fait sortir la vraie vague de l'ile, dont la victoire conquiert l'ile et mene a la carte.
 	[Scene("THE DARK PEAK 1")]
 	static void TheDarkPeak1()
 	{

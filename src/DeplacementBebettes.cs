@@ -82,10 +82,11 @@ public class DeplacementBebettes : MonoBehaviour
 
 	private IEnumerator WaypointSuivant()
 	{
-		// Special case: at the first waypoint this object plays an animation, waits 4 s, then
-		// loads the next level once dialogue ends.
+		// Stops at once, so Update starts this coroutine only once per waypoint.
 		pause = true;
 		@velocity = new Vector3(0f, 0f, 0f);
+		// Special case: at the first waypoint this object plays an animation, waits 4 s, then
+		// loads the next level once dialogue ends.
 		if (this.gameObject.name == "Orcara" && currentWaypoint == 0)
 		{
 			vitesse = 0f;
@@ -96,8 +97,6 @@ public class DeplacementBebettes : MonoBehaviour
 			StartCoroutine(LancerBD2());
 		}
 
-		pause = true;
-		@velocity = new Vector3(0f, 0f, 0f);
 		// tempsDePauses may be shorter than the waypoint list; missing entries mean no wait.
 		if (currentWaypoint < tempsDePauses.Length)
 		{
