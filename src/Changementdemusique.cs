@@ -19,6 +19,10 @@ public class ChangementDeMusique : MonoBehaviour
 	// Use this for initialization
 	public void Start ()
 	{
+		String curLvl = Application.loadedLevelName;
+		if(curLvl == "QUIET HAVEN" || curLvl == "DRAE SSYL" || curLvl == "MYSTIC LANDS")
+			musiqueJeuAvantPlay = musiqueJeuAvantPlayMagique;
+
 		audio.clip = musiqueJeuAvantPlay;
 		audio.loop = true;
 		audio.Play ();
@@ -27,10 +31,6 @@ public class ChangementDeMusique : MonoBehaviour
 
 		musiquesJeuBase[0] = musiqueJeuBase;
         musiquesJeuBase[1] = musiqueJeuBase2;
-
-		String curLvl = Application.loadedLevelName;
-		if(curLvl == "QUIET HAVEN" || curLvl == "DRAE SSYL" || curLvl == "MYSTIC LANDS")
-			musiqueJeuAvantPlay = musiqueJeuAvantPlayMagique;
 	}
 
 	public IEnumerator ChangerMusiqueTransition(String musiqueAJouer, bool avecTransition)

@@ -26,7 +26,7 @@ public class BatailleTests
 	/// Two towers beside the path, Play: the music changes to the battle's, the wave leaves the portal after its delays and walks to the
 	/// nexus; the towers kill two units, the third hurts the nexus; the closing dialogue, the victory
 	/// screen, Continuer: the island is conquered, the towers are remembered and stand again in the
-	/// next battle on the home island.
+	/// next battle on the home island; a magic island's battle opens on its own music.
 	[Fact]
 	public void UneVagueVaJusquALaVictoireEtLesToursRestent()
 	{
@@ -74,6 +74,11 @@ public class BatailleTests
 		partie.Executer("attendre 1");
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag(CONSTANTES.TAGTOUR).Length);
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag(CONSTANTES.TAGEMPLACEMENTTOUR).Length);
+
+		Ile.ileActuelle = new Ile(Ile.mesIles[34]);
+		partie.Executer("charger " + CONSTANTES.NOMSCENEPREPARATIONATTAQUE, "clic LancerAttaque", "attendre 1");
+		Assert.Equal("QUIET HAVEN", Application.loadedLevelName);
+		Assert.Equal("musiqueJeuAvantPlayMagique", ((AudioSource)GameObject.Find("Musique").GetComponent(typeof(AudioSource))).clip.name);
 	}
 
 	/// The attacked island's opening dialogue, in French, pauses the game until Space; with no tower the boss
