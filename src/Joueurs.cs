@@ -26,18 +26,15 @@ public static class  Joueurs
 	static private int  nombreGraines ;
 	[System.NonSerialized]
 	static private int  nombreGrainesLibres ;
-	/// <summary>
-	/// The multipliers are floats but are read and set through int accessors, so a fractional value
-	/// set here comes back truncated, for example 1.5 reads as 1.
-	/// </summary>
 	[System.NonSerialized]
 	static private float  multiplicateurInfamieMax  = CONSTANTES.MULTIPLICATEURINFAMIEMAX;
 	[System.NonSerialized]
 	static private float  multiplicateurInfamieParTour  = CONSTANTES.MULTIPLICATEURINFAMIEPARTOUR;
+	[System.NonSerialized]
+	static public int  nombreGrainesMax  = 8;
 	/// <summary>
-	/// Sized from nombreGrainesMax, which is declared lower down. Static initializers run in text
-	/// order, so this still sees 0 and the array starts empty. Any EnleverGraine, PoserGraine or
-	/// GetForce call before SetEmplacementGraines will then go out of range.
+	/// Sized from nombreGrainesMax, which is declared just above: static initializers run in text
+	/// order.
 	/// </summary>
 	[System.NonSerialized]
 	static private bool[] emplacementGraines  = new bool[Joueurs.nombreGrainesMax ];
@@ -73,8 +70,6 @@ public static class  Joueurs
 	static public bool[] tutosLus  = new bool[CONSTANTES.NOMBREMISSIONS ];
 	[System.NonSerialized]
 	static public bool  langueChoisie ;
-	[System.NonSerialized]
-	static public int  nombreGrainesMax  = 8;
 	
 	// Retourne le nom du joueur 
 	public static string  GetNomJoueur () // Début de GetNomJoueur
@@ -249,28 +244,28 @@ public static class  Joueurs
 	// Fin de GetInfamieParTourEcranStrategie
 	
 	// Renvoi le multiplicateur infamie max actuel 
-	public static int  GetMultiplicateurInfamieMax () // Début de GetMultiplicateurInfamieMax 
+	public static float  GetMultiplicateurInfamieMax () // Début de GetMultiplicateurInfamieMax 
 	{ 
-		return (int)multiplicateurInfamieMax; 
+		return multiplicateurInfamieMax; 
 	}
 	// Fin de GetMultiplicateurInfamieMax
 	
 	// Renvoi le multiplicateur infamie par tour actuel 
-	public static int  GetMultiplicateurInfamieParTour () // Début de GetMultiplicateurInfamieParTour
+	public static float  GetMultiplicateurInfamieParTour () // Début de GetMultiplicateurInfamieParTour
 	{	
-		return (int)multiplicateurInfamieParTour; 
+		return multiplicateurInfamieParTour; 
 	}
 	// Fin de GetMultiplicateurInfamieParTour
 	
 	// Permet de definir le multiplicateur actuel de l'infamie max à chaque tour 
-	public static void  SetMultiplicateurInfamieMax ( int  valeur  ) // Début de SetMultiplicateurInfamieMax
+	public static void  SetMultiplicateurInfamieMax ( float  valeur  ) // Début de SetMultiplicateurInfamieMax
 	{ 
 		multiplicateurInfamieMax = valeur; 
 	} 
 	// Fin de SetMultiplicateurInfamieMax 
 	
 	// Permet de definir le multiplicateur actuel de l'infamie à chaque tour 
-	public static void  SetMultiplicateurInfamieParTour ( int  valeur  ) // Début de SetMultiplicateurInfamieParTour
+	public static void  SetMultiplicateurInfamieParTour ( float  valeur  ) // Début de SetMultiplicateurInfamieParTour
 	{ 
 		multiplicateurInfamieParTour = valeur; 
 	} 

@@ -25,8 +25,8 @@ public class RecuprerStatiques : MonoBehaviour
 	public string SaveLangue;
 	public int SaveInfamieActuelleEcranStrategie;
 	public int SaveInfamieMaxEcranStrategie;
-	public int SaveMultiplicateurInfamieMax;
-	public int SaveMultiplicateurInfamieParTour;
+	public float SaveMultiplicateurInfamieMax;
+	public float SaveMultiplicateurInfamieParTour;
 	public int SaveInfamieMaxDepart;
 	public int saveTemps; // temps qui s'est écoulé depuis le début de la partie
 	public int SaveNombreGraines;
@@ -227,6 +227,7 @@ public class RecuprerStatiques : MonoBehaviour
 		Joueurs.SetInfamieActuelleEcranStrategie(SaveInfamieActuelleEcranStrategie);
 		Joueurs.SetInfamieMaxEcranStrategie(SaveInfamieMaxEcranStrategie);
 		Joueurs.SetMultiplicateurInfamieMax(SaveMultiplicateurInfamieMax);
+		Joueurs.SetMultiplicateurInfamieParTour(SaveMultiplicateurInfamieParTour);
 		Joueurs.SetInfamieMaxDepart(SaveInfamieMaxDepart);
 		Joueurs.SetTemps(saveTemps);
 		Joueurs.SetNombreGraines(SaveNombreGraines);
