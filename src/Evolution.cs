@@ -365,14 +365,14 @@ public class Evolution {
 			{
 				for (int i = 0; i < this.evolutionsNecessaires.Length ; i++ )
 				{
-					if (this.arbreRatache[this.evolutionsNecessaires[i]].EstApprise())
+					if (! this.arbreRatache[this.evolutionsNecessaires[i]].EstApprise())
 					{
-						return true;
+						return false;
 					}
 				}
 			}
 		}
-		return false;
+		return true;
 	}
 
 	private bool AssezDeRessources()

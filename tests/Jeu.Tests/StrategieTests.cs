@@ -236,7 +236,7 @@ public class StrategieTests
 	}
 
 	/// An available evolution: its icon, its tooltip, its pop-up (Escape closes it); learning spends infamy, locks the
-	/// others, and after its turns on the map the tower is available.
+	/// others, and after its turns on the map the tower is available; one of two prerequisites is not enough.
 	[Fact]
 	public void ApprendreUneEvolutionDepenseLInfamieEtDonneSaTourApresSesTours()
 	{
@@ -267,6 +267,12 @@ public class StrategieTests
 		Assert.True(Evolution.evolutionPeste[0].EstApprise());
 		Assert.True(Tours.GetTour(CONSTANTES.TOUREPIDEMIE, 1).EstDisponible());
 		Assert.Contains("Messages/" + CONSTANTES.TOUREPIDEMIE, partie.Executer("ecran"));
+
+		Evolution.evolutionFamine[0].ApprendreEvo();
+		Evolution.evolutionFamine[1].ApprendreEvo();
+		FixerInfamie(800);
+		partie.Executer("clic Evolutions");
+		Assert.Contains("image=Evolution/NonDispo/Cupidite", partie.Executer("ecran")); // needs Sceau too
 	}
 
 	/// A free seed dragged onto a war slot raises the war family's force; dragged back to the reserve, it falls again.
