@@ -196,14 +196,13 @@ public class MissionEcranStrat1 : UnityEngine.MonoBehaviour
 										if (etape == 8)
 										{
 											scriptCarte.enableBoutonPasser = true;
-											// Both checks can pass in the same frame, jumping
-											// straight from 8 to 10 and skipping the wait in step
-											// 9.
+											// Either check moves on to step 9, once, which then
+											// waits for the time to stop.
 											if (scriptCarte.passerAuProchainEvennement == vraiErreur)
 											{
 												etape++;
 											}
-											if (scriptCarte.infamieAAfficher == scriptCarte.infamieMaxAAfficher)
+											else if (scriptCarte.infamieAAfficher == scriptCarte.infamieMaxAAfficher)
 											{
 												etape++;
 											}

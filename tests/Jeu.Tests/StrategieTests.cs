@@ -305,7 +305,10 @@ public class StrategieTests
 		Assert.Contains("image=texturesPopUpFR0 bulle=BoutonOK", partie.Executer("ecran"));
 		Assert.False(Hud.enableBoutonsHaut);
 		partie.Executer("clic 640 360", "clic 640 360", "clic 640 360", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK", "clic BoutonOK");
-		partie.Executer("clic PasserTour", "attendre 3");
+		FixerInfamie(190); // one turn fills the 200: the page waits for the passing time to stop
+		partie.Executer("clic PasserTour", "attendre 0.02");
+		Assert.DoesNotContain("texturesPopUpFR8", partie.Executer("ecran"));
+		partie.Executer("attendre 3");
 		Assert.Equal(200, Joueurs.GetInfamieActuelle());
 		partie.Executer("clic BoutonOK");
 		Assert.True(Joueurs.tutosLus[CONSTANTES.MISSIONIECRANSTRAT1]);
